@@ -1,0 +1,648 @@
+using System;
+using UnityEngine;
+
+public partial class DataProcF : MonoBehaviour {
+	/// <summary>
+	/// Handles the login reply. The first field is a status code: "N" is a new account, "R" is an
+	/// upgraded account, an empty code is a returning player, "V" is a version mismatch, "E" is an
+	/// error and "C" is a timeout. Any other code falls through every branch and leaves all state
+	/// unchanged.
+	/// </summary>
+	public static void Result_UserLogin(String lData) {
+		int			i;
+		String		lError = String.Empty;
+		String		gTempStr = String.Empty,gTempStr2 = String.Empty;
+		int			lWeek;
+		double		ltempNo;
+		DateTime	ltempDate = new DateTime();
+		float		limitsec = 0; ;
+		UnityScript.Lang.Array	lShirtArr;
+		
+		// getData splits off the status code. Element 0 is the code and element 1 is the rest of
+		// the payload, which is reused in lData for the branches below.
+		PubF.gGDArr=PubF.getData(lData,PubF.gSep);
+		lData=PubF.gGDArr[1];
+		lError=PubF.gGDArr[0];
+		Debug.Log("lError=" + lError);
+		
+		// New and upgraded accounts share the leading field layout, indices 1 to 26. From index 27
+		// on, the layouts differ, so every index after 26 depends on which branch runs.
+		if ((lError == "N") || (lError == "R")) {
+			PubF.gArr=PubF.getData2(lData,PubF.gSep);
+			
+			// Coin and every race and jockey stat are zeroed first, so a new account starts clean.
+			// The upgrade branch below then overwrites them from the reply. gUserG3 and gUserJG3
+			// are not reset here; only the upgrade branch sets them.
+			HorseInfoF.gCoin 									= 0;
+			HorseInfoF.gCredits 							= (Int64)PubF.ArrayNum (PubF.gArr ,1);
+			HorseInfoF.gTempCredits					 		= 0;
+			HorseInfoF.gRetireHorse							= 0;
+			HorseInfoF.gUserINT 								= 0;
+			HorseInfoF.gUserG1 								= 0;
+			HorseInfoF.gUserG2 								= 0;
+			HorseInfoF.gUserFirst							= 0;
+			HorseInfoF.gUserSecond							= 0;
+			HorseInfoF.gUserThird							= 0;
+			HorseInfoF.gUserLost							= 0;
+			HorseInfoF.gUserJINT 							= 0;
+			HorseInfoF.gUserJG1 							= 0;
+			HorseInfoF.gUserJG2 							= 0;
+			HorseInfoF.gUserJFirst							= 0;
+			HorseInfoF.gUserJSecond							= 0;
+			HorseInfoF.gUserJThird							= 0;
+			HorseInfoF.gUserJLost							= 0;
+			HorseInfoF.gUserNoofHorse				      =1;
+			
+			// These two texts are kept until the end, when they become lines 3 and 4 of the
+			// welcome message box. An empty string leaves whatever was already in those message
+			// slots.
+			gTempStr=(String) PubF.ArrayStr(PubF.gArr, 2,true);
+			gTempStr2=(String) PubF.ArrayStr(PubF.gArr, 3,true);
+			
+			HorseInfoF.gUserID 									= (Int64)PubF.ArrayNum (PubF.gArr ,4);
+			
+			// Field 5 packs three ad unit ids separated by "|": banner, full-screen and reward, in
+			// that order. Each getData call peels off the head and keeps the tail in lData. For
+			// example, "a|b|c" gives banner "a", full-screen "b" and reward "c".
+			lData = (String) PubF.ArrayStr (PubF.gArr , 5,false);
+			Debug.Log("lAdmobID=" + lData);
+			PubF.gGDArr=PubF.getData(lData,"|");
+			lData=PubF.gGDArr[1];
+			PubF.gAdmobID=PubF.gGDArr[0];
+			
+			PubF.gGDArr=PubF.getData(lData,"|");
+			lData=PubF.gGDArr[1];
+			PubF.gFullAdmobID=PubF.gGDArr[0];
+			
+			PubF.gGDArr=PubF.getData(lData,"|");
+			lData=PubF.gGDArr[1];
+			PubF.gRewardAdmobID=PubF.gGDArr[0];
+
+			// The full-screen and reward ads are requested here, right after parsing. The banner
+			// id is used only at the end, in Admob_init.
+			AdmobF.Admob_FullRequest(PubF.gFullAdmobID,PubF.gRewardAdmobID);
+			Debug.Log("gAdmobID=" + PubF.gAdmobID);
+			Debug.Log("gFullAdmobID=" + PubF.gFullAdmobID);
+			Debug.Log("gRewardAdmobID=" + PubF.gRewardAdmobID);
+			
+			HorseInfoF.gUserRegInfoCoin 			   = (int) PubF.ArrayNum(PubF.gArr, 6);
+			HorseInfoF.gUserRegFBCoin      			 = (int) PubF.ArrayNum(PubF.gArr, 7);
+			HorseInfoF.gUserFirstReg       			 = (int) PubF.ArrayNum(PubF.gArr, 8);
+			HorseInfoF.gPostFBGetCreditsTime 		 = (int) PubF.ArrayNum(PubF.gArr, 9);
+			// The backup copy is always kept 100 above the value from the server.
+			HorseInfoF.gPostFBGetCreditsTimeBK    = (HorseInfoF.gPostFBGetCreditsTime+100);
+			
+			gLoginPort  					= (int) PubF.ArrayNum(PubF.gArr, 10);
+			gBuyHorsePort  					= (int) PubF.ArrayNum(PubF.gArr, 11);
+			gPaymentPort  					= (int) PubF.ArrayNum(PubF.gArr, 12);
+			gRecordPort  						= (int) PubF.ArrayNum(PubF.gArr, 13);
+			gOtherPort  						= (int) PubF.ArrayNum(PubF.gArr, 14);
+			gRacingPort  						= (int) PubF.ArrayNum(PubF.gArr, 15);
+
+			gRacingIP 							= (String) PubF.ArrayStr(PubF.gArr , 16,false);
+
+			Debug.Log("gBuyHorsePort=" + gBuyHorsePort);
+			Debug.Log("gRacingIP=" + gRacingIP);
+	
+			HorseInfoF.gUserLoginID                = (String) PubF.ArrayStr (PubF.gArr , 17,false);
+			HorseInfoF.gUserPWD                    = (String) PubF.ArrayStr (PubF.gArr , 18,false);
+			HorseInfoF.gUserFacebookID             = (String) PubF.ArrayStr (PubF.gArr , 19,false);
+			PubF.gInfoLink                         = (String) PubF.ArrayStr (PubF.gArr , 20,false);
+			HorseInfoF.gUserPayAmount                         = PubF.ArrayNum (PubF.gArr , 21);
+			PubF.gNewInfoUpdateDate                =(String) PubF.ArrayStr (PubF.gArr , 22,false);
+			PubF.gNewEventUpdateDate               = (String) PubF.ArrayStr (PubF.gArr , 23,false);
+			PubF.gStopIOSBabi               	    = (int) PubF.ArrayNum(PubF.gArr, 24);
+			PubF.gStopAndroidBabi             	  = (int) PubF.ArrayNum(PubF.gArr, 25);
+			PubF.gBabiLink                         = (String) PubF.ArrayStr (PubF.gArr , 26,false);			
+			
+			// The upgrade layout inserts the name, coin and the full stat, championship and cup
+			// blocks at 27 to 76. As a result, the blue-fire and event fields sit 50 positions
+			// later than in the new-account layout. For example, the blue-fire count is at 77 here
+			// and at 27 for a new account.
+			if (lError == "R") {	//Upgrade
+		
+				HorseInfoF.gUserName                  =(String) PubF.ArrayStr (PubF.gArr , 27,true);
+
+				HorseInfoF.gCoin                              = (Int64)PubF.ArrayNum(PubF.gArr, 28);
+
+				HorseInfoF.gUserINT                           = (Int64)PubF.ArrayNum(PubF.gArr, 29);
+				HorseInfoF.gUserG1                            = (Int64)PubF.ArrayNum(PubF.gArr, 30);
+				HorseInfoF.gUserG2                            = (Int64)PubF.ArrayNum(PubF.gArr, 31);
+				HorseInfoF.gUserG3                            = (Int64)PubF.ArrayNum(PubF.gArr, 32);
+
+				HorseInfoF.gUserFirst                         = (Int64)PubF.ArrayNum(PubF.gArr, 33);
+				HorseInfoF.gUserSecond                      = (Int64)PubF.ArrayNum(PubF.gArr, 34);
+				HorseInfoF.gUserThird                         = (Int64)PubF.ArrayNum(PubF.gArr, 35);
+				HorseInfoF.gUserLost                          = (Int64)PubF.ArrayNum(PubF.gArr, 36);
+				HorseInfoF.gUserJINT                         = (Int64)PubF.ArrayNum(PubF.gArr, 37);
+				HorseInfoF.gUserJG1                           = (Int64)PubF.ArrayNum(PubF.gArr, 38);
+				HorseInfoF.gUserJG2                           = (Int64)PubF.ArrayNum(PubF.gArr, 39);
+				HorseInfoF.gUserJG3                           = (Int64)PubF.ArrayNum(PubF.gArr, 40);
+
+				HorseInfoF.gUserJFirst                       = (Int64)PubF.ArrayNum(PubF.gArr, 41);
+				HorseInfoF.gUserJSecond                    = (Int64)PubF.ArrayNum(PubF.gArr, 42);
+				HorseInfoF.gUserJThird                       = (Int64)PubF.ArrayNum(PubF.gArr, 43);
+				HorseInfoF.gUserJLost                        = (Int64)PubF.ArrayNum(PubF.gArr, 44);
+
+				HorseInfoF.gUserChampINT                      = (int)PubF.ArrayNum(PubF.gArr, 45);
+				HorseInfoF.gUserChampG1                      = (int)PubF.ArrayNum(PubF.gArr, 46);
+				HorseInfoF.gUserChampG2                      = (int)PubF.ArrayNum(PubF.gArr, 47);
+				HorseInfoF.gUserChampG3                      = (int)PubF.ArrayNum(PubF.gArr, 48);
+
+				HorseInfoF.gUserChampFirst                   =(int) PubF.ArrayNum(PubF.gArr, 49);
+				HorseInfoF.gUserChampSecond                  = (int)PubF.ArrayNum(PubF.gArr, 50);
+				HorseInfoF.gUserChampThird                   = (int)PubF.ArrayNum(PubF.gArr, 51);
+				HorseInfoF.gUserChampLost                    = (int)PubF.ArrayNum(PubF.gArr, 52);
+				HorseInfoF.gUserChampJINT                    = (int)PubF.ArrayNum(PubF.gArr, 53);
+				HorseInfoF.gUserChampJG1                     = (int)PubF.ArrayNum(PubF.gArr, 54);
+				HorseInfoF.gUserChampJG2                     = (int)PubF.ArrayNum(PubF.gArr, 55);
+				HorseInfoF.gUserChampJG3                     = (int)PubF.ArrayNum(PubF.gArr, 56);
+
+				HorseInfoF.gUserChampJFirst                  = (int)PubF.ArrayNum(PubF.gArr, 57);
+				HorseInfoF.gUserChampJSecond                 = (int)PubF.ArrayNum(PubF.gArr, 58);
+				HorseInfoF.gUserChampJThird                  = (int)PubF.ArrayNum(PubF.gArr, 59);
+				HorseInfoF.gUserChampJLost                   = (int)PubF.ArrayNum(PubF.gArr, 60);
+				
+				HorseInfoF.gUserOldSave                       = (String) PubF.ArrayStr (PubF.gArr , 61,false);
+
+				// The cup start and end come as minute offsets from now, not as absolute dates.
+				// Zero means no date, and the field is stored as empty. A negative offset gives a
+				// date in the past.
+				ltempNo=PubF.ArrayNum(PubF.gArr, 62);
+				HorseInfoF.gUserCupChampStartDate        = String.Empty;
+				if (ltempNo != 0) {
+					ltempDate = DateTime.Now;
+					ltempDate=ltempDate.AddMinutes(ltempNo);
+					HorseInfoF.gUserCupChampStartDate        = PubF.DateToStr(ltempDate);;
+				}
+
+				ltempNo=PubF.ArrayNum(PubF.gArr, 63);
+				HorseInfoF.gUserCupChampEndDate        = String.Empty;
+				if (ltempNo != 0) {
+					ltempDate = DateTime.Now;
+					ltempDate=ltempDate.AddMinutes(ltempNo);
+					HorseInfoF.gUserCupChampEndDate          = PubF.DateToStr(ltempDate);
+				}
+		
+				HorseInfoF.gUserCupChampINT                   = (int)PubF.ArrayNum(PubF.gArr, 64);
+				HorseInfoF.gUserCupChampG1                   = (int)PubF.ArrayNum(PubF.gArr, 65);
+				HorseInfoF.gUserCupChampG2                   = (int)PubF.ArrayNum(PubF.gArr, 66);
+				HorseInfoF.gUserCupChampG3                   = (int)PubF.ArrayNum(PubF.gArr, 67);
+				HorseInfoF.gUserCupChampCurTotal             = (int)PubF.ArrayNum(PubF.gArr, 68);
+				HorseInfoF.gUserCupChampStr                  = (String) PubF.ArrayStr (PubF.gArr , 69, false);
+				HorseInfoF.gUserCupChampJINT                 = (int)PubF.ArrayNum(PubF.gArr, 70);
+				HorseInfoF.gUserCupChampJG1                  = (int)PubF.ArrayNum(PubF.gArr, 71);
+				HorseInfoF.gUserCupChampJG2                  = (int)PubF.ArrayNum(PubF.gArr, 72);
+				HorseInfoF.gUserCupChampJG3                  = (int)PubF.ArrayNum(PubF.gArr, 73);
+				HorseInfoF.gUserCupChampCurJTotal            = (int)PubF.ArrayNum(PubF.gArr, 74);
+				HorseInfoF.gUserCupChampJStr                 = (String) PubF.ArrayStr (PubF.gArr , 75, false);
+				HorseInfoF.gUserLOCID                         = (int) PubF.ArrayNum(PubF.gArr, 76);
+				// A location id of 0 or less keeps the current language. A positive id switches
+				// the language and saves the setting right away.
+				if (HorseInfoF.gUserLOCID > 0) {
+					PubF.gLang=HorseInfoF.getLocationLang(HorseInfoF.gUserLOCID);
+					HorseInfoF.ChangeLang();
+					HorseInfoF.SaveSetting();
+				}
+				HorseInfoF.gBlueFireNoofHorse        = (int) PubF.ArrayNum(PubF.gArr, 77);
+
+				// The reply gives the advance-to-horse limit in seconds from now. For example,
+				// 3600 makes the date one hour after login.
+				limitsec=(float)PubF.ArrayNum(PubF.gArr, 78);
+				
+				HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds((double)limitsec));
+
+				HorseInfoF.gUserFirstHorse	         = (int) PubF.ArrayNum(PubF.gArr, 79);
+				Debug.Log("HorseInfoF.gUserFirstHorse=" + HorseInfoF.gUserFirstHorse.ToString());
+
+				HorseInfoF.gPEV_PayHorse1               = (int) PubF.ArrayNum(PubF.gArr, 80);
+				HorseInfoF.gPEV_PayHorse2               = (int) PubF.ArrayNum(PubF.gArr, 81);
+				HorseInfoF.gPEV_BuyHorse1               = (int) PubF.ArrayNum(PubF.gArr, 82);
+				HorseInfoF.gPEV_BuyHorse2               = (int) PubF.ArrayNum(PubF.gArr, 83);
+				HorseInfoF.gPEV_BuyHorse3               = (int) PubF.ArrayNum(PubF.gArr, 84);
+
+				// Unlike the cup dates, the pay and buy event end dates are offsets in seconds.
+				// Zero means there is no end date.
+				ltempNo=PubF.ArrayNum(PubF.gArr, 85);
+				HorseInfoF.gPEV_PayHorse_EndDate        = String.Empty;
+				if (ltempNo != 0) {
+					ltempDate = DateTime.Now;
+					ltempDate=ltempDate.AddSeconds(ltempNo);
+					HorseInfoF.gPEV_PayHorse_EndDate        = PubF.DateToStr(ltempDate);; 
+				}
+
+				ltempNo=PubF.ArrayNum(PubF.gArr, 86);
+				HorseInfoF.gPEV_BuyHorse_EndDate        = String.Empty;
+				if (ltempNo != 0) {
+					ltempDate = DateTime.Now;
+					ltempDate=ltempDate.AddSeconds(ltempNo);
+					HorseInfoF.gPEV_BuyHorse_EndDate        = PubF.DateToStr(ltempDate);; 
+				}
+
+				// getEventList reads the event list starting at this index, 87 for an upgrade and
+				// 37 for a new account. The week it returns is passed to FillNewHorse to build
+				// horse 1 from gArr.
+				lWeek = getEventList(87);
+
+				FillNewHorse(PubF.gArr, lWeek, 1);
+			} else {
+				HorseInfoF.gBlueFireNoofHorse        = (int) PubF.ArrayNum(PubF.gArr, 27);
+
+				limitsec=(float)PubF.ArrayNum(PubF.gArr, 28);
+				
+				HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds((double)limitsec));
+
+				HorseInfoF.gUserFirstHorse	         = (int) PubF.ArrayNum(PubF.gArr, 29);
+				Debug.Log("HorseInfoF.gUserFirstHorse=" + HorseInfoF.gUserFirstHorse.ToString());
+
+				HorseInfoF.gPEV_PayHorse1               = (int) PubF.ArrayNum(PubF.gArr, 30);
+				HorseInfoF.gPEV_PayHorse2               = (int) PubF.ArrayNum(PubF.gArr, 31);
+				HorseInfoF.gPEV_BuyHorse1               = (int) PubF.ArrayNum(PubF.gArr, 32);
+				HorseInfoF.gPEV_BuyHorse2               = (int) PubF.ArrayNum(PubF.gArr, 33);
+				HorseInfoF.gPEV_BuyHorse3               = (int) PubF.ArrayNum(PubF.gArr, 34);
+				ltempNo=PubF.ArrayNum(PubF.gArr, 35);
+				HorseInfoF.gPEV_PayHorse_EndDate        = String.Empty;
+				if (ltempNo != 0) {
+					ltempDate = DateTime.Now;
+					ltempDate=ltempDate.AddSeconds(ltempNo);
+					HorseInfoF.gPEV_PayHorse_EndDate        = PubF.DateToStr(ltempDate);; 
+				}
+
+				ltempNo=PubF.ArrayNum(PubF.gArr, 36);
+				HorseInfoF.gPEV_BuyHorse_EndDate        = String.Empty;
+				if (ltempNo != 0) {
+					ltempDate = DateTime.Now;
+					ltempDate=ltempDate.AddSeconds(ltempNo);
+					HorseInfoF.gPEV_BuyHorse_EndDate        = PubF.DateToStr(ltempDate);; 
+				}
+
+				lWeek = getEventList(37);
+
+				FillNewHorse(PubF.gArr, lWeek, 1);
+			}
+			Debug.Log("HorseInfoF.gUserUSR_AdvToHorseDate=" + HorseInfoF.gUserUSR_AdvToHorseDate);
+
+			// New and upgraded accounts always get a fresh random shirt, even if one was set
+			// before. RandomShirt returns 12 fields in order: cap style and three colours, body
+			// style and three colours, and sleeve style and three colours.
+			lShirtArr=PubF.getData2(ComHorseF.RandomShirt(),PubF.gSep);
+			HorseInfoF.gUserCapStyle = (int) PubF.ArrayNum(lShirtArr, 0);
+			HorseInfoF.gUserCapColour0 = (int) PubF.ArrayNum(lShirtArr, 1);
+			HorseInfoF.gUserCapColour1 = (int) PubF.ArrayNum(lShirtArr, 2);
+			HorseInfoF.gUserCapColour2 = (int) PubF.ArrayNum(lShirtArr, 3);
+			HorseInfoF.gUserBodyStyle = (int) PubF.ArrayNum(lShirtArr, 4);
+			HorseInfoF.gUserBodyColour0 = (int) PubF.ArrayNum(lShirtArr, 5);
+			HorseInfoF.gUserBodyColour1 = (int) PubF.ArrayNum(lShirtArr, 6);
+			HorseInfoF.gUserBodyColour2 = (int) PubF.ArrayNum(lShirtArr, 7);
+			HorseInfoF.gUserSleeveStyle = (int) PubF.ArrayNum(lShirtArr, 8);
+			HorseInfoF.gUserSleeveColour0 = (int) PubF.ArrayNum(lShirtArr, 9);
+			HorseInfoF.gUserSleeveColour1 = (int) PubF.ArrayNum(lShirtArr, 10);
+			HorseInfoF.gUserSleeveColour2 = (int) PubF.ArrayNum(lShirtArr, 11);
+			
+			HorseInfoF.gUserPrepareShirt = true;
+			
+			// The save order matters. The record and horse 1 are written before the blue-fire
+			// horse is picked. ReEncodeData runs after SaveUserInfo and before the security,
+			// system and final DataSave calls, so those calls store the re-encoded values.
+			HorseInfoF.SaveUserRecordStr();
+
+			HorseInfoF.ChangeCurHORNo(1);
+			HorseInfoF.CalHorseListStartNo();
+			HorseInfoF.SaveHorseInfo(1);
+			
+			HorseInfoF.RandomBlueFireHorse();
+			
+			HorseInfoF.SaveUserInfo();
+			
+			HorseInfoF.ReEncodeData();
+			
+			HorseInfoF.SaveSecurityInfo();
+			HorseInfoF.SaveSystemInfo();
+			
+			HorseInfoF.DataSave();
+			
+			HorseInfoF.gHorseChamp=HorseInfoF.CheckHorseChamp(HorseInfoF.gCurHORNo);
+			
+			HorseInfoF.gRefreshButton = false;
+			
+			// The welcome box always shows the two new-user lines. Lines 3 and 4 are filled only
+			// when the server sent extra text.
+			MsgBoxF.gMessageMode=1;
+			MsgBoxF.gMessagePeople=1;
+			MsgBoxF.gMessage[1]= TxtF.MSG_NewUser1;
+			MsgBoxF.gMessage[2]= TxtF.MSG_NewUser2;
+  		if (gTempStr != String.Empty) MsgBoxF.gMessage[3] = gTempStr;
+			if (gTempStr2 != String.Empty) MsgBoxF.gMessage[4] = gTempStr2;
+
+			
+			AdmobF.Admob_init(PubF.gAdmobID);
+			AdmobF.Admob_createBanner(1);
+			AdmobF.Admob_showBanner();
+			
+			HorseInfoF.ScheduleNotification();
+		}	else if (lError == "") {
+			String lBuyTrainRndNo, lBuyExtendRndNo, lBuyFireRndNo;
+
+			// Local credits are loaded first, so the extra credits from field 2 are added on top
+			// of them later, in AddCredit. They do not replace the balance.
+			HorseInfoF.getUserCredits();
+			
+			PubF.gArr=PubF.getData2(lData,PubF.gSep);
+
+			HorseInfoF.gCoin 		= 	(Int64)PubF.ArrayNum (PubF.gArr , 1);
+
+			Int64 tAddCredits = (Int64)PubF.ArrayNum (PubF.gArr , 2);
+
+			gLoginPort  					= (int) PubF.ArrayNum(PubF.gArr, 3);
+			gBuyHorsePort  					= (int) PubF.ArrayNum(PubF.gArr, 4);
+			gPaymentPort  					= (int) PubF.ArrayNum(PubF.gArr, 5);
+			gRecordPort  						= (int) PubF.ArrayNum(PubF.gArr, 6);
+			gOtherPort  						= (int) PubF.ArrayNum(PubF.gArr, 7);
+			gRacingPort  						= (int) PubF.ArrayNum(PubF.gArr, 8);
+
+			gRacingIP 							= (String) PubF.ArrayStr(PubF.gArr , 9,false);
+
+			Debug.Log("gBuyHorsePort=" + gBuyHorsePort);
+			Debug.Log("gRacingIP=" + gRacingIP);	
+			
+			HorseInfoF.gUserRank 		=  	(Int64)PubF.ArrayNum(PubF.gArr , 10);
+			HorseInfoF.gUserJRank 		=  	(Int64)PubF.ArrayNum(PubF.gArr , 11);
+			HorseInfoF.gUserID 			= 	(Int64)PubF.ArrayNum (PubF.gArr ,12);
+			gTempStr		        = 	(String) PubF.ArrayStr (PubF.gArr , 13,true);
+			gTempStr2		        = 	(String) PubF.ArrayStr (PubF.gArr , 14,true);
+			
+			lData = (String) PubF.ArrayStr (PubF.gArr , 15,false);
+			Debug.Log("lAdmobID=" + lData);
+			PubF.gGDArr=PubF.getData(lData,"|");
+			lData=PubF.gGDArr[1];
+			PubF.gAdmobID=PubF.gGDArr[0];
+			
+			PubF.gGDArr=PubF.getData(lData,"|");
+			lData=PubF.gGDArr[1];
+			PubF.gFullAdmobID=PubF.gGDArr[0];
+			
+			PubF.gGDArr=PubF.getData(lData,"|");
+			lData=PubF.gGDArr[1];
+			PubF.gRewardAdmobID=PubF.gGDArr[0];
+
+			AdmobF.Admob_FullRequest(PubF.gFullAdmobID,PubF.gRewardAdmobID);
+			Debug.Log("gAdmobID=" + PubF.gAdmobID);
+			Debug.Log("gFullAdmobID=" + PubF.gFullAdmobID);
+			Debug.Log("gRewardAdmobID=" + PubF.gRewardAdmobID);
+			
+			HorseInfoF.gUserRegInfoCoin 			   = (int) PubF.ArrayNum(PubF.gArr, 16);
+			HorseInfoF.gUserRegFBCoin      			 = (int) PubF.ArrayNum(PubF.gArr, 17);
+			HorseInfoF.gUserFirstReg       			 = (int) PubF.ArrayNum(PubF.gArr, 18);
+			HorseInfoF.gPostFBGetCreditsTime 		 = (int) PubF.ArrayNum(PubF.gArr, 19);
+			HorseInfoF.gPostFBGetCreditsTimeBK    = (HorseInfoF.gPostFBGetCreditsTime+100);
+
+			HorseInfoF.gUserChampINT 				= (int) PubF.ArrayNum(PubF.gArr, 20);
+			HorseInfoF.gUserChampG1 				= (int) PubF.ArrayNum(PubF.gArr, 21);
+			HorseInfoF.gUserChampG2 				= (int) PubF.ArrayNum(PubF.gArr, 22);
+			HorseInfoF.gUserChampG3 				= (int) PubF.ArrayNum(PubF.gArr, 23);
+			 
+			HorseInfoF.gUserChampFirst				= (int) PubF.ArrayNum(PubF.gArr, 24);
+			HorseInfoF.gUserChampSecond				= (int) PubF.ArrayNum(PubF.gArr, 25);
+			HorseInfoF.gUserChampThird				= (int) PubF.ArrayNum(PubF.gArr, 26);
+			HorseInfoF.gUserChampLost				= (int) PubF.ArrayNum(PubF.gArr, 27);
+			HorseInfoF.gUserChampJINT				= (int) PubF.ArrayNum(PubF.gArr, 28);
+			HorseInfoF.gUserChampJG1				= (int) PubF.ArrayNum(PubF.gArr, 29);
+			HorseInfoF.gUserChampJG2				= (int) PubF.ArrayNum(PubF.gArr, 30);
+			HorseInfoF.gUserChampJG3				= (int) PubF.ArrayNum(PubF.gArr, 31);
+			
+			HorseInfoF.gUserChampJFirst				= (int) PubF.ArrayNum(PubF.gArr, 32);
+			HorseInfoF.gUserChampJSecond			= (int) PubF.ArrayNum(PubF.gArr, 33);
+			HorseInfoF.gUserChampJThird				= (int) PubF.ArrayNum(PubF.gArr, 34);
+			HorseInfoF.gUserChampJLost				= (int) PubF.ArrayNum(PubF.gArr, 35);
+
+			HorseInfoF.gUserLoginID                = (String) PubF.ArrayStr (PubF.gArr , 36,false);
+			HorseInfoF.gUserPWD                    = (String) PubF.ArrayStr (PubF.gArr , 37,false);
+			HorseInfoF.gUserFacebookID             = (String) PubF.ArrayStr (PubF.gArr , 38,false);
+			PubF.gInfoLink                         = (String) PubF.ArrayStr (PubF.gArr , 39,false);
+			HorseInfoF.gUserPayAmount                         = PubF.ArrayNum (PubF.gArr , 40);
+			
+			PubF.gNewInfoUpdateDate                =(String) PubF.ArrayStr (PubF.gArr , 41,false);
+			PubF.gNewEventUpdateDate               = (String) PubF.ArrayStr (PubF.gArr , 42,false);
+			PubF.gStopIOSBabi               	    = (int) PubF.ArrayNum(PubF.gArr, 43);
+			PubF.gStopAndroidBabi             	  = (int) PubF.ArrayNum(PubF.gArr, 44);
+			PubF.gBabiLink                         = (String) PubF.ArrayStr (PubF.gArr , 45,false);
+	
+			// The offer and gift timers use minute offsets, and only positive values are kept. A
+			// zero or negative offset clears the field, unlike the cup dates, which accept
+			// negative values.
+			ltempNo=PubF.ArrayNum(PubF.gArr, 46);
+			HorseInfoF.gOfferX3Time        = String.Empty;
+			if (ltempNo > 0) {
+				ltempDate = DateTime.Now;
+				ltempDate=ltempDate.AddMinutes(ltempNo);
+				HorseInfoF.gOfferX3Time        = PubF.DateToStr(ltempDate);; 
+			}
+			
+			ltempNo=PubF.ArrayNum(PubF.gArr, 47);
+			HorseInfoF.gHorseGiftTime        = String.Empty;
+			if (ltempNo > 0) {
+				ltempDate = DateTime.Now;
+				ltempDate=ltempDate.AddMinutes(ltempNo);
+				HorseInfoF.gHorseGiftTime        = PubF.DateToStr(ltempDate);; 
+			}
+			
+			HorseInfoF.gHorseGiftNo          = (int) PubF.ArrayNum(PubF.gArr, 48);
+
+			ltempNo=PubF.ArrayNum(PubF.gArr, 49);
+			
+			HorseInfoF.gUserCupChampStartDate        = String.Empty;
+			if (ltempNo != 0) {
+				ltempDate = DateTime.Now;
+				ltempDate=ltempDate.AddMinutes(ltempNo);
+				HorseInfoF.gUserCupChampStartDate        = PubF.DateToStr(ltempDate);;
+			}
+
+			ltempNo=PubF.ArrayNum(PubF.gArr, 50);
+			HorseInfoF.gUserCupChampEndDate        = String.Empty;
+			if (ltempNo != 0) {
+				ltempDate = DateTime.Now;
+				ltempDate=ltempDate.AddMinutes(ltempNo);
+				HorseInfoF.gUserCupChampEndDate          = PubF.DateToStr(ltempDate);;
+			}
+	
+			HorseInfoF.gUserCupChampINT                   = (int)PubF.ArrayNum(PubF.gArr, 51);
+			HorseInfoF.gUserCupChampG1                    = (int)PubF.ArrayNum(PubF.gArr, 52);
+			HorseInfoF.gUserCupChampG2                    = (int)PubF.ArrayNum(PubF.gArr, 53);
+			HorseInfoF.gUserCupChampG3                    = (int)PubF.ArrayNum(PubF.gArr, 54);
+			HorseInfoF.gUserCupChampCurTotal              = (int)PubF.ArrayNum(PubF.gArr, 55);
+			HorseInfoF.gUserCupChampStr                   = (String) PubF.ArrayStr (PubF.gArr , 56, false);
+			HorseInfoF.gUserCupChampJINT                  = (int)PubF.ArrayNum(PubF.gArr, 57);
+			HorseInfoF.gUserCupChampJG1                   = (int)PubF.ArrayNum(PubF.gArr, 58);
+			HorseInfoF.gUserCupChampJG2                   = (int)PubF.ArrayNum(PubF.gArr, 59);
+			HorseInfoF.gUserCupChampJG3                   = (int)PubF.ArrayNum(PubF.gArr, 60);
+			HorseInfoF.gUserCupChampCurJTotal             = (int)PubF.ArrayNum(PubF.gArr, 61);
+			HorseInfoF.gUserCupChampJStr                  = (String) PubF.ArrayStr (PubF.gArr , 62, false);
+
+			HorseInfoF.gUserLOCID                         = (int) PubF.ArrayNum(PubF.gArr, 63);
+			
+			if (HorseInfoF.gUserLOCID > 0) {
+				PubF.gLang=HorseInfoF.getLocationLang(HorseInfoF.gUserLOCID);
+				HorseInfoF.ChangeLang();
+				HorseInfoF.SaveSetting();
+			}
+			
+			// These three values are held until after DataSave, when ConfirmPaidSpec receives
+			// them. This way pending purchases are confirmed only after the refreshed state is
+			// saved.
+			lBuyTrainRndNo=(String) PubF.ArrayStr(PubF.gArr, 64,false);		//Buy Train Horse RndName
+			lBuyExtendRndNo=(String) PubF.ArrayStr(PubF.gArr, 65,false);		//Buy Extend Horse RndName
+			lBuyFireRndNo=(String) PubF.ArrayStr(PubF.gArr, 66,false);		//Buy Blue Fire RndName
+			Debug.Log("lBuyTrainRndNo=" + lBuyTrainRndNo);
+			Debug.Log("lBuyExtendRndNo=" + lBuyExtendRndNo);
+			Debug.Log("lBuyFireRndNo=" + lBuyFireRndNo);
+			
+			HorseInfoF.gBlueFireNoofHorse        = (int) PubF.ArrayNum(PubF.gArr, 67);
+			Debug.Log("HorseInfoF.gBlueFireNoofHorse=" + HorseInfoF.gBlueFireNoofHorse.ToString());
+			
+			limitsec=(float)PubF.ArrayNum(PubF.gArr, 68);
+			HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds((double)limitsec));
+			Debug.Log("HorseInfoF.gUserUSR_AdvToHorseDate=" + HorseInfoF.gUserUSR_AdvToHorseDate.ToString());
+			
+			HorseInfoF.gUserFirstHorse	         = (int) PubF.ArrayNum(PubF.gArr, 69);
+
+			HorseInfoF.gPEV_PayHorse1               = (int) PubF.ArrayNum(PubF.gArr, 70);
+			HorseInfoF.gPEV_PayHorse2               = (int) PubF.ArrayNum(PubF.gArr, 71);
+			HorseInfoF.gPEV_BuyHorse1               = (int) PubF.ArrayNum(PubF.gArr, 72);
+			HorseInfoF.gPEV_BuyHorse2               = (int) PubF.ArrayNum(PubF.gArr, 73);
+			HorseInfoF.gPEV_BuyHorse3               = (int) PubF.ArrayNum(PubF.gArr, 74);
+
+			ltempNo=PubF.ArrayNum(PubF.gArr, 75);
+			HorseInfoF.gPEV_PayHorse_EndDate        = String.Empty;
+			if (ltempNo != 0) {
+				ltempDate = DateTime.Now;
+				ltempDate=ltempDate.AddSeconds(ltempNo);
+				HorseInfoF.gPEV_PayHorse_EndDate        = PubF.DateToStr(ltempDate);; 
+			}
+
+			ltempNo=PubF.ArrayNum(PubF.gArr, 76);
+			HorseInfoF.gPEV_BuyHorse_EndDate        = String.Empty;
+			if (ltempNo != 0) {
+				ltempDate = DateTime.Now;
+				ltempDate=ltempDate.AddSeconds(ltempNo);
+				HorseInfoF.gPEV_BuyHorse_EndDate        = PubF.DateToStr(ltempDate);; 
+			}
+			
+			Debug.Log("HorseInfoF.gUserFirstHorse=" + HorseInfoF.gUserFirstHorse.ToString());
+			Debug.Log("HorseInfoF.gPEV_PayHorse1=" + HorseInfoF.gPEV_PayHorse1.ToString());
+			Debug.Log("HorseInfoF.gPEV_PayHorse2=" + HorseInfoF.gPEV_PayHorse2.ToString());
+			Debug.Log("HorseInfoF.gPEV_PayHorse_EndDate=" + HorseInfoF.gPEV_PayHorse_EndDate);
+
+			lWeek = getEventList(77);			
+			
+			// Credits are added after all the fields are parsed. Temp credits and the retire
+			// counter are reset afterwards.
+			HorseInfoF.AddCredit(tAddCredits);
+			HorseInfoF.gTempCredits = 0;
+			HorseInfoF.gRetireHorse = 0;
+			
+			// A shirt with every style and colour at 0 counts as not yet chosen. Only in that case
+			// is a random shirt generated, so an existing shirt is kept.
+			if (HorseInfoF.gUserCapStyle == 0 && HorseInfoF.gUserCapColour0 == 0 && HorseInfoF.gUserCapColour1 == 0 && HorseInfoF.gUserCapColour2 == 0 && HorseInfoF.gUserBodyStyle == 0 && HorseInfoF.gUserBodyColour0 == 0 && HorseInfoF.gUserBodyColour1 == 0 && HorseInfoF.gUserBodyColour2 == 0 && HorseInfoF.gUserSleeveStyle == 0 && HorseInfoF.gUserSleeveColour0 == 0 && HorseInfoF.gUserSleeveColour1 == 0 && HorseInfoF.gUserSleeveColour2 == 0) {
+				lShirtArr=PubF.getData2(ComHorseF.RandomShirt(),PubF.gSep);
+				HorseInfoF.gUserCapStyle = (int) PubF.ArrayNum(lShirtArr, 0);
+				HorseInfoF.gUserCapColour0 = (int) PubF.ArrayNum(lShirtArr, 1);
+				HorseInfoF.gUserCapColour1 = (int) PubF.ArrayNum(lShirtArr, 2);
+				HorseInfoF.gUserCapColour2 = (int) PubF.ArrayNum(lShirtArr, 3);
+				HorseInfoF.gUserBodyStyle = (int) PubF.ArrayNum(lShirtArr, 4);
+				HorseInfoF.gUserBodyColour0 = (int) PubF.ArrayNum(lShirtArr, 5);
+				HorseInfoF.gUserBodyColour1 = (int) PubF.ArrayNum(lShirtArr, 6);
+				HorseInfoF.gUserBodyColour2 = (int) PubF.ArrayNum(lShirtArr, 7);
+				HorseInfoF.gUserSleeveStyle = (int) PubF.ArrayNum(lShirtArr, 8);
+				HorseInfoF.gUserSleeveColour0 = (int) PubF.ArrayNum(lShirtArr, 9);
+				HorseInfoF.gUserSleeveColour1 = (int) PubF.ArrayNum(lShirtArr, 10);
+				HorseInfoF.gUserSleeveColour2 = (int) PubF.ArrayNum(lShirtArr, 11);
+				
+				HorseInfoF.gUserPrepareShirt = true;
+			}
+			// Both loops start at 1, so slot 0 is never saved. Each flagged record is saved once,
+			// and its flag is cleared first so it is not saved again on the next login.
+			for(i=1;i<=HorseInfoF.gUserJRaceTime.Length-1;i++) if (HorseInfoF.gUserJRaceTimeUpdate[i] == 1) {
+				HorseInfoF.gUserJRaceTimeUpdate[i] = 0;
+				HorseInfoF.SaveUserJRecord(i, false);
+			}
+
+			for(i=1;i<=HorseInfoF.gUserRaceTime.Length-1;i++) if (HorseInfoF.gUserRaceTimeUpdate[i] == 1) {
+				HorseInfoF.gUserRaceTimeUpdate[i] = 0;
+				HorseInfoF.SaveUserRecord(i, false);
+			}
+			
+			HorseInfoF.RandomBlueFireHorse();
+			
+			HorseInfoF.SaveUserInfo();
+			
+			HorseInfoF.ReEncodeData();
+						
+			HorseInfoF.SaveSecurityInfo();
+			HorseInfoF.SaveSystemInfo();
+		
+			HorseInfoF.DataSave();
+			HorseInfoF.ConfirmPaidSpec(lBuyTrainRndNo, lBuyExtendRndNo, lBuyFireRndNo);
+			
+			HorseInfoF.gRefreshButton = false;
+			HorseInfoF.gHorseChamp=HorseInfoF.CheckHorseChamp(HorseInfoF.gCurHORNo);
+			
+			// The mode and people settings are changed only when there is a first line to show.
+			// The second line can be set without them and then waits for some later message to
+			// display it.
+			if (gTempStr != String.Empty) {
+				MsgBoxF.gMessageMode=1;
+				MsgBoxF.gMessagePeople=1;
+				MsgBoxF.gMessage[1]= gTempStr;
+			}
+  		if (gTempStr2 != String.Empty) MsgBoxF.gMessage[2] = gTempStr2;
+			
+			AdmobF.Admob_init(PubF.gAdmobID);
+			AdmobF.Admob_createBanner(1);
+			AdmobF.Admob_showBanner();
+			
+			HorseInfoF.ScheduleNotification();
+		} else if (lError == "V") {	//Version Control
+			// Every failure reply turns the refresh button back on and zeroes the coin count. This
+			// stops a failed login from leaving a stale balance on screen.
+			HorseInfoF.gRefreshButton = true;
+			HorseInfoF.gCoin = 0;
+
+			PubF.gArr=PubF.getData2(lData,PubF.gSep);
+			
+			Object tU = PubF.ArrayStr(PubF.gArr, 0,true);
+			Object tU2 = PubF.ArrayStr(PubF.gArr, 1,true);
+			
+			MsgBoxF.gMessageMode=1;
+			MsgBoxF.gMessagePeople=1;
+			MsgBoxF.gMessage[1]= tU + " (ver. " + tU2 + ")";
+			
+			HorseInfoF.gGetVersion = true;
+		} else if (lError == "E") {
+			HorseInfoF.gRefreshButton = true;
+			HorseInfoF.gCoin = 0;
+			PubF.gArr=PubF.getData2(lData,PubF.gSep);
+			// "B" means the account is blocked and "1" means a system error. Any other error code
+			// sets no message.
+			Object tU = PubF.ArrayStr(PubF.gArr, 0,false);
+
+			if (Equals(tU, "B")) {
+				MsgBoxF.gMessageMode=1;
+				MsgBoxF.gMessagePeople=1;
+				MsgBoxF.gMessage[1]= TxtF.MSG_AccountBlock;
+			} else if (Equals(tU, "1")) {
+				MsgBoxF.gMessageMode=1;
+				MsgBoxF.gMessagePeople=1;
+				MsgBoxF.gMessage[1]= TxtF.MSG_SystemError;
+			}
+		} else if (lError == "C") {
+			HorseInfoF.gRefreshButton = true;
+			HorseInfoF.gCoin = 0;
+			MsgBoxF.gMessageMode=1;
+			MsgBoxF.gMessagePeople=1;
+			MsgBoxF.gMessage[1]= TxtF.MSG_LoginFault1;
+			MsgBoxF.gMessage[2]= TxtF.MSG_LoginFault2;
+
+			Debug.Log("Login Time out");
+		}
+	}
+}
