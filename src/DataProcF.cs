@@ -609,8 +609,8 @@ public partial class DataProcF : MonoBehaviour {
 
 			PubF.gArr=PubF.getData2(lData,PubF.gSep);
 			
-			Object tU = PubF.ArrayStr(PubF.gArr, 0,true);
-			Object tU2 = PubF.ArrayStr(PubF.gArr, 1,true);
+			object tU = PubF.ArrayStr(PubF.gArr, 0,true);
+			object tU2 = PubF.ArrayStr(PubF.gArr, 1,true);
 			
 			MsgBoxF.gMessageMode=1;
 			MsgBoxF.gMessagePeople=1;
@@ -623,7 +623,7 @@ public partial class DataProcF : MonoBehaviour {
 			PubF.gArr=PubF.getData2(lData,PubF.gSep);
 			// "B" means the account is blocked and "1" means a system error. Any other error code
 			// sets no message.
-			Object tU = PubF.ArrayStr(PubF.gArr, 0,false);
+			object tU = PubF.ArrayStr(PubF.gArr, 0,false);
 
 			if (Equals(tU, "B")) {
 				MsgBoxF.gMessageMode=1;
@@ -643,6 +643,523 @@ public partial class DataProcF : MonoBehaviour {
 			MsgBoxF.gMessage[2]= TxtF.MSG_LoginFault2;
 
 			Debug.Log("Login Time out");
+		}
+	}
+
+	[NonSerialized]
+	public static bool gShowConnectBar;
+
+	[NonSerialized]
+	public static int gConnectBarInterval;
+
+	[NonSerialized]
+	public static string gConnectType = String.Empty;
+
+	[NonSerialized]
+	public static float gShowConnectBarArrow;
+
+	[NonSerialized]
+	public static Texture TexTB_transfer = (Texture)Resources.Load("TB_transfer");
+
+	[NonSerialized]
+	public static Texture TexTB_transfer_arrow = (Texture)Resources.Load("TB_transfer_arrow");
+
+	[NonSerialized]
+	public static int gLoginPort;
+
+	[NonSerialized]
+	public static int gBuyHorsePort;
+
+	[NonSerialized]
+	public static int gPaymentPort;
+
+	[NonSerialized]
+	public static int gRecordPort;
+
+	[NonSerialized]
+	public static int gOtherPort;
+
+	[NonSerialized]
+	public static int gRacingPort;
+
+	[NonSerialized]
+	public static String gRacingIP = String.Empty;
+
+	[NonSerialized]
+	public static String gConnectCheckKey = String.Empty;
+
+	[NonSerialized]
+	public static String gConnectTime = String.Empty;
+
+	/// <summary>
+	/// The transfer box shown while a request is out. On its first draw after a caller set
+	/// gConnectBarInterval to 0 it sends the request of gConnectType; once NetF has the reply (or
+	/// its time-out) the box closes and the reply goes to the Result_ of the tag that was sent.
+	/// Connect types: U01 UserLogin, B01 BuyHorse, B02 BuyHorseFromGift, B03 KeyCodeToHorse,
+	/// B04 AdvToHorse, U02 and U02A RefreshUser, U04 getUserGiftHorse, U05 TransferHorse,
+	/// D02 SendRaceResult, P01 BuyItemPrepare, P02 BuyItemConfirm.
+	/// </summary>
+	public static void Draw_ConnectBar() {
+		Draw_ConnectBar2(RunV.gTimeElapsed);
+
+		if (gConnectBarInterval == 0) {
+			gConnectBarInterval = 1;
+			switch (gConnectType) {
+				case "U01":		UserLogin(); break;
+				case "B01":		BuyHorse(); break;
+				case "B02":		BuyHorseFromGift(); break;
+				case "B03":		KeyCodeToHorse(); break;
+				case "B04":		AdvToHorse(); break;
+				case "U02":		RefreshUser(); break;
+				case "U02A":	RefreshUser(); break;
+				case "U04":		getUserGiftHorse(); break;
+				case "U05":		TransferHorse(); break;
+				case "D02":		SendRaceResult(); break;
+				case "P01":		BuyItemPrepare(); break;
+				case "P02":		BuyItemConfirm(); break;
+			}
+			if (NetF.NetWaiting() == false) gShowConnectBar = false;
+		} else if (NetF.NetFinished() == true) {
+			gShowConnectBar = false;
+			switch (NetF.gNetTag) {
+				case "U01":		Result_UserLogin(NetF.gNetReply); break;
+				case "B01F":	Result_BuyHorse(NetF.gNetReply); break;
+				case "B02":		Result_BuyHorseFromGift(NetF.gNetReply); break;
+				case "B03":		Result_KeyCodeToHorse(NetF.gNetReply); break;
+				case "B04":		Result_AdvToHorse(NetF.gNetReply); break;
+				case "U02F":	Result_RefreshUser(NetF.gNetReply); break;
+				case "U04":		Result_getUserGiftHorse(NetF.gNetReply); break;
+				case "U05":		Result_TransferHorse(NetF.gNetReply); break;
+				case "D02":		Result_SendRaceResult(NetF.gNetReply); break;
+				case "P01C":	Result_BuyItemPrepare(NetF.gNetReply); break;
+				case "P02F":	Result_BuyItemConfirm(NetF.gNetReply); break;
+			}
+		} else if (NetF.NetWaiting() == false) {
+			gShowConnectBar = false;
+		}
+	}
+
+	/// <summary>
+	/// Draws the transfer box with its running arrows, lElapsed milliseconds on from the last draw.
+	/// </summary>
+	public static void Draw_ConnectBar2(float lElapsed) {
+		GUI.color=Color.white;
+		PubF.DrawSimpleTexture (TexTB_transfer, (860-TexTB_transfer.width)/2, (640-TexTB_transfer.height)/2);
+		gShowConnectBarArrow=gShowConnectBarArrow+lElapsed;
+		if (gShowConnectBarArrow>=1000) gShowConnectBarArrow=0;
+		PubF.DrawSimpleTexture (TexTB_transfer_arrow, 350, 342);
+		if (gShowConnectBarArrow>200) PubF.DrawSimpleTexture (TexTB_transfer_arrow, 375, 342);
+		if (gShowConnectBarArrow>400) PubF.DrawSimpleTexture (TexTB_transfer_arrow, 400, 342);
+		if (gShowConnectBarArrow>600) PubF.DrawSimpleTexture (TexTB_transfer_arrow, 425, 342);
+		if (gShowConnectBarArrow>800) PubF.DrawSimpleTexture (TexTB_transfer_arrow, 450, 342);
+		GUI.color=PubF.gDefaultColor;
+	}
+
+	/// <summary>
+	/// Reads the event list at lStart: a count, then for each event its number, the start and end
+	/// of the birth dates it covers and its own start and end, all four in seconds from now.
+	/// Returns the index after the list, where the reply goes on.
+	/// </summary>
+	public static int getEventList(int lStart) {
+		int i, lCount, lNo;
+		DateTime lNow = DateTime.Now;
+
+		lNo = lStart;
+		lCount = (int) PubF.ArrayNum(PubF.gArr, lNo);
+		if (lCount < 0) lCount = 0;
+		lNo++;
+		HorseInfoF.gEventEvent = new int[lCount + 1];
+		HorseInfoF.gEventStartDate = new String[lCount + 1];
+		HorseInfoF.gEventEndDate = new String[lCount + 1];
+		HorseInfoF.gEventActualStartDate = new DateTime[lCount + 1];
+		HorseInfoF.gEventActualEndDate = new DateTime[lCount + 1];
+		for (i = 1; i <= lCount; i++) {
+			HorseInfoF.gEventEvent[i] = (int) PubF.ArrayNum(PubF.gArr, lNo);
+			HorseInfoF.gEventStartDate[i] = PubF.DateToStr(lNow.AddSeconds(PubF.ArrayNum(PubF.gArr, lNo + 1)));
+			HorseInfoF.gEventEndDate[i] = PubF.DateToStr(lNow.AddSeconds(PubF.ArrayNum(PubF.gArr, lNo + 2)));
+			HorseInfoF.gEventActualStartDate[i] = lNow.AddSeconds(PubF.ArrayNum(PubF.gArr, lNo + 3));
+			HorseInfoF.gEventActualEndDate[i] = lNow.AddSeconds(PubF.ArrayNum(PubF.gArr, lNo + 4));
+			lNo = lNo + 5;
+		}
+		return lNo;
+	}
+
+	/// <summary>
+	/// Fills horse slot lHORNo from the horse the server sent at lArr[lStart]: catalogue number,
+	/// name, grade, rating, age, sex, period, weight and its two bounds, starting, turning, temper,
+	/// best and current speed, best and current top power, distance with its minimum and maximum,
+	/// running method, good running methods, running position, body, hair, father, mother, train
+	/// allowance and its best, foot and the birth date in seconds from now. All that a new horse
+	/// has not yet earned starts at zero or empty.
+	/// </summary>
+	public static void FillNewHorse(UnityScript.Lang.Array lArr, int lStart, int lHORNo) {
+		int n = lStart;
+
+		HorseInfoF.gHORID[lHORNo]				= (int) PubF.ArrayNum(lArr, n);
+		HorseInfoF.gHORName[lHORNo]				= (String) PubF.ArrayStr(lArr, n + 1, true);
+		HorseInfoF.gHORGrade[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 2);
+		HorseInfoF.gHORPoint[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 3);
+		HorseInfoF.gHORAge[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 4);
+		HorseInfoF.gHORSex[lHORNo]				= (String) PubF.ArrayStr(lArr, n + 5, false);
+		HorseInfoF.gHORPeriod[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 6, false);
+		HorseInfoF.gHORWeight[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 7);
+		HorseInfoF.gHORBWeight1[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 8);
+		HorseInfoF.gHORBWeight2[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 9);
+		HorseInfoF.gHORStarting[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 10);
+		HorseInfoF.gHORTurnRound[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 11);
+		HorseInfoF.gHORControl[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 12);
+		HorseInfoF.gHORBMaxSpeed[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 13);
+		HorseInfoF.gHORMaxSpeed[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 14);
+		HorseInfoF.gHORBTopPower[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 15);
+		HorseInfoF.gHORTopPower[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 16);
+		HorseInfoF.gHORDistance[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 17);
+		HorseInfoF.gHORMinDistance[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 18);
+		HorseInfoF.gHORMaxDistance[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 19);
+		HorseInfoF.gHORRunningMethod[lHORNo]	= (int) PubF.ArrayNum(lArr, n + 20);
+		HorseInfoF.gHORGoodRM[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 21, false);
+		HorseInfoF.gHORRMPos[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 22);
+		HorseInfoF.gHORHR[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 23);
+		HorseInfoF.gHORHair[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 24);
+		HorseInfoF.gHORFather[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 25, true);
+		HorseInfoF.gHORMother[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 26, true);
+		HorseInfoF.gHORAllowTrain[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 27);
+		HorseInfoF.gHORBAllowTrain[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 28);
+		HorseInfoF.gHORFoot[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 29);
+		HorseInfoF.gHORBornDate[lHORNo]			= PubF.DateToStr(DateTime.Now.AddSeconds(PubF.ArrayNum(lArr, n + 30)));
+
+		HorseInfoF.gHORAgeRace[lHORNo]			= 0;
+		HorseInfoF.gHORAgeTrain[lHORNo]			= 0;
+		HorseInfoF.gHORAddMaxSpeed[lHORNo]		= 0;
+		HorseInfoF.gHORAddTopPower[lHORNo]		= 0;
+		HorseInfoF.gHORHA[lHORNo]				= 0;
+		HorseInfoF.gHORHB[lHORNo]				= 0;
+		HorseInfoF.gHORHC[lHORNo]				= 0;
+		HorseInfoF.gHORHD[lHORNo]				= 0;
+		HorseInfoF.gHORItemALevel[lHORNo]		= 0;
+		HorseInfoF.gHORItemBLevel[lHORNo]		= 0;
+		HorseInfoF.gHORItemCLevel[lHORNo]		= 0;
+		HorseInfoF.gHORItemDLevel[lHORNo]		= 0;
+		HorseInfoF.gHORG1[lHORNo]				= 0;
+		HorseInfoF.gHORG2[lHORNo]				= 0;
+		HorseInfoF.gHORG3[lHORNo]				= 0;
+		HorseInfoF.gHORINT[lHORNo]				= 0;
+		HorseInfoF.gHORFirst[lHORNo]			= 0;
+		HorseInfoF.gHORSecond[lHORNo]			= 0;
+		HorseInfoF.gHORThird[lHORNo]			= 0;
+		HorseInfoF.gHORFourth[lHORNo]			= 0;
+		HorseInfoF.gHORLost[lHORNo]				= 0;
+		HorseInfoF.gHORCurTrain[lHORNo]			= 0;
+		HorseInfoF.gHORSpecialTrain[lHORNo]		= String.Empty;
+		HorseInfoF.gHORTrainFinishTime[lHORNo]	= String.Empty;
+		HorseInfoF.gHORTrainSecond[lHORNo]		= 0;
+		HorseInfoF.gHORWinCupRace[lHORNo]		= String.Empty;
+		HorseInfoF.gHORStatus[lHORNo]			= 0;
+		HorseInfoF.gHORRunDerby[lHORNo]			= 0;
+		HorseInfoF.gHORisRacing[lHORNo]			= 0;
+		HorseInfoF.gHORHorseChampStr1[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampStr2[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampStr3[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampStr4[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampJStr1[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampJStr2[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampJStr3[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampJStr4[lHORNo]	= String.Empty;
+		HorseInfoF.gHORHorseChampType[lHORNo]	= 0;
+		HorseInfoF.gHORHorseChampRndNo[lHORNo]	= String.Empty;
+		HorseInfoF.gHORWHSNo[lHORNo]			= 0;
+		HorseInfoF.gHORBuyTrainRndNo[lHORNo]	= String.Empty;
+		HorseInfoF.gHORBuyExtendRndNo[lHORNo]	= String.Empty;
+		HorseInfoF.gHORBuyExtendReady[lHORNo]	= 0;
+		HorseInfoF.gHORBuyFireRndNo[lHORNo]		= String.Empty;
+		HorseInfoF.gHORBuyFireOK[lHORNo]		= String.Empty;
+		HorseInfoF.gHORBuyFireSecrityCode[lHORNo]	= String.Empty;
+		HorseInfoF.gHORBuyFireReady[lHORNo]		= 0;
+		HorseInfoF.gTrainChange[lHORNo]			= String.Empty;
+	}
+
+	/// <summary>
+	/// The login. The server finds the account by the user ID and the device and answers with
+	/// the layout Result_UserLogin reads.
+	/// </summary>
+	public static void UserLogin() {
+		String lSendData = String.Empty;
+
+		PubF.gDeviceID = PubF.Left(SystemInfo.deviceUniqueIdentifier, 100);
+		gConnectCheckKey = PubF.RndStrNo();
+		gConnectTime = PubF.DateToStr(DateTime.Now);
+
+		lSendData = String.Empty;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + PubF.gVersion + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(PubF.gLang) + PubF.gSep;
+		lSendData = lSendData + PubF.gDeviceID + PubF.gSep;
+		lSendData = lSendData + PubF.Left(PubF.gDevice, 50) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(PubF.gDeviceType) + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserID) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserLOCID) + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + gConnectCheckKey + PubF.gSep;
+		lSendData = lSendData + gConnectTime + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		Debug.Log("UserLogin Send Data = " + lSendData);
+		lSendData = "U01" + PubF.gSep + PubF.EncodeStr(lSendData) + PubF.gInd;
+		if (gLoginPort == 0)
+			gLoginPort = (int)(LangF.gDefaultLoginPort + PubF.Int(PubF.Rnd() * 5));
+		NetF.NetConnect(LangF.gSysIPAddress, gLoginPort, lSendData, 20);
+	}
+
+	/// <summary>
+	/// Claims the selected gift horse into the stable.
+	/// </summary>
+	public static void BuyHorseFromGift() {
+		String sStr = String.Empty;
+
+		PubF.gDeviceID = PubF.Left(SystemInfo.deviceUniqueIdentifier, 100);
+		gConnectCheckKey = PubF.RndStrNo();
+		gConnectTime = PubF.DateToStr(DateTime.Now);
+		sStr = String.Empty;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + PubF.gVersion + PubF.gSep;
+		sStr = sStr + PubF.CStr(PubF.gLang) + PubF.gSep;
+		sStr = sStr + PubF.gDeviceID + PubF.gSep;
+		sStr = sStr + PubF.Left(PubF.gDevice, 50) + PubF.gSep;
+		sStr = sStr + PubF.CStr(HorseInfoF.gUserID) + PubF.gSep;
+		sStr = sStr + PubF.CStr(BuyHorseF.gGiftID[BuyHorseF.gSelectGift]) + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + gConnectCheckKey + PubF.gSep;
+		sStr = sStr + gConnectTime + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		Debug.Log("BuyHorseFromGift Send Data = " + sStr);
+		sStr = "B02" + PubF.gSep + PubF.EncodeStr(sStr) + PubF.gInd;
+		if (gBuyHorsePort == 0)
+			gBuyHorsePort = (int)(LangF.gDefaultBuyHorsePort + PubF.Int(PubF.Rnd() * 5));
+		NetF.NetConnect(LangF.gSysIPAddress, gBuyHorsePort, sStr, 60);
+	}
+
+	public static void Result_BuyHorseFromGift(String lData) {
+		String sStatus = String.Empty;
+
+		PubF.gGDArr = PubF.getData(lData, PubF.gSep);
+		lData = PubF.gGDArr[1];
+		sStatus = PubF.gGDArr[0];
+		if (sStatus == String.Empty) {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			BuyHorseF.DeleteRow();
+			if (HorseInfoF.gUserNoofHorse < HorseInfoF.gNoofHorse) {
+				HorseInfoF.gUserNoofHorse++;
+				FillNewHorse(PubF.gArr, 4, HorseInfoF.gUserNoofHorse);
+				HorseInfoF.SaveHorseInfo(HorseInfoF.gUserNoofHorse);
+				HorseInfoF.ChangeCurHORNo(HorseInfoF.gUserNoofHorse);
+				HorseInfoF.CalHorseListStartNo();
+				BuyHorseF.gBuyHorseScreen = 0;
+				BuyHorseF.gBuyHorseStatus = 1;
+			}
+			HorseInfoF.SaveUserInfo();
+			HorseInfoF.ReEncodeData();
+			HorseInfoF.SaveSecurityInfo();
+			HorseInfoF.SaveSystemInfo();
+			HorseInfoF.DataSave();
+		} else if (sStatus == "V") {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			object sVal1 = PubF.ArrayStr(PubF.gArr, 0, true);
+			object sVal2 = PubF.ArrayStr(PubF.gArr, 1, true);
+			MsgBoxF.gMessageMode = 1;
+			MsgBoxF.gMessagePeople = 1;
+			MsgBoxF.gMessage[1] = String.Concat(sVal1, " (ver. ", sVal2, ")");
+			HorseInfoF.gGetVersion = true;
+		} else if (sStatus == "E") {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			object lErrCode = PubF.ArrayStr(PubF.gArr, 0, false);
+			MsgBoxF.gMessageMode = 1;
+			MsgBoxF.gMessagePeople = 1;
+			if (Equals(lErrCode, "B")) MsgBoxF.gMessage[1] = TxtF.MSG_AccountBlock;
+			else if (Equals(lErrCode, "1")) MsgBoxF.gMessage[1] = TxtF.MSG_SystemError;
+			else MsgBoxF.gMessage[1] = TxtF.MSG_BuyHorseFromGiftError;
+		} else if (sStatus == "C") {
+			Debug.Log("Connecting Time out");
+			MsgBoxF.gMessageMode = 1;
+			MsgBoxF.gMessagePeople = 1;
+			MsgBoxF.gMessage[1] = TxtF.MSG_Disconnect;
+		}
+	}
+
+	/// <summary>
+	/// Turns the key code typed in BuyHorseF into a horse.
+	/// </summary>
+	public static void KeyCodeToHorse() {
+		String sStr = String.Empty;
+
+		PubF.gDeviceID = PubF.Left(SystemInfo.deviceUniqueIdentifier, 100);
+		gConnectCheckKey = PubF.RndStrNo();
+		gConnectTime = PubF.DateToStr(DateTime.Now);
+		sStr = String.Empty;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + PubF.gVersion + PubF.gSep;
+		sStr = sStr + PubF.CStr(PubF.gLang) + PubF.gSep;
+		sStr = sStr + PubF.gDeviceID + PubF.gSep;
+		sStr = sStr + PubF.Left(PubF.gDevice, 50) + PubF.gSep;
+		sStr = sStr + PubF.CStr(HorseInfoF.gUserID) + PubF.gSep;
+		sStr = sStr + BuyHorseF.gInputKeyCode + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		sStr = sStr + gConnectCheckKey + PubF.gSep;
+		sStr = sStr + gConnectTime + PubF.gSep;
+		sStr = sStr + PubF.RndShortStrNo() + PubF.gSep;
+		Debug.Log("KeyCodeToHorse Send Data = " + sStr);
+		sStr = "B03" + PubF.gSep + PubF.EncodeStr(sStr) + PubF.gInd;
+		if (gBuyHorsePort == 0)
+			gBuyHorsePort = (int)(LangF.gDefaultBuyHorsePort + PubF.Int(PubF.Rnd() * 5));
+		NetF.NetConnect(LangF.gSysIPAddress, gBuyHorsePort, sStr, 60);
+	}
+
+	public static void Result_KeyCodeToHorse(String lData) {
+		String sStatus = String.Empty;
+
+		PubF.gGDArr = PubF.getData(lData, PubF.gSep);
+		lData = PubF.gGDArr[1];
+		sStatus = PubF.gGDArr[0];
+		if (sStatus == String.Empty) {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			BuyHorseF.gKeyCodeToHorse = 0;
+			if (HorseInfoF.gUserNoofHorse < HorseInfoF.gNoofHorse) {
+				HorseInfoF.gUserNoofHorse++;
+				FillNewHorse(PubF.gArr, 4, HorseInfoF.gUserNoofHorse);
+				HorseInfoF.SaveHorseInfo(HorseInfoF.gUserNoofHorse);
+				HorseInfoF.ChangeCurHORNo(HorseInfoF.gUserNoofHorse);
+				HorseInfoF.CalHorseListStartNo();
+				BuyHorseF.gBuyHorseScreen = 0;
+				BuyHorseF.gBuyHorseStatus = 1;
+			}
+			HorseInfoF.SaveUserInfo();
+			HorseInfoF.ReEncodeData();
+			HorseInfoF.SaveSecurityInfo();
+			HorseInfoF.SaveSystemInfo();
+			HorseInfoF.DataSave();
+		} else if (sStatus == "V") {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			object sVal1 = PubF.ArrayStr(PubF.gArr, 0, true);
+			object sVal2 = PubF.ArrayStr(PubF.gArr, 1, true);
+			MsgBoxF.gMessageMode = 1;
+			MsgBoxF.gMessagePeople = 1;
+			MsgBoxF.gMessage[1] = String.Concat(sVal1, " (ver. ", sVal2, ")");
+			HorseInfoF.gGetVersion = true;
+		} else if (sStatus == "E") {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			object lErrCode = PubF.ArrayStr(PubF.gArr, 0, false);
+			MsgBoxF.gMessageMode = 1;
+			MsgBoxF.gMessagePeople = 1;
+			if (Equals(lErrCode, "B")) MsgBoxF.gMessage[1] = TxtF.MSG_AccountBlock;
+			else if (Equals(lErrCode, "1")) MsgBoxF.gMessage[1] = TxtF.MSG_SystemError;
+			else if (Equals(lErrCode, "3")) MsgBoxF.gMessage[1] = TxtF.MSG_KeyCodeUsed;
+			else MsgBoxF.gMessage[1] = TxtF.MSG_KeyCodeNotFound;
+		} else if (sStatus == "C") {
+			Debug.Log("Connecting Time out");
+			MsgBoxF.gMessageMode = 1;
+			MsgBoxF.gMessagePeople = 1;
+			MsgBoxF.gMessage[1] = TxtF.MSG_Disconnect;
+		}
+	}
+
+	/// <summary>
+	/// Sends the race result MainF left in RunV (race, horse, place, record time and jockey) with
+	/// the user's race record.
+	/// </summary>
+	public static void SendRaceResult() {
+		String lSendData = String.Empty;
+
+		PubF.gDeviceID = PubF.Left(SystemInfo.deviceUniqueIdentifier, 100);
+		gConnectCheckKey = PubF.RndStrNo();
+		gConnectTime = PubF.DateToStr(DateTime.Now);
+
+		lSendData = String.Empty;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + PubF.gVersion + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(PubF.gLang) + PubF.gSep;
+		lSendData = lSendData + PubF.gDeviceID + PubF.gSep;
+		lSendData = lSendData + PubF.Left(PubF.gDevice, 50) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserID) + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(RunV.gRacNo) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(RunV.gResultHORID) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(RunV.gResultRunNo) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(RunV.gResultRaceTime) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(RunV.gResultJockeyID) + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserINT) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserG1) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserG2) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserG3) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserFirst) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserSecond) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserThird) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserLost) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJINT) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJG1) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJG2) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJG3) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJFirst) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJSecond) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJThird) + PubF.gSep;
+		lSendData = lSendData + PubF.CStr(HorseInfoF.gUserJLost) + PubF.gSep;
+		lSendData = lSendData + gConnectCheckKey + PubF.gSep;
+		lSendData = lSendData + gConnectTime + PubF.gSep;
+		lSendData = lSendData + PubF.RndShortStrNo() + PubF.gSep;
+		Debug.Log("SendRaceResult Send Data = " + lSendData);
+		lSendData = "D02" + PubF.gSep + PubF.EncodeStr(lSendData) + PubF.gInd;
+		if (gRecordPort == 0)
+			gRecordPort = (int)(LangF.gDefaultRecordPort + PubF.Int(PubF.Rnd() * 5));
+		NetF.NetConnect(LangF.gSysIPAddress, gRecordPort, lSendData, 20);
+	}
+
+	/// <summary>
+	/// A stored result lets MainF go on to the ad offer; a refused or lost one asks to send again
+	/// while MainF has tries left.
+	/// </summary>
+	public static void Result_SendRaceResult(String lData) {
+		String lSuccessET = String.Empty;
+
+		PubF.gGDArr = PubF.getData(lData, PubF.gSep);
+		lData = PubF.gGDArr[1];
+		lSuccessET = PubF.gGDArr[0];
+		if (lSuccessET == String.Empty) {
+			MainF.gResultFinish = true;
+		} else if (lSuccessET == "V") {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			object sVal1 = PubF.ArrayStr(PubF.gArr, 0, true);
+			object sVal2 = PubF.ArrayStr(PubF.gArr, 1, true);
+			MsgBoxF.gMessageMode = 1;
+			MsgBoxF.gMessagePeople = 1;
+			MsgBoxF.gMessage[1] = String.Concat(sVal1, " (ver. ", sVal2, ")");
+		} else if (lSuccessET == "E") {
+			PubF.gArr = PubF.getData2(lData, PubF.gSep);
+			object lErrCode = PubF.ArrayStr(PubF.gArr, 0, false);
+			MsgBoxF.gMessagePeople = 1;
+			if (Equals(lErrCode, "B")) {
+				MsgBoxF.gMessageMode = 1;
+				MsgBoxF.gMessage[1] = TxtF.MSG_AccountBlock;
+			} else if (MainF.gSendTry5Time < 5) {
+				MsgBoxF.gMessageMode = 2;
+				MsgBoxF.gMessage[1] = TxtF.MSG_ResultErrorRetry;
+			} else {
+				MsgBoxF.gMessageMode = 1;
+				MsgBoxF.gMessage[1] = TxtF.MSG_ResultError;
+			}
+		} else if (lSuccessET == "C") {
+			Debug.Log("Connecting Time out");
+			MsgBoxF.gMessagePeople = 1;
+			if (MainF.gSendTry5Time < 5) {
+				MsgBoxF.gMessageMode = 2;
+				MsgBoxF.gMessage[1] = TxtF.MSG_ResultConnectErrorRetry;
+			} else {
+				MsgBoxF.gMessageMode = 1;
+				MsgBoxF.gMessage[1] = TxtF.MSG_ResultConnectError;
+			}
 		}
 	}
 }

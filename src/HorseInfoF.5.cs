@@ -5,7 +5,7 @@ using UnityEngine;
 
 public partial class HorseInfoF : MonoBehaviour
 {
-	public virtual void SharedMaterialSameName(GameObject lSourceObj, string lName, GameObject lTargetObj)
+	public virtual void SharedMaterialSameName(GameObject lSourceObj, string lName, GameObject lTargetObj = null)
 	{
 		int i=0;
 		if (lName!="")

@@ -745,4 +745,719 @@ public partial class MainF : MonoBehaviour {
 		
 	}
 	#endregion
+	#region "Scene"
+	public virtual void ShatinScr_Start(){
+		lResultScreen = false;
+		gResultFinish = false;
+		lLast400 = false;
+		lUserAdv = false;
+		lDisplayJockey = false;
+		lTakePhoto = false;
+		gAdvViewStartCount = false;
+		gSendTCP = false;
+		lPressHold = 0;
+		lRunInterval = 0;
+		lRunReplyInterval = 0;
+		lGateHitPosX = 0;
+		lGateResultPer = 0;
+		lGateResultInterval = 0;
+		lGateStartLeftLight = 0;
+		lButtonUpInterval = 0;
+		lButtonDownInterval = 0;
+		lButtonLeftInterval = 0;
+		lButtonRightInterval = 0;
+		lSHKLast400 = 0;
+		lSHKCloseResult = 0;
+		lSHKChange = 0;
+	}
+	
+	/// <summary>
+	/// One frame of the scene: the gate is placed on the first frame, the race (or replay) is
+	/// advanced, then every horse's clip, clip speed and place on the track, and the camera.
+	/// </summary>
+	public virtual void ShatinScr_RenderAll(){
+		int i;
+		if (RunV.gFirstLoad == true){
+			SetGatePos();
+			RunV.gFirstLoad = false;
+		};
+		
+		CalHorsePos();
+		
+		for (i=1;i<=RunV.gNoofRacingHorse;i++){
+			ChangeAnimationAction(i);
+			ChangeAnimationSpeed(i);
+			
+			lHorsePos[i].x = 200 + (RunF.gRunLane[i] + 1) * 150;
+			lHorsePos[i].z = RunF.gRunHor[i];
+			Vector3 lScenePos = new Vector3((lGatePos.z - lHorsePos[i].z) / 100, 0, (lGatePos.x + lHorsePos[i].x) / -100);
+			gRunHorse[i].transform.position = lScenePos;
+			gRunJockey[i].transform.position = lScenePos;
+			ObjHorseShadow[i].transform.position = lScenePos;
+		};
+		
+		if (RunV.gRacControlView == true && RunV.gRacUserControlHorse > 0) lRunViewerFocusHorse = RunV.gRacUserControlHorse;
+		else lRunViewerFocusHorse = RunV.gRacRunSortHor[1];
+		if (lRunViewerFocusHorse <= 0) lRunViewerFocusHorse = 1;
+		SetCamfocusVector(new Vector3(lHorsePos[lRunViewerFocusHorse].z, 0, lHorsePos[lRunViewerFocusHorse].x), 180, 800, 0);
+		
+		// The gate is hidden once the field is 50 m away from it.
+		if (lGateHide == false && RunV.gRacMode == 1 && RunV.gRacRunSortHor[1] > 0 && RunF.gRunHor[RunV.gRacRunSortHor[1]] > 5000){
+			lGateHide = true;
+			gGateObject.GetComponent<Renderer>().enabled = false;
+		};
+	}
+	#endregion
+	
+	#region "Race"
+	/// <summary>
+	/// One calculation step (45 ms) of the race. The user's queued actions are taken first (1 push,
+	/// 4 ease, 2 in, 3 out, 5 whip for the final run, 6 stop the final run), then every horse's speed
+	/// moves toward its target pace, its stamina drains with the pace and it runs its distance. The
+	/// status goes to 9 once every horse is 20 m past the post.
+	/// </summary>
+	public virtual void StartCalRunning(){
+		int i;
+		int lUser = RunV.gRacUserControlHorse;
+		float lFinish = RunV.gRacDistance * 100;
+		bool lAllPast = true;
+		float f;
+		float lTarget;
+		float lEff;
+		float lTop;
+		
+		if (RunV.gRacStartTime == string.Empty) RunV.gRacStartTime = PubF.DateToStr(DateTime.Now);
+		
+		if (lUser > 0 && RunV.gRacComputerControl[lUser] == false){
+			string lAct = RunV.gRacUserAction[lUser];
+			RunV.gRacUserAction[lUser] = string.Empty;
+			for (i=0;i<lAct.Length;i++){
+				switch (lAct[i]){
+					case '1':
+						RunF.gRunPace[lUser] = Math.Min(0.98f, RunF.gRunPace[lUser] + 0.02f);
+						break;
+					case '4':
+						RunF.gRunPace[lUser] = Math.Max(0.8f, RunF.gRunPace[lUser] - 0.02f);
+						break;
+					case '2':
+						RunF.gRunLane[lUser] = Math.Max(0f, RunF.gRunLane[lUser] - 1);
+						break;
+					case '3':
+						RunF.gRunLane[lUser] = Math.Min(RunV.gNoofRacingHorse - 1, RunF.gRunLane[lUser] + 1);
+						break;
+					case '5':
+						RunF.gRunSprint[lUser] = true;
+						RunF.gRunWhip[lUser] = 15;
+						RunF.gRunPower[lUser] -= RunF.gRunTopPower[lUser] * 0.015f;
+						break;
+					case '6':
+						RunF.gRunSprint[lUser] = false;
+						RunF.gRunWhip[lUser] = 0;
+						RunF.gRunPace[lUser] = Math.Min(RunF.gRunPace[lUser], 0.9f);
+						break;
+				};
+			};
+		};
+		
+		for (i=1;i<=RunV.gNoofRacingHorse;i++){
+			lTop = RunF.gRunTopSpeed[i];
+			RunF.gRunLastHor[i] = RunF.gRunHor[i];
+			
+			// The gate hit of the player's horse: a perfect hit saves up to 6 steps, no hit costs 4.
+			if (RunF.gRunGateResult[i] < 0){
+				if (i == lUser && RunV.gRacControlView == true){
+					RunF.gRunGateResult[i] = lGateResultPer;
+					RunF.gRunStartDelay[i] += 4 - lGateResultPer * 10;
+					if (RunF.gRunStartDelay[i] < 0) RunF.gRunStartDelay[i] = 0;
+				} else {
+					RunF.gRunGateResult[i] = 0;
+				};
+			};
+			if (RunF.gRunStartDelay[i] > 0){
+				RunF.gRunStartDelay[i] -= 1;
+				lAllPast = false;
+				continue;
+			};
+			
+			if (RunF.gRunHor[i] >= lFinish){
+				f = 0.6f;
+			} else if (i == lUser && RunV.gRacComputerControl[i] == false){
+				f = RunF.gRunPace[i];
+				if (RunF.gRunSprint[i] == true) f = 1;
+				if (RunF.gRunWhip[i] > 0) f = 1.03f;
+				if (RunF.gRunHor[i] < RunV.gRacRunDistance[1]) f += 0.015f;
+			} else {
+				float lKick;
+				switch (RunF.gRacHORRunningMethod[i]){
+					case 1: lKick = 300; break;
+					case 4: lKick = 500; break;
+					default: lKick = 400; break;
+				};
+				f = RunF.gRunPace[i];
+				if (RunF.gRunHor[i] < RunV.gRacRunDistance[1]) f += 0.015f;
+				if (RunF.gRunHor[i] >= lFinish - lKick * 100){
+					f = 1;
+					if (RunF.gRacHORFoot[i] == 1) f = 1.01f;
+					if (RunF.gRunPower[i] > 0 && RunF.gRunHor[i] >= lFinish - 20000 && RunF.gRunWhip[i] <= 0 && RunF.gRacRnd.NextDouble() < 0.05){
+						RunF.gRunWhip[i] = 15;
+					};
+					if (RunF.gRunWhip[i] > 0) f = f + 0.03f;
+				};
+				// Computer riders take the rail when they can.
+				if (RunF.gRunLane[i] > 0 && RunF.gRacRnd.NextDouble() < 0.01) RunF.gRunLane[i] -= 1;
+			};
+			if (RunF.gRunPower[i] <= 0 && RunF.gRunHor[i] < lFinish && f > 0.82f) f = 0.82f;
+			
+			// Wide runners cover more ground on the bends (the 1000 is straight).
+			lEff = 1 + RunF.gRunForm[i];
+			if (RunV.gRacDistance != 1000 && RunF.gRunHor[i] >= RunV.gRacControlLFStart && RunF.gRunHor[i] <= RunV.gRacControlLFEnd) lEff -= RunF.gRunLane[i] * 0.003f;
+			lTarget = f * lTop * lEff;
+			
+			if (RunF.gRunSpeed[i] < lTarget){
+				RunF.gRunSpeed[i] += lTop * (0.02f + Math.Min(150, Math.Max(0, RunF.gRacHORStarting[i])) / 150f * 0.015f);
+				if (RunF.gRunSpeed[i] > lTarget) RunF.gRunSpeed[i] = lTarget;
+			} else {
+				RunF.gRunSpeed[i] -= lTop * 0.01f;
+				if (RunF.gRunSpeed[i] < lTarget) RunF.gRunSpeed[i] = lTarget;
+			};
+			if (RunF.gRacHorseType[i] == 0) RunF.gRunSpeed[i] *= 1 + ((float)RunF.gRacRnd.NextDouble() - 0.5f) * 0.004f;
+			
+			if (RunF.gRunHor[i] < lFinish){
+				float lRate = RunF.gRunSpeed[i] / (0.95f * lTop);
+				float lDrain = RunF.gRunDrain[i] * lRate * lRate * lRate * lRate * lRate * lRate;
+				if (RunF.gRunWhip[i] > 0) lDrain = lDrain * 1.3f;
+				RunF.gRunPower[i] -= lDrain;
+				if (RunF.gRunPower[i] < 0) RunF.gRunPower[i] = 0;
+			};
+			if (RunF.gRunWhip[i] > 0) RunF.gRunWhip[i] -= 1;
+			
+			RunF.gRunHor[i] += RunF.gRunSpeed[i];
+			
+			if (RunF.gRunHor[i] >= lFinish) RunV.gRacRunImageNo[i] = 2;
+			else if (RunF.gRunWhip[i] > 0) RunV.gRacRunImageNo[i] = 9;
+			else if (RunF.gRunPower[i] <= 0) RunV.gRacRunImageNo[i] = 10;
+			else if (f >= 1) RunV.gRacRunImageNo[i] = 3;
+			else RunV.gRacRunImageNo[i] = 2;
+			
+			if (RunF.gRunHor[i] < lFinish + 2000) lAllPast = false;
+			
+			RunV.gRacRunHor[i] = (int)RunF.gRunHor[i];
+			RunV.gRacRunCurSpeed[i] = (int)RunF.gRunSpeed[i];
+			RunV.gRacRunCurTopPower[i] = (int)RunF.gRunPower[i];
+			RunV.gRacRunSortVer[i] = (int)RunF.gRunLane[i];
+		};
+		
+		if (lAllPast == true) RunV.gRacStatus = 9;
+	}
+	
+	/// <summary>
+	/// Fills the race values of every runner from the per-horse list (RunF.gRacHorseCheckStr):
+	/// silks, jockey, coat and mane, names and the stats the race model reads.
+	/// </summary>
+	public virtual void getRacingHorseFromCheckStr(){
+		int i;
+		string[] lArr;
+		RunV.gRacControlView = false;
+		for (i=1;i<=RunV.gNoofRacingHorse;i++){
+			lArr = PubF.DecodeStr(RunF.gRacHorseCheckStr[i]).Split('/');
+			RunF.gRacHorseType[i] = (int)PubF.Val(lArr[0]);
+			RunF.gRacUserName[i] = RunF.UTF8ToStr(lArr[1]);
+			RunV.gRacUserBodyStyle[i] = (int)PubF.Val(lArr[2]);
+			RunV.gRacUserBodyColour0[i] = (int)PubF.Val(lArr[3]);
+			RunV.gRacUserBodyColour1[i] = (int)PubF.Val(lArr[4]);
+			RunV.gRacUserBodyColour2[i] = (int)PubF.Val(lArr[5]);
+			RunV.gRacUserSleeveStyle[i] = (int)PubF.Val(lArr[6]);
+			RunV.gRacUserSleeveColour0[i] = (int)PubF.Val(lArr[7]);
+			RunV.gRacUserSleeveColour1[i] = (int)PubF.Val(lArr[8]);
+			RunV.gRacUserSleeveColour2[i] = (int)PubF.Val(lArr[9]);
+			RunV.gRacUserCapStyle[i] = (int)PubF.Val(lArr[10]);
+			RunV.gRacUserCapColour0[i] = (int)PubF.Val(lArr[11]);
+			RunV.gRacUserCapColour1[i] = (int)PubF.Val(lArr[12]);
+			RunV.gRacUserCapColour2[i] = (int)PubF.Val(lArr[13]);
+			RunV.gRacUserJockeyID[i] = (int)PubF.Val(lArr[14]);
+			RunF.gRacHORName[i] = RunF.UTF8ToStr(lArr[15]);
+			RunF.gRacHORPoint[i] = (int)PubF.Val(lArr[17]);
+			RunV.gRacHORHR[i] = (int)PubF.Val(lArr[18]);
+			RunV.gRacHORHair[i] = (int)PubF.Val(lArr[19]);
+			if (RunV.gRacHORHair[i] <= 0) RunV.gRacHORHair[i] = RunF.getHorseHair((int)PubF.Val(lArr[18]));
+			RunF.gRacHORItem[i] = (int)(PubF.Val(lArr[20]) + PubF.Val(lArr[21]) + PubF.Val(lArr[22]) + PubF.Val(lArr[23]));
+			RunF.gRacHORMaxSpeed[i] = (float)(PubF.Val(lArr[24]) + PubF.Val(lArr[26]));
+			RunF.gRacHORTopPower[i] = (float)(PubF.Val(lArr[27]) + PubF.Val(lArr[29]));
+			RunF.gRacHORStarting[i] = (float)PubF.Val(lArr[30]);
+			RunF.gRacHORControl[i] = (float)PubF.Val(lArr[31]);
+			RunF.gRacHORTurnRound[i] = (float)PubF.Val(lArr[32]);
+			RunF.gRacHORWeight[i] = (float)PubF.Val(lArr[36]);
+			RunF.gRacHORBWeight1[i] = (float)PubF.Val(lArr[37]);
+			RunF.gRacHORBWeight2[i] = (float)PubF.Val(lArr[38]);
+			RunF.gRacHORDistance[i] = (int)PubF.Val(lArr[39]);
+			RunF.gRacHORMinDistance[i] = (int)PubF.Val(lArr[40]);
+			RunF.gRacHORMaxDistance[i] = (int)PubF.Val(lArr[41]);
+			RunF.gRacHORGoodRM[i] = lArr[45];
+			RunF.gRacHORRunningMethod[i] = (int)PubF.Val(lArr[46]);
+			RunF.gRacHORFoot[i] = (int)PubF.Val(lArr[48]);
+			
+			if (RunF.gRacHorseType[i] == 1 && (int)PubF.Val(lArr[14]) == 0) RunF.gRacJockeyName[i] = RunF.gRacUserName[i];
+			else RunF.gRacJockeyName[i] = System.Convert.ToString(ComHorseF.getJockeyValue((int)PubF.Val(lArr[14]), PubF.gJockeyArrID));
+			
+			if (i == RunV.gRacUserControlHorse && RunV.gRacComputerControl[i] == false) RunV.gRacControlView = true;
+		};
+	}
+	
+	/// <summary>
+	/// One replay step: every horse's distance, picture and lane from the stored race. The replay
+	/// starts again after its last step.
+	/// </summary>
+	public virtual void getReplayRunningValue(){
+		int i;
+		if (RunF.gReplayList.Count == 0) return;
+		if (RunF.gReplayPos >= RunF.gReplayList.Count) RunF.gReplayPos = 0;
+		string[] lHorse = RunF.gReplayList[RunF.gReplayPos].Split('|');
+		RunF.gReplayPos += 1;
+		for (i=1;i<=RunV.gNoofRacingHorse && i<=lHorse.Length;i++){
+			string[] lVal = lHorse[i-1].Split(',');
+			RunF.gRunHor[i] = (float)PubF.Val(lVal[0]);
+			RunF.gRunLane[i] = (float)PubF.Val(lVal[2]);
+			RunV.gRacRunHor[i] = (int)PubF.Val(lVal[0]);
+			RunV.gRacRunImageNo[i] = (int)PubF.Val(lVal[1]);
+			RunV.gRacRunSortVer[i] = (int)PubF.Val(lVal[2]);
+		};
+	}
+	
+	/// <summary>
+	/// The race is over: the result is settled (RaceFinishProc) and the result screen opens.
+	/// </summary>
+	public virtual void RacingResult_Start(){
+		RaceFinishProc();
+		if (RunV.gRacUserControlHorse > 0) lTotalTimeStr = RunF.DispRacTime(RunV.gRacRunTime[RunV.gRacUserControlHorse], 1);
+		lResultScreen = true;
+		lSendResultToServer = false;
+		gSendTry5Time = 0;
+		lLast400 = false;
+	}
+	
+	/// <summary>
+	/// Plays the stored race again behind the result screen.
+	/// </summary>
+	public virtual void ReadyReplay(){
+		int i;
+		RunF.gReplayPos = 0;
+		lRunInterval = 0;
+		lRunReplyInterval = 0;
+		for (i=1;i<=RunV.gNoofRacingHorse;i++) RunV.gHorseAnimationFirstTime[i] = true;
+		RunV.gRacMode = 2;
+		RunV.gRacStatus = 8;
+		if (AudRunningBG != null) SoundF.SoundPlay(1, AudRunningBG, 0.5f, true);
+	}
+	
+	public virtual void PrepareReplayMusic(){
+		AudRunningBG = (AudioClip)Resources.Load("RunningBG", typeof(AudioClip));
+	}
+	#endregion
+	
+	#region "Texture"
+	public virtual void LoadPrivateTexture(){
+		int i;
+		TexRA_btn_fast = (Texture)Resources.Load("RA_btn_fast");
+		TexRA_btn_slow = (Texture)Resources.Load("RA_btn_slow");
+		TexRA_btn_left = (Texture)Resources.Load("RA_btn_left");
+		TexRA_btn_right = (Texture)Resources.Load("RA_btn_right");
+		TexRA_touch_ripple01_s = (Texture)Resources.Load("RA_touch_ripple01_s");
+		TexRA_touch_ripple02 = (Texture)Resources.Load("RA_touch_ripple02");
+		TexRA_btn_whip_L = (Texture)Resources.Load("RA_btn_whip_L");
+		TexRA_btn_whip_R = (Texture)Resources.Load("RA_btn_whip_R");
+		TexRA_iphone_icon = (Texture)Resources.Load("RA_iphone_icon");
+		TexRD_icon = (Texture)Resources.Load("RD_icon");
+		TexMM_BG = (Texture)Resources.Load("MM_BG");
+		TexMM_CPU = (Texture)Resources.Load("MM_CPU");
+		for (i=0;i<TexMM_Distance.Length;i++) TexMM_Distance[i] = (Texture)Resources.Load("MM_Distance" + i.ToString());
+		TexMM_Line = (Texture)Resources.Load("MM_Line");
+		TexMM_Mine = (Texture)Resources.Load("MM_Mine");
+		for (i=1;i<TexMM_No.Length;i++){
+			TexMM_No[i] = (Texture)Resources.Load("MM_No" + i.ToString());
+			TexMM_OnFireA[i] = (Texture)Resources.Load("MM_OnFireA" + i.ToString());
+			TexMM_OnFireB[i] = (Texture)Resources.Load("MM_OnFireB" + i.ToString());
+			TexMM_OnFireC[i] = (Texture)Resources.Load("MM_OnFireC" + i.ToString());
+			TexRB_no[i] = (Texture)Resources.Load("RB_no" + i.ToString());
+		};
+		TexMM_OtherP = (Texture)Resources.Load("MM_OtherP");
+		TexSP_good = (Texture)Resources.Load("SP_good");
+		TexSP_good_light = (Texture)Resources.Load("SP_good_light");
+		TexSP_MAX = (Texture)Resources.Load("SP_MAX");
+		TexSP_SP_bar = (Texture)Resources.Load("SP_SP_bar");
+		TexSP_SP_bg = (Texture)Resources.Load("SP_SP_bg");
+		TexSP_ST_bar = (Texture)Resources.Load("SP_ST_bar");
+		TexSP_ST_bg = (Texture)Resources.Load("SP_ST_bg");
+		for (i=0;i<TexSP_TooFast_Animat.Length;i++){
+			TexSP_TooFast_Animat[i] = (Texture)Resources.Load("SP_TooFast_Animat" + i.ToString());
+			TexSP_TooSlow_Animat[i] = (Texture)Resources.Load("SP_TooSlow_Animat" + i.ToString());
+			TexGO_TragetLine_Light[i] = (Texture)Resources.Load("GO_TragetLine_Light" + i.ToString());
+		};
+		TexGO_ReadyStartBG = (Texture)Resources.Load("GO_ReadyStartBG");
+		TexGO_ReadyStartBG2 = (Texture)Resources.Load("GO_ReadyStartBG2");
+		TexGO_LogoBar_Light = (Texture)Resources.Load("GO_LogoBar_Light");
+		TexGO_TragetHit_Bad = (Texture)Resources.Load("GO_TragetHit_Bad");
+		TexGO_TragetHit_Good = (Texture)Resources.Load("GO_TragetHit_Good");
+		TexGO_TragetHit_Great = (Texture)Resources.Load("GO_TragetHit_Great");
+		TexGO_TragetHit_Perfect = (Texture)Resources.Load("GO_TragetHit_Perfect");
+		TexGO_btn_stop = (Texture)Resources.Load("GO_btn_stop");
+		TexGO_btn_Stopword = (Texture)Resources.Load("GO_btn_Stopword");
+		TexGO_last_m_box = (Texture)Resources.Load("GO_last_m_box");
+		TexGO_last_m_box_light = (Texture)Resources.Load("GO_last_m_box_light");
+		TexGO_Perfect = (Texture)Resources.Load("GO_Perfect");
+		TexGO_ReadyStart_up = (Texture)Resources.Load("GO_ReadyStart_up");
+		TexGO_ReadyStart_down = (Texture)Resources.Load("GO_ReadyStart_down");
+		TexCD_2 = (Texture)Resources.Load("CD_2");
+		TexCD_3 = (Texture)Resources.Load("CD_3");
+		TexCD_4 = (Texture)Resources.Load("CD_4");
+		TexCD_5 = (Texture)Resources.Load("CD_5");
+		TexCD_go = (Texture)Resources.Load("CD_go");
+		TexRB_CPU = (Texture)Resources.Load("RB_CPU");
+		TexRB_Me = (Texture)Resources.Load("RB_Me");
+		TexRB_Other = (Texture)Resources.Load("RB_Other");
+		TexRS_back_light = (Texture)Resources.Load("RS_back_light");
+		TexRS_bar1 = (Texture)Resources.Load("RS_bar1");
+		TexRS_photo_cover = (Texture)Resources.Load("RS_photo_cover");
+		TexRS_result_bg1 = (Texture)Resources.Load("RS_result_bg1");
+		TexRS_result_bg2 = (Texture)Resources.Load("RS_result_bg2");
+		TexRS_result_bg3 = (Texture)Resources.Load("RS_result_bg3");
+		TexRS_result_bar = (Texture)Resources.Load("RS_result_bar");
+		TexRS_result_bar_red = (Texture)Resources.Load("RS_result_bar_red");
+		TexRS_WIN_sign = (Texture)Resources.Load("RS_WIN_sign");
+		TexRS_new_record = (Texture)Resources.Load("RS_new_record");
+		TexRS_new_record_light = (Texture)Resources.Load("RS_new_record_light");
+		TexTR_arrow_down = (Texture)Resources.Load("TR_arrow_down");
+		TexTR_arrow_up = (Texture)Resources.Load("TR_arrow_up");
+		TexSH_x2 = (Texture)Resources.Load("SH_x2");
+		TexRD_change_btn = (Texture)Resources.Load("RD_change_btn");
+		TexRD_change_btn_light = (Texture)Resources.Load("RD_change_btn_light");
+	}
+	#endregion
+	
+	#region "Draw"
+	/// <summary>
+	/// The start: while the countdown runs (status 6) a light sweeps the start bar and the stop
+	/// button (ButGateControl) catches it; the nearer the bar's centre (x 480) the better the start.
+	/// The hit's grade shows for 1.5 s.
+	/// </summary>
+	public virtual void Draw_GateControl(){
+		float lDiff;
+		if (RunV.gRacMode != 1 || RunV.gRacControlView == false) return;
+		
+		if (RunV.gRacStatus == 6){
+			PubF.DrawSimpleTexture(TexGO_ReadyStartBG, (int)(lGateControlLeft), (int)(lGateControlTop));
+			PubF.DrawSimpleTexture(TexGO_Perfect, 456, (int)(lGateControlTop + 8));
+			if (lGateDelateOK == false){
+				lGateMovePosX += lGateMoveInterval * RunV.gTimeElapsed;
+				if (lGateMovePosX >= 648){
+					lGateMovePosX = 648;
+					lGateMoveInterval = -Math.Abs(lGateMoveInterval);
+				} else if (lGateMovePosX <= 312){
+					lGateMovePosX = 312;
+					lGateMoveInterval = Math.Abs(lGateMoveInterval);
+				};
+			};
+			PubF.DrawSimpleTexture(TexGO_TragetLine_Light[(int)(Math.Abs(lGateMovePosX) / 20) % 5], (int)(lGateMovePosX - 8), (int)(lGateControlTop + 4));
+			PubF.DrawSimpleTexture(TexGO_btn_stop, (int)(ButGateControl.x), (int)(ButGateControl.y));
+			PubF.DrawSimpleTexture(TexGO_btn_Stopword, (int)(ButGateControl.x + 34), (int)(ButGateControl.y + 74));
+			
+			if (RunV.gRacCountDown == 5) PubF.DrawSimpleTexture(TexCD_5, 420, 60);
+			else if (RunV.gRacCountDown == 4) PubF.DrawSimpleTexture(TexCD_4, 420, 60);
+			else if (RunV.gRacCountDown == 3) PubF.DrawSimpleTexture(TexCD_3, 420, 60);
+			else if (RunV.gRacCountDown == 2) PubF.DrawSimpleTexture(TexCD_2, 420, 60);
+			else if (RunV.gRacCountDown == 1) PubF.DrawSimpleTexture(TexCD_go, 420, 60);
+		};
+		
+		if (lGateHitPosX > 0 && lGateResultPer == 0){
+			lDiff = Math.Abs(lGateHitPosX - 480);
+			if (lDiff <= 8) lGateResultPer = 1;
+			else if (lDiff <= 24) lGateResultPer = 0.8f;
+			else if (lDiff <= 56) lGateResultPer = 0.5f;
+			else lGateResultPer = 0.2f;
+			lGateResultInterval = 1500;
+		};
+		if (lGateResultInterval > 0){
+			if (lGateResultPer >= 1) PubF.DrawSimpleTexture(TexGO_TragetHit_Perfect, 380, (int)(lGateControlTop - 90));
+			else if (lGateResultPer >= 0.8f) PubF.DrawSimpleTexture(TexGO_TragetHit_Great, 380, (int)(lGateControlTop - 90));
+			else if (lGateResultPer >= 0.5f) PubF.DrawSimpleTexture(TexGO_TragetHit_Good, 380, (int)(lGateControlTop - 90));
+			else PubF.DrawSimpleTexture(TexGO_TragetHit_Bad, 380, (int)(lGateControlTop - 90));
+			lGateResultInterval -= RunV.gTimeElapsed;
+		};
+	}
+	
+	/// <summary>
+	/// The track from start to post at the top left, every runner on it by distance run.
+	/// </summary>
+	public virtual void Draw_MiniMap(){
+		int i;
+		int lDisIdx;
+		float lX;
+		float lFinish = RunV.gRacDistance * 100;
+		if (RunV.gRacStatus < 6) return;
+		
+		PubF.DrawSimpleTexture(TexMM_BG, 10, 10);
+		PubF.DrawSimpleTexture(TexMM_Line, 20, 40);
+		lDisIdx = (RunV.gRacDistance - 1000) / 100;
+		if (lDisIdx >= 0 && lDisIdx < TexMM_Distance.Length) PubF.DrawSimpleTexture(TexMM_Distance[lDisIdx], 330, 14);
+		
+		for (i=1;i<=RunV.gNoofRacingHorse;i++){
+			lX = RunF.gRunHor[i] / lFinish;
+			if (lX < 0) lX = 0;
+			if (lX > 1) lX = 1;
+			lX = 20 + lX * 300;
+			if (i == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexMM_Mine, (int)(lX - 6), (int)(30 + RunF.gRunLane[i] * 2));
+			else if (RunF.gRacHorseType[i] == 0) PubF.DrawSimpleTexture(TexMM_CPU, (int)(lX - 6), (int)(30 + RunF.gRunLane[i] * 2));
+			else PubF.DrawSimpleTexture(TexMM_OtherP, (int)(lX - 6), (int)(30 + RunF.gRunLane[i] * 2));
+			
+			// Horses on their final run burn: three pictures in turn, 100 ms each.
+			if (RunV.gRacRunImageNo[i] == 3 || RunV.gRacRunImageNo[i] == 9){
+				lMinimapOnFireInterval[i] += RunV.gTimeElapsed;
+				if (lMinimapOnFireInterval[i] >= 100){
+					lMinimapOnFireInterval[i] = 0;
+					lMinimapOnFireNo[i] = (lMinimapOnFireNo[i] + 1) % 3;
+				};
+				if (lMinimapOnFireNo[i] == 0) PubF.DrawSimpleTexture(TexMM_OnFireA[i], (int)(lX - 10), 16);
+				else if (lMinimapOnFireNo[i] == 1) PubF.DrawSimpleTexture(TexMM_OnFireB[i], (int)(lX - 10), 16);
+				else PubF.DrawSimpleTexture(TexMM_OnFireC[i], (int)(lX - 10), 16);
+			} else {
+				PubF.DrawSimpleTexture(TexMM_No[i], (int)(lX - 6), 16);
+			};
+		};
+	}
+	
+	/// <summary>
+	/// The running order along the bottom, leader first.
+	/// </summary>
+	public virtual void Draw_BottomNo(){
+		int k;
+		int lHor;
+		if (RunV.gRacStatus < 8) return;
+		for (k=1;k<=RunV.gNoofRacingHorse;k++){
+			lHor = RunV.gRacRunSortHor[k];
+			if (lHor <= 0) continue;
+			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRB_Me, (int)(208 + (k - 1) * 68), 586);
+			else if (RunF.gRacHorseType[lHor] == 0) PubF.DrawSimpleTexture(TexRB_CPU, (int)(208 + (k - 1) * 68), 586);
+			else PubF.DrawSimpleTexture(TexRB_Other, (int)(208 + (k - 1) * 68), 586);
+			PubF.DrawSimpleTexture(TexRB_no[lHor], (int)(218 + (k - 1) * 68), 592);
+		};
+	}
+	
+	/// <summary>
+	/// Stamina left (ST) and speed against the horse's top speed (SP) of the player's horse, with
+	/// the pace sign: too fast above 95% before the final run, too slow under 85%, good between.
+	/// </summary>
+	public virtual void Draw_SpeedPowerBar(int lHorseNo){
+		int lFrame;
+		if (lHorseNo <= 0 || RunV.gRacControlView == false || RunV.gRacMode != 1 || RunV.gRacStatus < 6) return;
+		
+		lPowerLevel = RunF.gRunTopPower[lHorseNo];
+		lAPLevel = 0;
+		if (lPowerLevel > 0) lAPLevel = RunF.gRunPower[lHorseNo] / lPowerLevel;
+		lSPLevel = 0;
+		if (RunF.gRunTopSpeed[lHorseNo] > 0) lSPLevel = RunF.gRunSpeed[lHorseNo] / RunF.gRunTopSpeed[lHorseNo];
+		// The bars follow their values at 1 a second.
+		if (lAPCurLevel < lAPLevel) lAPCurLevel = Math.Min(lAPLevel, lAPCurLevel + RunV.gTimeElapsed / 1000);
+		else lAPCurLevel = Math.Max(lAPLevel, lAPCurLevel - RunV.gTimeElapsed / 1000);
+		if (lSPCurLevel < lSPLevel) lSPCurLevel = Math.Min(lSPLevel, lSPCurLevel + RunV.gTimeElapsed / 1000);
+		else lSPCurLevel = Math.Max(lSPLevel, lSPCurLevel - RunV.gTimeElapsed / 1000);
+		
+		PubF.DrawSimpleTexture(TexSP_ST_bg, 10, 80);
+		PubF.DrawSimpleTexturePartial(TexSP_ST_bar, 14, 84, lAPCurLevel, 1);
+		PubF.DrawSimpleTexture(TexSP_SP_bg, 10, 110);
+		PubF.DrawSimpleTexturePartial(TexSP_SP_bar, 14, 114, Math.Min(1, lSPCurLevel), 1);
+		
+		if (RunV.gRacStatus != 8 || RunF.gRunSpeed[lHorseNo] <= 0) return;
+		lFrame = (int)(RunF.gRunHor[lHorseNo] / 500) % 5;
+		if (lSPLevel >= 0.995f) PubF.DrawSimpleTexture(TexSP_MAX, 230, 104);
+		else if (RunF.gRunHor[lHorseNo] >= RunV.gRacRunDistance[4]) PubF.DrawSimpleTexture(TexSP_good_light, 230, 104);
+		else if (lSPLevel > 0.95f) PubF.DrawSimpleTexture(TexSP_TooFast_Animat[lFrame], 230, 104);
+		else if (lSPLevel < 0.85f) PubF.DrawSimpleTexture(TexSP_TooSlow_Animat[lFrame], 230, 104);
+		else PubF.DrawSimpleTexture(TexSP_good, 230, 104);
+	}
+	
+	/// <summary>
+	/// The player's controls once the gate is open: faster/slower (whip buttons in the final run),
+	/// left/right where steering is allowed, with a ripple for 200 ms after a press. A race watched
+	/// without control offers the jump to the last 400 m.
+	/// </summary>
+	public virtual void Draw_Button(){
+		bool lFinal;
+		if (RunV.gRacMode != 1) return;
+		
+		if (RunV.gRacControlView == false){
+			if (lLast400 == false && RunV.gRacRunSortHor[1] > 0 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > 0 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] < RunV.gRacLastDistance[4]){
+				PubF.DrawSimpleTexture(TexGO_last_m_box, (int)(ButLast400.x), (int)(ButLast400.y));
+				PubF.DrawText(TxtF.TXT_Last400, (int)ButLast400.x, (int)ButLast400.y + 10, (int)ButLast400.width, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 4);
+			};
+			return;
+		};
+		if (lGateDelateOK == false) return;
+		
+		lFinal = (RunV.gRacRunHor[RunV.gRacUserControlHorse] >= RunV.gRacRunDistance[4]);
+		if (lFinal == true){
+			PubF.DrawSimpleTexture(TexRA_btn_whip_R, (int)(lButtonUpRect.x), (int)(lButtonUpRect.y));
+			PubF.DrawSimpleTexture(TexRA_btn_whip_L, (int)(lButtonDownRect.x), (int)(lButtonDownRect.y));
+		} else {
+			PubF.DrawSimpleTexture(TexRA_btn_fast, (int)(lButtonUpRect.x), (int)(lButtonUpRect.y));
+			PubF.DrawSimpleTexture(TexRA_btn_slow, (int)(lButtonDownRect.x), (int)(lButtonDownRect.y));
+		};
+		if (RunV.gRacDistance != 1000 && RunV.gRacRunHor[RunV.gRacUserControlHorse] >= RunV.gRacControlLFStart && RunV.gRacRunHor[RunV.gRacUserControlHorse] <= RunV.gRacControlLFEnd){
+			PubF.DrawSimpleTexture(TexRA_btn_left, (int)(lButtonLeftRect.x), (int)(lButtonLeftRect.y));
+			PubF.DrawSimpleTexture(TexRA_btn_right, (int)(lButtonRightRect.x), (int)(lButtonRightRect.y));
+		};
+		
+		if (lButtonUpInterval > 0){
+			PubF.DrawSimpleTexture(TexRA_touch_ripple02, (int)(lButtonUpRect.x), (int)(lButtonUpRect.y));
+			lButtonUpInterval -= RunV.gTimeElapsed;
+		};
+		if (lButtonDownInterval > 0){
+			PubF.DrawSimpleTexture(TexRA_touch_ripple02, (int)(lButtonDownRect.x), (int)(lButtonDownRect.y));
+			lButtonDownInterval -= RunV.gTimeElapsed;
+		};
+		if (lButtonLeftInterval > 0){
+			PubF.DrawSimpleTexture(TexRA_touch_ripple01_s, (int)(lButtonLeftRect.x), (int)(lButtonLeftRect.y));
+			lButtonLeftInterval -= RunV.gTimeElapsed;
+		};
+		if (lButtonRightInterval > 0){
+			PubF.DrawSimpleTexture(TexRA_touch_ripple01_s, (int)(lButtonRightRect.x), (int)(lButtonRightRect.y));
+			lButtonRightInterval -= RunV.gTimeElapsed;
+		};
+	}
+	
+	public virtual void Draw_ButtonShrink(){
+		if (!(lSHKLast400 <= 0)){
+			PubF.DrawSimpleTexture(TexGO_last_m_box_light, (int)(ButLast400.x), (int)(ButLast400.y));
+			lSHKLast400 -= RunV.gTimeElapsed;
+		};
+		if (!(lSHKCloseResult <= 0)){
+			PubF.DrawSimpleTexture(TexRS_back_light, (int)(ButCloseResult.x), (int)(ButCloseResult.y));
+			lSHKCloseResult -= RunV.gTimeElapsed;
+		};
+		if (!(lSHKChange <= 0)){
+			PubF.DrawSimpleTexture(TexRD_change_btn_light, (int)(ButChange.x), (int)(ButChange.y));
+			lSHKChange -= RunV.gTimeElapsed;
+		};
+	}
+	
+	/// <summary>
+	/// The race clock (the leader's time) and the metres the player's horse (or the leader) has
+	/// still to run, at the top right.
+	/// </summary>
+	public virtual void Display_RacTime(){
+		int lHor;
+		float lLeft;
+		if (RunV.gRacMode != 1 || RunV.gRacStatus < 8) return;
+		lHor = RunV.gRacRunSortHor[1];
+		if (lHor <= 0) return;
+		PubF.DrawText(RunF.DispRacTime(RunV.gRacRunTime[lHor], 0), 760, 80, 190, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 5);
+		if (RunV.gRacControlView == true) lHor = RunV.gRacUserControlHorse;
+		lLeft = (RunV.gRacDistance * 100 - RunF.gRunHor[lHor]) / 100;
+		if (lLeft < 0) lLeft = 0;
+		PubF.DrawText(PubF.CStr((int)lLeft) + TxtF.TXT_Meter, 760, 116, 190, 36, TxtF.gFont_14_14, Color.yellow, PubF.gDefaultColor, 5);
+	}
+	
+	/// <summary>
+	/// The margin to the horse in front as racing shows it: a nose to lengths (2.4 m a length).
+	/// </summary>
+	public virtual string getWinDistanceText(float lDistance){
+		float lBody;
+		int lWhole;
+		float lPart;
+		string lStr;
+		if (lDistance <= 0) return TxtF.WIN_Level;
+		if (lDistance < 15) return TxtF.WIN_Nose;
+		if (lDistance < 30) return TxtF.WIN_ShortHead;
+		if (lDistance < 60) return TxtF.WIN_Head;
+		if (lDistance < 90) return TxtF.WIN_Neck;
+		lBody = lDistance / 240;
+		if (lBody > 30) return TxtF.WIN_Nil;
+		if (lBody < 0.375f) return TxtF.WIN_1Over4;
+		if (lBody < 0.625f) return TxtF.WIN_1Over2;
+		if (lBody < 0.875f) return TxtF.WIN_3Over4;
+		if (lBody < 1.125f) return TxtF.WIN_1Body;
+		lWhole = (int)lBody;
+		lPart = lBody - lWhole;
+		lStr = PubF.CStr(lWhole);
+		if (lPart >= 0.875f) lStr = PubF.CStr(lWhole + 1);
+		else if (lPart >= 0.625f) lStr = lStr + " " + TxtF.WIN_3Over4;
+		else if (lPart >= 0.375f) lStr = lStr + " " + TxtF.WIN_1Over2;
+		else if (lPart >= 0.125f) lStr = lStr + " " + TxtF.WIN_1Over4;
+		return lStr + TxtF.WIN_Body;
+	}
+	
+	/// <summary>
+	/// The result screen: every place with horse (or jockey) name, time and margin, the player's
+	/// row in red; on the right the player's place, time, prize, jockey fee, credits won, rating
+	/// change and the stat changes of the race. Close (ButCloseResult) is at the top right.
+	/// </summary>
+	public virtual void Draw_RacingResult(){
+		int k;
+		int lHor;
+		int lTop;
+		int lWin = RunV.gResultRunNo;
+		string lName;
+		
+		PubF.DrawSimpleTexture(TexRS_result_bg1, 0, 0);
+		PubF.DrawText(System.Convert.ToString(ComHorseF.getRaceListValue(RunV.gRacNo, PubF.gRaceListArrID)) + "  " + PubF.CStr(RunV.gRacDistance) + TxtF.TXT_Meter, 20, 20, 780, 40, TxtF.gFont_18_18, Color.white, PubF.gDefaultColor, 3);
+		
+		PubF.DrawText(TxtF.TXT_Rank, 30, 110, 60, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
+		PubF.DrawText(TxtF.TXT_No, 90, 110, 60, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
+		if (lDisplayJockey == true) PubF.DrawText(TxtF.TXT_JockeyName, 150, 110, 220, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
+		else PubF.DrawText(TxtF.TXT_HorseName, 150, 110, 220, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
+		PubF.DrawText(TxtF.TXT_FinishTime, 370, 110, 120, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
+		PubF.DrawText(TxtF.TXT_WinDistance, 490, 110, 120, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
+		if (RunV.gRaceListSelectJockeyAI == 1 && WinHorseF.gWinHorseRun == false){
+			PubF.DrawSimpleTexture(TexRD_change_btn, (int)(ButChange.x), (int)(ButChange.y));
+		};
+		
+		for (k=1;k<=RunV.gNoofRacingHorse;k++){
+			lHor = RunV.gRacRunResult[k];
+			if (lHor <= 0) continue;
+			lTop = 146 + (k - 1) * 52;
+			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRS_result_bar_red, 20, (int)(lTop));
+			else PubF.DrawSimpleTexture(TexRS_result_bar, 20, (int)(lTop));
+			if (lDisplayJockey == true) lName = RunF.gRacJockeyName[lHor];
+			else if (lHor == RunV.gRacUserControlHorse) lName = HorseInfoF.gHORName[HorseInfoF.gCurHORNo];
+			else lName = RunF.gRacHORName[lHor];
+			PubF.DrawText(PubF.CStr(k), 30, lTop + 8, 60, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+			PubF.DrawText(PubF.CStr(lHor), 90, lTop + 8, 60, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+			PubF.DrawText(lName, 150, lTop + 8, 220, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+			PubF.DrawText(RunF.DispRacTime(RunV.gRacRunTime[lHor], 1), 370, lTop + 8, 120, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+			if (k > 1) PubF.DrawText(getWinDistanceText((float)RunV.gRacRunWinDistance[RunV.gRacRunResult[k - 1]]), 490, lTop + 8, 120, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+		};
+		
+		PubF.DrawSimpleTexture(TexRS_result_bg2, 630, 100);
+		if (lWin == 1) PubF.DrawSimpleTexture(TexRS_WIN_sign, 650, 110);
+		PubF.DrawText(TxtF.TXT_Rank + " " + PubF.CStr(lWin), 650, 150, 290, 36, TxtF.gFont_18_18, Color.yellow, PubF.gDefaultColor, 3);
+		PubF.DrawText(TxtF.TXT_FinishTime + " " + lTotalTimeStr, 650, 190, 290, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+		if (lSaveRecordTime > 0) PubF.DrawSimpleTexture(TexRS_new_record, 870, 186);
+		PubF.DrawText(TxtF.TXT_Prize + " " + PubF.CStr(lWinCredits), 650, 226, 290, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+		if (RunV.gRacUserControlHorse > 0 && RunV.gRacUserJockeyID[RunV.gRacUserControlHorse] > 0){
+			PubF.DrawText(TxtF.TXT_JockeyPrize + " " + PubF.CStr(lWinCredits - gWinActualCredits), 650, 262, 290, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+		};
+		PubF.DrawText("+" + PubF.CStr(gWinActualCredits), 650, 298, 290, 30, TxtF.gFont_14_14, Color.yellow, PubF.gDefaultColor, 3);
+		if (gHaveCreditsX2 > 0) PubF.DrawSimpleTexture(TexSH_x2, 870, 294);
+		
+		PubF.DrawText(TxtF.TXT_Rating + " " + PubF.CStr(lOldHORPoint) + " > " + PubF.CStr(HorseInfoF.gHORPoint[HorseInfoF.gCurHORNo]), 650, 334, 260, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+		if (HorseInfoF.gHORPoint[HorseInfoF.gCurHORNo] > lOldHORPoint) PubF.DrawSimpleTexture(TexTR_arrow_up, 910, 330);
+		else if (HorseInfoF.gHORPoint[HorseInfoF.gCurHORNo] < lOldHORPoint) PubF.DrawSimpleTexture(TexTR_arrow_down, 910, 330);
+		
+		// The seven changes of the race in lHorseChange's order.
+		string[] lChange;
+		if (lHorseChange.IndexOf('~') >= 0) lChange = lHorseChange.Split('~');
+		else {
+			lChange = new string[lHorseChange.Length];
+			for (k=0;k<lHorseChange.Length;k++) lChange[k] = lHorseChange.Substring(k, 1);
+		};
+		string[] lLabel = new string[] {TxtF.TXT_Speed, TxtF.TXT_Stamina, TxtF.TXT_Start, TxtF.TXT_Turn, TxtF.TXT_Temper, TxtF.TXT_AllowTrain, TxtF.TXT_Weight};
+		lTop = 372;
+		for (k=0;k<lLabel.Length && k<lChange.Length;k++){
+			int lFlag = (int)PubF.Val(lChange[k]);
+			if (lFlag <= 0) continue;
+			PubF.DrawText(lLabel[k], 650, lTop, 200, 30, TxtF.gFont_11_11, Color.white, PubF.gDefaultColor, 3);
+			if (lFlag == 1) PubF.DrawSimpleTexture(TexTR_arrow_up, 850, (int)(lTop - 3));
+			else PubF.DrawSimpleTexture(TexTR_arrow_down, 850, (int)(lTop - 3));
+			lTop += 32;
+		};
+	}
+	#endregion
 }
