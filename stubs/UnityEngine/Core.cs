@@ -12,12 +12,8 @@ namespace UnityEngine
 		public virtual string name { get { return mName; } set { mName = value ?? ""; } }
 
 		public static void Destroy(Object obj) { if (obj != null) Player.QueueDestroy(obj); }
-		public static void Destroy(Object obj, float t) { Destroy(obj); }
-		public static void DestroyImmediate(Object obj) { if (obj != null) obj.DestroyNow(); }
 
 		internal virtual void DestroyNow() { mDestroyed = true; }
-
-		public static Object Instantiate(Object original) { return original == null ? null : original.Clone(); }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -29,8 +25,6 @@ namespace UnityEngine
 			if (t != null) { t.position = position; t.rotation = rotation; }
 			return copy;
 		}
-
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
 		internal virtual Object Clone()
 		{
@@ -63,8 +57,6 @@ namespace UnityEngine
 		bool mActive = true;
 		Transform mTransform;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
 
 		GameObject(string name, bool inScene)
@@ -79,13 +71,8 @@ namespace UnityEngine
 		internal static GameObject Asset(string name) { return new GameObject(name, false); }
 
 		public Transform transform { get { return mTransform; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return mActive; } }
-		public bool activeInHierarchy { get { return mActive; } }
-		public bool active { get { return mActive; } set { mActive = value; } }
 		public void SetActive(bool value) { mActive = value; }
-
-		public string tag { get; set; } = "Untagged";
 
 		internal void Attach(Component c)
 		{
@@ -98,19 +85,11 @@ namespace UnityEngine
 		{
 			foreach (Component c in mComponents)
 				if (!c.mDestroyed && type.IsInstanceOfType(c)) return c;
-			if (type.IsAbstract || typeof(MonoBehaviour).IsAssignableFrom(type) || !typeof(Component).IsAssignableFrom(type)) return null;
-			if (type == typeof(Component) || type == typeof(Behaviour)) return null;
+			if (type.IsAbstract || type == typeof(Component) || typeof(MonoBehaviour).IsAssignableFrom(type) || !typeof(Component).IsAssignableFrom(type)) return null;
 			return AddComponent(type);
 		}
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in mComponents)
-				if (!c.mDestroyed && c.GetType().Name == type) return c;
-			return null;
-		}
 
 		public Component AddComponent(Type type)
 		{
@@ -121,11 +100,6 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public static GameObject Find(string name) { return Player.FindObject(name); }
 
@@ -165,12 +139,7 @@ namespace UnityEngine
 			set { if (mGameObject == null) base.name = value; else mGameObject.name = value; }
 		}
 
-		public Component GetComponent(Type type) { return mGameObject == null ? null : mGameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return mGameObject == null ? null : mGameObject.GetComponent<T>(); }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		internal virtual Component CloneComponent()
 		{
@@ -187,16 +156,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool mStarted;
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component
@@ -206,20 +168,9 @@ namespace UnityEngine
 		Vector3 mScale = Vector3.one;
 
 		public Vector3 position { get { return mPosition; } set { mPosition = value; } }
-		public Vector3 localPosition { get { return mPosition; } set { mPosition = value; } }
 		public Quaternion rotation { get { return mRotation; } set { mRotation = value; } }
-		public Quaternion localRotation { get { return mRotation; } set { mRotation = value; } }
 		public Vector3 eulerAngles { get { return mRotation.eulerAngles; } set { mRotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return mRotation.eulerAngles; } set { mRotation = Quaternion.Euler(value); } }
 		public Vector3 localScale { get { return mScale; } set { mScale = value; } }
-		public Vector3 forward { get { return mRotation * Vector3.forward; } }
-		public Vector3 right { get { return mRotation * Vector3.right; } }
-		public Vector3 up { get { return mRotation * Vector3.up; } }
-
-		public void Translate(Vector3 v) { mPosition = mPosition + mRotation * v; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 e) { mRotation = mRotation * Quaternion.Euler(e); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
 		internal void CopyFrom(Transform t)
 		{
@@ -251,14 +202,11 @@ namespace UnityEngine
 		readonly Dictionary<string, Texture> mTextures = new Dictionary<string, Texture>();
 
 		public Shader shader;
-		public Color color = Color.white;
 
-		public Material() { }
-		public Material(Shader shader) { this.shader = shader; name = shader == null ? "" : shader.name; }
-		public Material(Material source)
+		internal Material() { }
+		internal Material(Material source)
 		{
 			shader = source.shader;
-			color = source.color;
 			name = source.name;
 			foreach (KeyValuePair<string, Texture> kv in source.mTextures) mTextures[kv.Key] = kv.Value;
 		}
@@ -319,10 +267,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
-
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
 	public class AnimationState
 	{
@@ -334,23 +279,14 @@ namespace UnityEngine
 		public string name;
 		public WrapMode wrapMode = WrapMode.Default;
 		public float speed = 1f;
-		public float time;
-		public float weight;
-		public int layer;
-		public bool enabled { get { return mPlaying; } set { mPlaying = value; } }
-		public float length { get { return BlankLength; } }
-		public float normalizedTime { get { return time / length; } set { time = value * length; } }
+		internal float mTime;
 
 		internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
 	}
 
-	public class Animation : Behaviour
+	public class Animation : Component
 	{
 		Dictionary<string, AnimationState> mStates = new Dictionary<string, AnimationState>();
-
-		public WrapMode wrapMode = WrapMode.Default;
-		public bool playAutomatically = true;
-		public string clip;
 
 		public Animation() { Player.RegisterAnimation(this); }
 
@@ -369,69 +305,45 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying
-		{
-			get { foreach (AnimationState s in mStates.Values) if (s.mPlaying) return true; return false; }
-		}
-
 		public bool IsPlaying(string name)
 		{
 			AnimationState s;
 			return mStates.TryGetValue(name, out s) && s.mPlaying;
 		}
 
-		public bool Play() { return clip != null && Play(clip); }
-
-		public bool Play(string name)
+		public void Play(string name)
 		{
-			foreach (AnimationState o in mStates.Values) if (o.layer == this[name].layer) o.mPlaying = false;
+			foreach (AnimationState o in mStates.Values) o.mPlaying = false;
 			AnimationState s = this[name];
 			s.mPlaying = true;
-			s.time = 0;
-			s.weight = 1f;
-			clip = name;
-			return true;
+			s.mTime = 0;
 		}
 
-		public void CrossFade(string name) { CrossFade(name, 0.3f); }
-
+		// Blending is not shown; the clip faded to plays from where it was, the others stop.
 		public void CrossFade(string name, float fadeLength)
 		{
 			AnimationState s = this[name];
-			if (!s.mPlaying) s.time = 0;
-			foreach (AnimationState o in mStates.Values) if (o != s && o.layer == s.layer) o.mPlaying = false;
+			if (!s.mPlaying) s.mTime = 0;
+			foreach (AnimationState o in mStates.Values) if (o != s) o.mPlaying = false;
 			s.mPlaying = true;
-			s.weight = 1f;
-			clip = name;
 		}
 
-		public void Stop() { foreach (AnimationState s in mStates.Values) { s.mPlaying = false; s.time = 0; } }
+		public void Stop() { foreach (AnimationState s in mStates.Values) { s.mPlaying = false; s.mTime = 0; } }
 
-		public void Stop(string name)
-		{
-			AnimationState s;
-			if (mStates.TryGetValue(name, out s)) { s.mPlaying = false; s.time = 0; }
-		}
-
-		public void SyncLayer(int layer)
-		{
-			float t = -1;
-			foreach (AnimationState s in mStates.Values)
-				if (s.layer == layer && s.mPlaying) { if (t < 0) t = s.normalizedTime; else s.normalizedTime = t; }
-		}
+		// All clips play on one layer, so they are in step already.
+		public void SyncLayer(int layer) { }
 
 		internal void Tick(float dt)
 		{
-			if (mDestroyed || !enabled) return;
+			if (mDestroyed) return;
 			foreach (AnimationState s in mStates.Values)
 			{
 				if (!s.mPlaying) continue;
-				s.time += dt * s.speed;
-				WrapMode w = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-				if ((w == WrapMode.Once || w == WrapMode.Default) && s.time >= s.length)
+				s.mTime += dt * s.speed;
+				if ((s.wrapMode == WrapMode.Once || s.wrapMode == WrapMode.Default) && s.mTime >= AnimationState.BlankLength)
 				{
 					s.mPlaying = false;
-					s.time = 0;
+					s.mTime = 0;
 				}
 			}
 		}
@@ -446,12 +358,9 @@ namespace UnityEngine
 		}
 	}
 
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
 		public float fieldOfView = 60f;
-		public RenderTexture targetTexture;
-		public float depth;
-		public Color backgroundColor = Color.black;
 
 		public static Camera main
 		{
@@ -461,8 +370,6 @@ namespace UnityEngine
 				return g == null ? null : g.GetComponent<Camera>();
 			}
 		}
-
-		public void Render() { }
 	}
 
 	public class AudioClip : Object
@@ -471,31 +378,25 @@ namespace UnityEngine
 		public float length = 1f;
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		float mStart = -1;
 
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
-		public bool loop;
-		public bool mute;
-		public List<AudioClip> oneShots = new List<AudioClip>();
+		public AudioClip lastOneShot;
 
 		public bool isPlaying
 		{
 			get
 			{
 				if (mStart < 0 || clip == null) return false;
-				if (loop) return true;
-				return Time.time < mStart + clip.length / Math.Max(pitch, 0.01f);
+				return Time.time < mStart + clip.length;
 			}
 		}
 
 		public void Play() { mStart = Time.time; }
 		public void Stop() { mStart = -1; }
-		public void Pause() { mStart = -1; }
-		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { oneShots.Add(clip); }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
 	}
 }

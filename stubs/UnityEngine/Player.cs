@@ -105,22 +105,15 @@ namespace UnityEngine
 				}
 				foreach (MonoBehaviour m in scripts) if (m.mStarted && Runs(m)) Call(m, "Update");
 				foreach (Animation a in new List<Animation>(scene.Animations)) a.Tick(Time.deltaTime);
-				foreach (MonoBehaviour m in scripts) if (m.mStarted && Runs(m)) Call(m, "LateUpdate");
 
 				sDrawing = new List<DrawItem>();
 				Event e = new Event();
 				e.mousePosition = Input.sGuiPos;
-				e.type = Input.sDown ? EventType.MouseDown : Input.sUp ? EventType.MouseUp : Input.sHeld ? EventType.MouseDrag : EventType.Repaint;
 				Event.current = e;
 				foreach (MonoBehaviour m in scripts)
 				{
 					if (!m.mStarted || !Runs(m)) continue;
-					GUI.color = Color.white;
-					GUI.backgroundColor = Color.white;
-					GUI.contentColor = Color.white;
-					GUI.matrix = Matrix4x4.identity;
-					GUI.enabled = true;
-					GUI.ResetFrame();
+					GUI.ResetAll();
 					Call(m, "OnGUI");
 				}
 				sDrawn = sDrawing;
@@ -154,7 +147,12 @@ namespace UnityEngine
 			{
 				string level = sPendingLevel;
 				sPendingLevel = null;
-				Open(level);
+				if (sScenes.ContainsKey(level)) Open(level);
+				else
+				{
+					Errors.Add("Application.LoadLevel: scene '" + level + "' is not in the player's scene list");
+					Console.Error.WriteLine(Errors[Errors.Count - 1]);
+				}
 			}
 		}
 
@@ -209,7 +207,7 @@ namespace UnityEngine
 
 		static bool Runs(MonoBehaviour m)
 		{
-			return !m.mDestroyed && m.enabled && m.gameObject != null && m.gameObject.activeSelf;
+			return !m.mDestroyed && m.gameObject != null && m.gameObject.activeSelf;
 		}
 
 		static void Call(MonoBehaviour m, string method)
@@ -308,20 +306,15 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		static readonly System.Diagnostics.Stopwatch sClock = System.Diagnostics.Stopwatch.StartNew();
-
 		public static float deltaTime;
 		public static float time;
 		public static int frameCount;
-		public static float timeScale = 1f;
-		public static float realtimeSinceStartup { get { return (float)sClock.Elapsed.TotalSeconds; } }
 
 		internal static void ResetAll()
 		{
 			deltaTime = 0;
 			time = 0;
 			frameCount = 0;
-			timeScale = 1f;
 		}
 	}
 
@@ -335,20 +328,12 @@ namespace UnityEngine
 		ChineseTraditional = 41, Unknown = 42
 	}
 
-	public enum RuntimePlatform
-	{
-		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
-	}
+	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
 	public static class Application
 	{
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static int targetFrameRate = -1;
-		public static bool runInBackground;
-		public static string loadedLevelName { get { return Player.Scene; } }
 
 		public static void LoadLevel(string name) { Player.LoadLevel(name); }
 
@@ -382,56 +367,43 @@ namespace UnityEngine
 			Object o;
 			if (sLoaded.TryGetValue(key, out o)) return o;
 			if (t == typeof(GameObject)) o = GameObject.Asset(path);
-			else o = (Object)Activator.CreateInstance(t);
+			else o = (Object)Activator.CreateInstance(t, true);
 			o.name = path;
 			sLoaded[key] = o;
 			return o;
 		}
-
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
-
-		public static void UnloadUnusedAssets() { }
 
 		internal static void ResetAll() { sLoaded.Clear(); }
 	}
 
 	public static class PlayerPrefs
 	{
-		// Each value with its kind: 'i' int, 'f' float, 's' string.
-		static Dictionary<string, KeyValuePair<char, string>> sPrefs;
+		static Dictionary<string, string> sPrefs;
 		static string sPath;
+		static readonly Encoding sUtf8 = new UTF8Encoding(false);
 
-		static string PrefsPath()
-		{
-			string p = Environment.GetEnvironmentVariable("GAME_PREFS");
-			return string.IsNullOrEmpty(p) ? "playerprefs.txt" : p;
-		}
-
-		static Dictionary<string, KeyValuePair<char, string>> Prefs
+		static Dictionary<string, string> Prefs
 		{
 			get
 			{
 				if (sPrefs == null)
 				{
-					sPrefs = new Dictionary<string, KeyValuePair<char, string>>();
-					sPath = PrefsPath();
+					sPrefs = new Dictionary<string, string>();
+					sPath = Environment.GetEnvironmentVariable("GAME_PREFS");
+					if (string.IsNullOrEmpty(sPath)) sPath = "playerprefs.txt";
 					if (File.Exists(sPath))
-						foreach (string line in File.ReadAllLines(sPath, Encoding.UTF8)) Replay(line);
+						foreach (string line in File.ReadAllLines(sPath, sUtf8))
+						{
+							int tab = line.IndexOf('\t');
+							if (tab >= 0) sPrefs[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));
+						}
 				}
 				return sPrefs;
 			}
 		}
 
-		// The file is a journal: a line per change ("i\tkey\tvalue", "d\tkey" for a delete); Save compacts it.
-		static void Replay(string line)
-		{
-			if (line.Length == 0) return;
-			string[] f = line.Split('\t');
-			char kind = f[0].Length > 0 ? f[0][0] : ' ';
-			if (kind == 'd' && f.Length >= 2) sPrefs.Remove(Unescape(f[1]));
-			else if ((kind == 'i' || kind == 'f' || kind == 's') && f.Length >= 3)
-				sPrefs[Unescape(f[1])] = new KeyValuePair<char, string>(kind, Unescape(f[2]));
-		}
+		// A line per key: "key<TAB>value"; each Set appends a line (the last one read wins), Save rewrites the file.
+		static string Line(string key, string value) { return Escape(key) + "\t" + Escape(value) + "\n"; }
 
 		static string Escape(string s)
 		{
@@ -455,54 +427,16 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		static string Line(char kind, string key, string value)
+		public static void SetString(string key, string value)
 		{
-			return kind + "\t" + Escape(key) + (kind == 'd' ? "" : "\t" + Escape(value)) + "\n";
+			Prefs[key] = value ?? "";
+			File.AppendAllText(sPath, Line(key, value ?? ""), sUtf8);
 		}
 
-		static void Set(string key, char kind, string value)
-		{
-			if (key == null) throw new ArgumentNullException("key");
-			Prefs[key] = new KeyValuePair<char, string>(kind, value ?? "");
-			File.AppendAllText(sPath, Line(kind, key, value ?? ""), Encoding.UTF8);
-		}
-
-		public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
-		public static void SetString(string key, string value) { Set(key, 's', value); }
-
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue)
-		{
-			KeyValuePair<char, string> v;
-			int r;
-			if (key != null && Prefs.TryGetValue(key, out v) && v.Key == 'i' && int.TryParse(v.Value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out r)) return r;
-			return defaultValue;
-		}
-
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			KeyValuePair<char, string> v;
-			float r;
-			if (key != null && Prefs.TryGetValue(key, out v) && v.Key == 'f' && float.TryParse(v.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out r)) return r;
-			return defaultValue;
-		}
-
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue)
 		{
-			KeyValuePair<char, string> v;
-			if (key != null && Prefs.TryGetValue(key, out v) && v.Key == 's') return v.Value;
-			return defaultValue;
-		}
-
-		public static bool HasKey(string key) { return key != null && Prefs.ContainsKey(key); }
-
-		public static void DeleteKey(string key)
-		{
-			if (key == null || !Prefs.Remove(key)) return;
-			File.AppendAllText(sPath, Line('d', key, null), Encoding.UTF8);
+			string v;
+			return Prefs.TryGetValue(key, out v) ? v : defaultValue;
 		}
 
 		public static void DeleteAll()
@@ -514,11 +448,9 @@ namespace UnityEngine
 		public static void Save()
 		{
 			StringBuilder sb = new StringBuilder();
-			foreach (KeyValuePair<string, KeyValuePair<char, string>> kv in Prefs) sb.Append(Line(kv.Value.Key, kv.Key, kv.Value.Value));
-			string dir = Path.GetDirectoryName(Path.GetFullPath(sPath));
-			if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+			foreach (KeyValuePair<string, string> kv in Prefs) sb.Append(Line(kv.Key, kv.Value));
 			string tmp = sPath + ".tmp";
-			File.WriteAllText(tmp, sb.ToString(), Encoding.UTF8);
+			File.WriteAllText(tmp, sb.ToString(), sUtf8);
 			File.Move(tmp, sPath, true);
 		}
 
@@ -544,9 +476,6 @@ namespace UnityEngine
 		}
 
 		public static bool supportsGyroscope { get { return false; } }
-		public static string deviceModel { get { return "Stand-in"; } }
-		public static string deviceName { get { return Environment.MachineName; } }
-		public static string operatingSystem { get { return "Android OS (stand-in)"; } }
 	}
 
 	public static class Debug
@@ -554,9 +483,5 @@ namespace UnityEngine
 		static bool On { get { return Environment.GetEnvironmentVariable("GAME_LOG") == "1"; } }
 
 		public static void Log(object message) { if (On) Console.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { if (On) Console.WriteLine("Warning: " + message); }
-		public static void LogError(object message) { if (On) Console.WriteLine("Error: " + message); }
-		public static void LogException(Exception exception) { if (On) Console.WriteLine(exception); }
 	}
 }
