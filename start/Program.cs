@@ -13,7 +13,7 @@ public static class Start
 	public static void Setup()
 	{
 		Player.AddScene("Logo", typeof(LogoScrF));
-		Player.AddScene("HorseInfo", typeof(HorseInfoF));
+		Player.AddScene("HorseInfo", typeof(HorseInfoF), typeof(InAppF), typeof(New_ResultLogger));
 		Player.AddScene("BuyHorse", typeof(BuyHorseF));
 		Player.AddScene("Shop", typeof(ShopF), typeof(InAppF), typeof(New_ResultLogger));
 		Player.AddScene("Message", typeof(MessageF));

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Runs the game as the start does: its scene table, a fresh saved game, and the server stand-in on loopback.
+public static class GameHarness
+{
+	public static GameServer.Server Server;
+
+	// A new player's game: empty PlayerPrefs, the server stand-in (when asked), the Logo scene opened.
+	public static void NewGame(bool withServer = true)
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "horse-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+		Environment.SetEnvironmentVariable("GAME_PREFS", prefs);
+		Restart(withServer);
+	}
+
+	// The same saved game opened again, as after quitting the program.
+	public static void Restart(bool withServer = true)
+	{
+		StopServer();
+		Player.Reset();
+		LogoScrF.gHorseInfoFirstLoad = true;
+		RunV.gTimeElapsed = 0;
+		DataProcF.gShowConnectBar = false;
+		MsgBoxF.gShowLoadingBar = false;
+		MsgBoxF.gMessageMode = 0;
+		Start.Setup();
+		if (withServer) Server = GameServer.Server.Start(LangF.gSysIPAddress);
+		Player.Open("Logo");
+	}
+
+	public static void StopServer()
+	{
+		if (Server != null) Server.Stop();
+		Server = null;
+	}
+
+	// Runs frames until the condition holds; fails after the given number of frames.
+	public static void RunUntil(Func<bool> done, int maxFrames = 2000)
+	{
+		for (int i = 0; i < maxFrames; i++)
+		{
+			if (done()) return;
+			Player.Frame();
+			if (DataProcF.gShowConnectBar) System.Threading.Thread.Sleep(2);
+		}
+		Assert.True(done(), "condition not reached in " + maxFrames + " frames");
+	}
+
+	// From the Logo scene to the stable with the login answered.
+	public static void ToStable()
+	{
+		RunUntil(() => Player.Scene == "HorseInfo" && !DataProcF.gShowConnectBar && !MsgBoxF.gShowLoadingBar);
+		Player.Frames(12);
+	}
+
+	// Closes an open message box with its first button (OK or Yes).
+	public static void CloseMessage(bool yes = true)
+	{
+		Assert.NotEqual(0, MsgBoxF.gMessageMode);
+		if (MsgBoxF.gMessageMode == 1 || yes) Player.Click(800, 300);
+		else Player.Click(800, 350);
+	}
+
+	public static bool Shows(string text)
+	{
+		return Player.Screen().Contains(text);
+	}
+}
