@@ -55,9 +55,9 @@ public partial class HorseInfoF : MonoBehaviour
 	public	int		lTrainTab;
 
 	/// <summary>
-	/// Seconds each training takes, by training number.
+	/// Seconds each training takes, by training number: a feed (1 to 6, 13, 18) 30, a training (7 to 12) 60.
 	/// </summary>
-	public	int[]	lTrainSecond=new int[] {0,30,30,30,30,30,60,60,60,60,90,90,90,30,30,30,30,30,30};
+	public	int[]	lTrainSecond=new int[] {0,30,30,30,30,30,30,60,60,60,60,60,60,30,30,30,30,30,30};
 
 	public	bool	lShowHorseList;
 	public	bool	lShowUserRecord;

@@ -5,17 +5,18 @@ using UnityEngine;
 [Serializable]
 public class TrainF : MonoBehaviour
 {
-	// Credits of each training by its number: 1 Carrot, 2 Big Carrot, 3 Vitamin, 4 Wheat, 5 Beer,
-	// 6 Grazing, 7 Gallop in pairs, 8 Gallop 400M, 9 Gallop 1200M, 10 Lead, 11 Back, 12 Barrier
-	// Trial, 13 Mints, 18 Ginseng.
+	// Credits of each training by its number: a feed (1 Carrot, 2 Big Carrot, 3 Vitamin, 4 Wheat,
+	// 5 Beer, 6 Grazing, 13 Mints, 18 Ginseng) 1, a training (7 Gallop in pairs, 8 Gallop 400M,
+	// 9 Gallop 1200M, 10 Lead, 11 Back, 12 Barrier Trial) 2.
 	[NonSerialized]
-	public static int[] gTRHCredit = new int[] {0,1,3,10,3,3,2,3,2,3,3,3,5,3,0,0,0,0,10};
+	public static int[] gTRHCredit = new int[] {0,1,1,1,1,1,1,2,2,2,2,2,2,1,0,0,0,0,1};
 
 	/// <summary>
-	/// Applies training lTrnNo to horse lHORNo and keeps what it changed in gTrainChange[lHORNo]:
-	/// "~"-separated flags, 1 up, 2 down, 0 unchanged, in the order speed, bonus speed, stamina,
-	/// bonus stamina, start, cornering, temper, optimal distance, running style, energy, weight.
-	/// A feed (1 to 6, 13, 18) gives energy, a gallop or trial (7 to 12) uses one.
+	/// Applies training lTrnNo to horse lHORNo as the feed and training texts (TxtF.MSG_Carrot to
+	/// MSG_GateRun1) say, and keeps what it changed in gTrainChange[lHORNo]: "~"-separated flags,
+	/// 1 up, 2 down, 0 unchanged, in the order speed, bonus speed, stamina, bonus stamina, start,
+	/// cornering, temper, optimal distance, running style, energy, weight. Beer and Mints give the
+	/// bonus speed and stamina that the next race uses up.
 	/// </summary>
 	public static void HorseTraining(int lHORNo, int lTrnNo)
 	{
@@ -37,72 +38,64 @@ public class TrainF : MonoBehaviour
 		switch (lTrnNo)
 		{
 			case 1:
-				HorseInfoF.gHORAllowTrain[h] = AddAllowTrain(lAllowTrain, HorseInfoF.gHORBAllowTrain[h], (int)(PubF.Int(PubF.Rnd() * 2) + 2));
-				HorseInfoF.gHORWeight[h] = lWeight + (int)(PubF.Int(PubF.Rnd() * 3) + 3);
+				HorseInfoF.gHORAllowTrain[h] = AddAllowTrain(lAllowTrain, HorseInfoF.gHORBAllowTrain[h], 2);
+				HorseInfoF.gHORWeight[h] = lWeight + 3;
 				break;
 			case 2:
-				HorseInfoF.gHORAllowTrain[h] = AddAllowTrain(lAllowTrain, HorseInfoF.gHORBAllowTrain[h], (int)(PubF.Int(PubF.Rnd() * 3) + 5));
-				HorseInfoF.gHORWeight[h] = lWeight + (int)(PubF.Int(PubF.Rnd() * 5) + 5);
+				HorseInfoF.gHORAllowTrain[h] = AddAllowTrain(lAllowTrain, HorseInfoF.gHORBAllowTrain[h], 5);
+				HorseInfoF.gHORWeight[h] = lWeight + 5;
 				break;
 			case 3:
-				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], (int)(PubF.Int(PubF.Rnd() * 3) + 3));
-				HorseInfoF.gHORTopPower[h] = AddTopPower(lPeriod, lAgeRace, lPower, HorseInfoF.gHORBTopPower[h], (int)(PubF.Int(PubF.Rnd() * 10) + 15));
-				HorseInfoF.gHORStarting[h] = AddControl(lStart, (int)(PubF.Int(PubF.Rnd() * 3) + 3));
-				HorseInfoF.gHORTurnRound[h] = AddControl(lTurn, (int)(PubF.Int(PubF.Rnd() * 3) + 3));
-				HorseInfoF.gHORControl[h] = AddControl(lControl, (int)(PubF.Int(PubF.Rnd() * 3) + 3));
+				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], 5);
+				HorseInfoF.gHORTopPower[h] = AddTopPower(lPeriod, lAgeRace, lPower, HorseInfoF.gHORBTopPower[h], 20);
+				HorseInfoF.gHORStarting[h] = AddControl(lStart, 5);
+				HorseInfoF.gHORTurnRound[h] = AddControl(lTurn, 5);
+				HorseInfoF.gHORControl[h] = AddControl(lControl, 5);
 				break;
 			case 4:
-				HorseInfoF.gHORAllowTrain[h] = AddAllowTrain(lAllowTrain, HorseInfoF.gHORBAllowTrain[h], (int)(PubF.Int(PubF.Rnd() * 2) + 2));
-				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], (int)(PubF.Int(PubF.Rnd() * 3) + 2));
+				HorseInfoF.gHORAllowTrain[h] = AddAllowTrain(lAllowTrain, HorseInfoF.gHORBAllowTrain[h], 2);
+				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], 3);
 				break;
 			case 5:
-				HorseInfoF.gHORAddMaxSpeed[h] = lAddSpeed + (int)(PubF.Int(PubF.Rnd() * 5) + 5);
+				HorseInfoF.gHORAddMaxSpeed[h] = lAddSpeed + 5;
 				break;
 			case 6:
 				HorseInfoF.gHORAllowTrain[h] = HorseInfoF.gHORBAllowTrain[h];
-				HorseInfoF.gHORWeight[h] = lWeight + (int)(PubF.Int(PubF.Rnd() * 10) + 10);
-				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], (int)((PubF.Int(PubF.Rnd() * 3) + 2) * -1));
-				HorseInfoF.gHORTopPower[h] = AddTopPower(lPeriod, lAgeRace, lPower, HorseInfoF.gHORBTopPower[h], (int)((PubF.Int(PubF.Rnd() * 10) + 10) * -1));
+				HorseInfoF.gHORWeight[h] = lWeight + 10;
+				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], -3);
+				HorseInfoF.gHORTopPower[h] = AddTopPower(lPeriod, lAgeRace, lPower, HorseInfoF.gHORBTopPower[h], -10);
 				break;
 			case 7:
-				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], (int)(PubF.Int(PubF.Rnd() * 3) + 2));
-				HorseInfoF.gHORTopPower[h] = AddTopPower(lPeriod, lAgeRace, lPower, HorseInfoF.gHORBTopPower[h], (int)(PubF.Int(PubF.Rnd() * 10) + 10));
-				HorseInfoF.gHORWeight[h] = lWeight - (int)(PubF.Int(PubF.Rnd() * 3) + 2);
+				HorseInfoF.gHORMaxSpeed[h] = AddHorseSpeed(lPeriod, lAgeRace, lSpeed, HorseInfoF.gHORBMaxSpeed[h], 3);
+				HorseInfoF.gHORTopPower[h] = AddTopPower(lPeriod, lAgeRace, lPower, HorseInfoF.gHORBTopPower[h], 10);
 				break;
 			case 8:
 				HorseInfoF.gHORDistance[h] = lDistance - 200;
 				if (HorseInfoF.gHORDistance[h] < HorseInfoF.gHORMinDistance[h]) HorseInfoF.gHORDistance[h] = HorseInfoF.gHORMinDistance[h];
-				HorseInfoF.gHORWeight[h] = lWeight - (int)(PubF.Int(PubF.Rnd() * 3) + 1);
 				break;
 			case 9:
 				HorseInfoF.gHORDistance[h] = lDistance + 200;
 				if (HorseInfoF.gHORDistance[h] > HorseInfoF.gHORMaxDistance[h]) HorseInfoF.gHORDistance[h] = HorseInfoF.gHORMaxDistance[h];
-				HorseInfoF.gHORWeight[h] = lWeight - (int)(PubF.Int(PubF.Rnd() * 3) + 2);
 				break;
 			case 10:
 				if (lMethod > 1) HorseInfoF.gHORRunningMethod[h] = lMethod - 1;
-				HorseInfoF.gHORWeight[h] = lWeight - (int)(PubF.Int(PubF.Rnd() * 3) + 1);
 				break;
 			case 11:
 				if (lMethod < 4) HorseInfoF.gHORRunningMethod[h] = lMethod + 1;
-				HorseInfoF.gHORWeight[h] = lWeight - (int)(PubF.Int(PubF.Rnd() * 3) + 1);
 				break;
 			case 12:
-				HorseInfoF.gHORStarting[h] = AddControl(lStart, (int)(PubF.Int(PubF.Rnd() * 3) + 2));
-				HorseInfoF.gHORTurnRound[h] = AddControl(lTurn, (int)(PubF.Int(PubF.Rnd() * 3) + 2));
-				HorseInfoF.gHORControl[h] = AddControl(lControl, (int)(PubF.Int(PubF.Rnd() * 3) + 2));
-				HorseInfoF.gHORWeight[h] = lWeight - (int)(PubF.Int(PubF.Rnd() * 3) + 3);
+				HorseInfoF.gHORStarting[h] = AddControl(lStart, 3);
+				HorseInfoF.gHORTurnRound[h] = AddControl(lTurn, 3);
+				HorseInfoF.gHORControl[h] = AddControl(lControl, 3);
+				HorseInfoF.gHORWeight[h] = lWeight - 5;
 				break;
 			case 13:
-				HorseInfoF.gHORTopPower[h] = AddTopPower(lPeriod, lAgeRace, lPower, HorseInfoF.gHORBTopPower[h], (int)(PubF.Int(PubF.Rnd() * 10) + 10));
+				HorseInfoF.gHORAddTopPower[h] = lAddPower + 10;
 				break;
 			case 18:
 				HorseInfoF.gHORAllowTrain[h] = HorseInfoF.gHORBAllowTrain[h];
-				HorseInfoF.gHORAddTopPower[h] = lAddPower + (int)(PubF.Int(PubF.Rnd() * 20) + 20);
 				break;
 		}
-		if (lTrnNo >= 7 && lTrnNo <= 12)
-			HorseInfoF.gHORAllowTrain[h] = AddAllowTrain(lAllowTrain, HorseInfoF.gHORBAllowTrain[h], -1);
 
 		HorseInfoF.gTrainChange[h] = CheckUpDown(lSpeed, HorseInfoF.gHORMaxSpeed[h]) + "~"
 			+ CheckUpDown(lAddSpeed, HorseInfoF.gHORAddMaxSpeed[h]) + "~"

@@ -562,6 +562,7 @@ namespace GameServer
 				if (item == 11) a.BuyTrainRndNo = no;
 				else if (item == 12) a.BuyExtendRndNo = no;
 				else a.BuyFireRndNo = no;
+				a.PurchasesToReport++;
 				r.Note = "paid training " + item + " " + no;
 				r.Add(Filler(), 0, a.FirstHorse);
 				return r;
