@@ -848,7 +848,6 @@ public partial class MainF : MonoBehaviour {
 					case '5':
 						RunF.gRunSprint[lUser] = true;
 						RunF.gRunWhip[lUser] = 15;
-						RunF.gRunPower[lUser] -= RunF.gRunTopPower[lUser] * 0.015f;
 						break;
 					case '6':
 						RunF.gRunSprint[lUser] = false;

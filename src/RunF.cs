@@ -117,11 +117,11 @@ public class RunF {
 		if (lSpeed < 10) lSpeed = 10;
 		lAdj = 1;
 
-		// Outside the horse's range: 1.5% a 200 m, away from its best distance: 0.3% a 200 m.
+		// Outside the horse's range: 1% a 200 m, away from its best distance: 0.3% a 200 m.
 		lOut = 0;
 		if (RunV.gRacDistance < gRacHORMinDistance[lHorseNo]) lOut = gRacHORMinDistance[lHorseNo] - RunV.gRacDistance;
 		else if (gRacHORMaxDistance[lHorseNo] > 0 && RunV.gRacDistance > gRacHORMaxDistance[lHorseNo]) lOut = RunV.gRacDistance - gRacHORMaxDistance[lHorseNo];
-		lAdj -= lOut / 200f * 0.015f;
+		lAdj -= lOut / 200f * 0.01f;
 		if (gRacHORDistance[lHorseNo] > 0) lAdj -= Mathf.Abs(RunV.gRacDistance - gRacHORDistance[lHorseNo]) / 200f * 0.003f;
 
 		// Out of the weight range: 0.1% a unit.
@@ -139,7 +139,7 @@ public class RunF {
 		// pace all the way uses it up.
 		lNeed = 150 + RunV.gRacDistance / 10f;
 		gRunTopPower[lHorseNo] = 10000 * gRacHORTopPower[lHorseNo] / lNeed;
-		if (lOut > 0) gRunTopPower[lHorseNo] = gRunTopPower[lHorseNo] * (1 - lOut / 200f * 0.05f);
+		if (lOut > 0) gRunTopPower[lHorseNo] = gRunTopPower[lHorseNo] * (1 - lOut / 200f * 0.03f);
 		if (gRunTopPower[lHorseNo] < 1000) gRunTopPower[lHorseNo] = 1000;
 		gRunDrain[lHorseNo] = 10000 / (RunV.gRacDistance * 100 / (0.95f * gRunTopSpeed[lHorseNo]));
 		gRunPower[lHorseNo] = gRunTopPower[lHorseNo];
@@ -188,17 +188,18 @@ public class RunF {
 		gReplayPos = 0;
 
 		// Race marks from the distance: gRacLastDistance[k] is 1200-200k m before the post
-		// ([4] the last 400), gRacRunDistance the phases ([1] end of the start, [4] the last 300).
+		// ([4] the last 400), gRacRunDistance the phases ([1] end of the start, [4] the final run, the
+		// last 400).
 		int k;
 		for (k = 0; k <= 5; k++) RunV.gRacLastDistance[k] = (int)((RunV.gRacDistance - (1200 - 200 * k)) * 100);
 		RunV.gRacRunDistance[0] = 0;
 		RunV.gRacRunDistance[1] = 20000;
 		RunV.gRacRunDistance[2] = (int)(RunV.gRacDistance * 100 / 3);
 		RunV.gRacRunDistance[3] = (int)(RunV.gRacDistance * 100 * 2 / 3);
-		RunV.gRacRunDistance[4] = (int)((RunV.gRacDistance - 300) * 100);
+		RunV.gRacRunDistance[4] = (int)((RunV.gRacDistance - 400) * 100);
 		RunV.gRacRunDistance[5] = (int)(RunV.gRacDistance * 100);
 		RunV.gRacControlLFStart = 10000;
-		RunV.gRacControlLFEnd = (int)((RunV.gRacDistance - 300) * 100);
+		RunV.gRacControlLFEnd = (int)((RunV.gRacDistance - 400) * 100);
 	}
 
 	/// <summary>
@@ -375,14 +376,17 @@ public class RunF {
 		lMaxGrade = 1 + (HorseInfoF.gHORPoint[HorseInfoF.gCurHORNo] - 40) / 15;
 		if (lMaxGrade < 1) lMaxGrade = 1;
 		if (lMaxGrade > 8) lMaxGrade = 8;
+		// First a race of the top three grades open to it within the horse's distance range, then
+		// a race within the range up to grade 5 (or its top grade), then any open race.
 		lCount = 0;
-		for (j = 0; j <= 1 && lCount == 0; j++) {
+		for (j = 0; j <= 2 && lCount == 0; j++) {
 			for (i = 1; i < ComHorseF.gRaceList.Length; i++) {
 				if (ComHorseF.gRaceList[i] == "") continue;
 				lGrade = (int)PubF.Val(ComHorseF.getRaceListValue(i, 6));
 				lDistance = (int)PubF.Val(ComHorseF.getRaceListValue(i, 4));
-				if (lGrade > lMaxGrade || lGrade < lMaxGrade - 2) continue;
-				if (j == 0 && (lDistance < HorseInfoF.gHORMinDistance[HorseInfoF.gCurHORNo] || lDistance > HorseInfoF.gHORMaxDistance[HorseInfoF.gCurHORNo])) continue;
+				if (lGrade > lMaxGrade && (j != 1 || lGrade > 5)) continue;
+				if (j == 0 && lGrade < lMaxGrade - 2) continue;
+				if (j <= 1 && (lDistance < HorseInfoF.gHORMinDistance[HorseInfoF.gCurHORNo] || lDistance > HorseInfoF.gHORMaxDistance[HorseInfoF.gCurHORNo])) continue;
 				lCount++;
 				lRace[lCount] = i;
 			}
@@ -416,8 +420,8 @@ public class RunF {
 			lStars = (int)PubF.Val(ComHorseF.getHorseValue(lNo, 0));
 			lShirt = ComHorseF.RandomShirt().Split(new string[] { PubF.gSep }, StringSplitOptions.None);
 			lDistance = RunV.gRacDistance + (lRnd.Next(5) - 2) * 200;
-			int lSpeed = 980 + RunV.gRacClass * 10 + lStars * 5 + lRnd.Next(31);
-			int lPower = 250 + RunV.gRacClass * 15 + lStars * 5 + lRnd.Next(41);
+			int lSpeed = 980 + RunV.gRacClass * 6 + lStars * 5 + lRnd.Next(31);
+			int lPower = 250 + RunV.gRacClass * 10 + lStars * 5 + lRnd.Next(41);
 			int lWeight = lRnd.Next(430, 501);
 			int lMethod = lRnd.Next(1, 5);
 
