@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +25,7 @@ public static class GameHarness
 	{
 		StopServer();
 		Player.Reset();
+		FreshStatics();
 		LogoScrF.gHorseInfoFirstLoad = true;
 		RunV.gTimeElapsed = 0;
 		DataProcF.gShowConnectBar = false;
@@ -31,6 +34,43 @@ public static class GameHarness
 		Start.Setup();
 		if (withServer) Server = GameServer.Server.Start(LangF.gSysIPAddress);
 		Player.Open("Logo");
+	}
+
+	// The game opened again while the server stand-in runs on with its accounts; lostSave: on an empty saved game.
+	public static void Reopen(bool lostSave = false)
+	{
+		GameServer.Server server = Server;
+		Server = null;
+		if (lostSave) NewGame(false);
+		else Restart(false);
+		Server = server;
+	}
+
+	static readonly Dictionary<FieldInfo, object> sStartStatics = new Dictionary<FieldInfo, object>();
+
+	// The game's statics as a new process has them: taken at the first start, put back at each later one.
+	static void FreshStatics()
+	{
+		foreach (Type t in typeof(HorseInfoF).Assembly.GetTypes())
+		{
+			if (t.ContainsGenericParameters) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsLiteral || f.IsInitOnly) continue;
+				if (sStartStatics.TryGetValue(f, out object v)) f.SetValue(null, Copy(v));
+				else sStartStatics[f] = Copy(f.GetValue(null));
+			}
+		}
+	}
+
+	static object Copy(object v)
+	{
+		if (v is List<string> l) return new List<string>(l);
+		if (!(v is Array a)) return v;
+		Array c = (Array)a.Clone();
+		if (a.Rank == 1 && !a.GetType().GetElementType().IsValueType)
+			for (int i = 0; i < c.Length; i++) c.SetValue(Copy(c.GetValue(i)), i);
+		return c;
 	}
 
 	public static void StopServer()
@@ -54,7 +94,9 @@ public static class GameHarness
 	// From the Logo scene to the stable with the login answered.
 	public static void ToStable()
 	{
-		RunUntil(() => Player.Scene == "HorseInfo" && !DataProcF.gShowConnectBar && !MsgBoxF.gShowLoadingBar);
+		RunUntil(() => Player.Scene == "HorseInfo");
+		Player.Frame();
+		RunUntil(() => !DataProcF.gShowConnectBar && !MsgBoxF.gShowLoadingBar);
 		Player.Frames(12);
 	}
 
