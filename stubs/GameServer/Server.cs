@@ -24,7 +24,6 @@ namespace GameServer
 		public string DeviceID = string.Empty;
 		public string MemberID = string.Empty;
 		public string Password = string.Empty;
-		public string Name = string.Empty;
 		public long Coin;
 		public long Credits;
 		public long PendingCredits;
@@ -39,7 +38,6 @@ namespace GameServer
 		public string BuyExtendRndNo = string.Empty;
 		public string BuyFireRndNo = string.Empty;
 		public long[] Record;
-		public int Races;
 		public List<Gift> Gifts = new List<Gift>();
 		public List<string[]> Horses = new List<string[]>();
 		public Dictionary<string, int> Prepared = new Dictionary<string, int>();
@@ -63,7 +61,6 @@ namespace GameServer
 
 		public readonly string IP;
 		public readonly List<int> Ports = new List<int>();
-		public readonly List<string> Requests = new List<string>();
 
 		readonly object lLock = new object();
 		readonly Dictionary<long, Account> lAccounts = new Dictionary<long, Account>();
@@ -131,16 +128,6 @@ namespace GameServer
 		public Account GetAccount(long userID)
 		{
 			lock (lLock) return lAccounts.TryGetValue(userID, out Account a) ? a : null;
-		}
-
-		public Account GetAccountByDevice(string deviceID)
-		{
-			lock (lLock) return lAccounts.Values.FirstOrDefault(a => a.DeviceID == deviceID);
-		}
-
-		public List<Account> Accounts
-		{
-			get { lock (lLock) return lAccounts.Values.ToList(); }
 		}
 
 		/// <summary>An account of someone else (a friend), found by its member ID.</summary>
@@ -261,7 +248,6 @@ namespace GameServer
 				}
 			}
 			string line = tag + " port " + port + " user " + reply.UserID + " -> \"" + reply.Status + "\" " + reply.Note;
-			lock (Requests) Requests.Add(line);
 			lLog?.Invoke(line);
 			return reply.Status + Sep + string.Join(Sep, reply.Fields);
 		}
@@ -403,6 +389,7 @@ namespace GameServer
 			if (id > 0 && lAccounts.TryGetValue(id, out a)) status = string.Empty;
 			else if (id > 0)
 			{
+				// a user ID given out before this stand-in was started: kept as a known account
 				a = new Account { UserID = id, DeviceID = device, MemberID = RandomLetters(5) + "." + id,
 					Password = lRnd.Next(100000, 999999).ToString(), Credits = StartCredits };
 				lAccounts[id] = a;
@@ -452,7 +439,7 @@ namespace GameServer
 			r.Add(a.MemberID, a.Password, string.Empty, string.Empty, a.PayAmount, InfoUpdateDate, EventUpdateDate, 0, 0, PayLink(a));
 			if (status == "R")
 			{
-				r.Add(Text(a.Name), a.Coin);
+				r.Add(Text(string.Empty), a.Coin);
 				for (int i = 0; i < 16; i++) r.Add(a.Record != null ? a.Record[i] : 0);
 				for (int i = 0; i < 16; i++) r.Add(0);
 				r.Add(string.Empty, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 0, 0, 0, 0, string.Empty);
@@ -663,7 +650,6 @@ namespace GameServer
 			if (f.Length < 30) return Error("1", a.UserID);
 			a.Record = new long[16];
 			for (int i = 0; i < 16; i++) a.Record[i] = Num(f, 14 + i);
-			a.Races++;
 			a.Results.Add("race " + Field(f, 8) + " horse " + Field(f, 9) + " place " + Field(f, 10) + " time " + Field(f, 11) + " jockey " + Field(f, 12));
 			Reply r = new Reply { UserID = a.UserID, Note = a.Results[a.Results.Count - 1] };
 			r.Add(Rank(a), JRank(a));
