@@ -58,6 +58,7 @@ namespace UnityEngine
 		{
 			if (sScene != null)
 			{
+				foreach (MonoBehaviour m in sScene.Scripts) if (!m.mDestroyed) Call(m, "OnDestroy");
 				foreach (GameObject g in sScene.Objects) g.DestroyNow();
 				foreach (MonoBehaviour m in sScene.Scripts) m.mDestroyed = true;
 			}
