@@ -61,6 +61,7 @@ namespace GameServer
 
 		public readonly string IP;
 		public readonly List<int> Ports = new List<int>();
+		public readonly List<string> Requests = new List<string>();
 
 		readonly object lLock = new object();
 		readonly Dictionary<long, Account> lAccounts = new Dictionary<long, Account>();
@@ -248,6 +249,7 @@ namespace GameServer
 				}
 			}
 			string line = tag + " port " + port + " user " + reply.UserID + " -> \"" + reply.Status + "\" " + reply.Note;
+			lock (Requests) Requests.Add(line);
 			lLog?.Invoke(line);
 			return reply.Status + Sep + string.Join(Sep, reply.Fields);
 		}
