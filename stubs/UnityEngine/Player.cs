@@ -481,8 +481,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		static bool On { get { return Environment.GetEnvironmentVariable("GAME_LOG") == "1"; } }
-
-		public static void Log(object message) { if (On) Console.WriteLine(message); }
+		public static void Log(object message) { Console.Error.WriteLine(message); }
 	}
 }
