@@ -58,6 +58,7 @@ namespace UnityEngine
 		{
 			if (sScene != null)
 			{
+				foreach (MonoBehaviour m in sScene.Scripts) if (!m.mDestroyed) Call(m, "OnDestroy");
 				foreach (GameObject g in sScene.Objects) g.DestroyNow();
 				foreach (MonoBehaviour m in sScene.Scripts) m.mDestroyed = true;
 			}
@@ -480,8 +481,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		static bool On { get { return Environment.GetEnvironmentVariable("GAME_LOG") == "1"; } }
-
-		public static void Log(object message) { if (On) Console.WriteLine(message); }
+		public static void Log(object message) { Console.Error.WriteLine(message); }
 	}
 }
