@@ -14,9 +14,7 @@ public class TrainingTests
 	{
 		GameHarness.NewGame();
 		GameHarness.ToStable();
-		GameHarness.RunUntil(() => !DataProcF.gShowConnectBar);
-		Player.Frames(2);
-		if (MsgBoxF.gMessageMode != 0) GameHarness.CloseMessage();
+		GameHarness.CloseMessage();
 		Player.Frames(12);
 		return HorseInfoF.gCurHORNo;
 	}
