@@ -955,8 +955,6 @@ public partial class DataProcF : MonoBehaviour {
 				HorseInfoF.SaveHorseInfo(HorseInfoF.gUserNoofHorse);
 				HorseInfoF.ChangeCurHORNo(HorseInfoF.gUserNoofHorse);
 				HorseInfoF.CalHorseListStartNo();
-				BuyHorseF.gBuyHorseScreen = 0;
-				BuyHorseF.gBuyHorseStatus = 1;
 			}
 			HorseInfoF.SaveUserInfo();
 			HorseInfoF.ReEncodeData();
@@ -1032,8 +1030,6 @@ public partial class DataProcF : MonoBehaviour {
 				HorseInfoF.SaveHorseInfo(HorseInfoF.gUserNoofHorse);
 				HorseInfoF.ChangeCurHORNo(HorseInfoF.gUserNoofHorse);
 				HorseInfoF.CalHorseListStartNo();
-				BuyHorseF.gBuyHorseScreen = 0;
-				BuyHorseF.gBuyHorseStatus = 1;
 			}
 			HorseInfoF.SaveUserInfo();
 			HorseInfoF.ReEncodeData();
