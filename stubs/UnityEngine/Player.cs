@@ -51,7 +51,14 @@ namespace UnityEngine
 			Close();
 			sScene = new SceneState();
 			sScene.Name = name;
-			foreach (System.Type t in scripts) new GameObject(t.Name).AddComponent(t);
+			foreach (System.Type t in scripts)
+			{
+				Component c = new GameObject(t.Name).AddComponent(t);
+				// A render target the scene would hand its script (a camera's picture): a blank one named after the field.
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
+					if (f.FieldType == typeof(RenderTexture) && f.GetValue(c) == null)
+						f.SetValue(c, new RenderTexture(UnityEngine.Screen.width, UnityEngine.Screen.height, 24) { name = f.Name });
+			}
 		}
 
 		static void Close()
