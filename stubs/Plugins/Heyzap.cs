@@ -1,4 +1,6 @@
-// Stand-in for the Heyzap ads SDK: the ad network has no video to show unless a test says so (Ready); the banner shows nothing.
+// Stand-in for the Heyzap ads SDK: a full-screen ad is always ready, and showing one prints that it was shown; the banner shows nothing.
+using System;
+
 namespace Heyzap
 {
 	public class HeyzapAds
@@ -20,23 +22,19 @@ namespace Heyzap
 
 	public class HZIncentivizedAd
 	{
-		public static bool Ready;
-
 		public static void Fetch() { }
 
-		public static bool IsAvailable() { return Ready; }
+		public static bool IsAvailable() { return true; }
 
-		public static void Show() { }
+		public static void Show() { Console.WriteLine("Ad shown: rewarded video"); }
 	}
 
 	public class HZVideoAd
 	{
-		public static bool Ready;
-
 		public static void Fetch() { }
 
-		public static bool IsAvailable() { return Ready; }
+		public static bool IsAvailable() { return true; }
 
-		public static void Show() { }
+		public static void Show() { Console.WriteLine("Ad shown: video"); }
 	}
 }
