@@ -66,7 +66,6 @@ public partial class HorseInfoF : MonoBehaviour
 	public	TouchScreenKeyboard	lKeyboard;
 	public	string	InputHorseName=string.Empty;
 	public	bool	lSelectRetire;
-	public	bool	lSelectRace;
 	public	bool	lSelectFlag;
 
 	public virtual void Start()
@@ -299,14 +298,6 @@ public partial class HorseInfoF : MonoBehaviour
 				{
 					if(MsgBoxF.gMessageResult==1) RetireHorse();
 					lSelectRetire=false;
-				}
-			}
-			else if(lSelectRace==true)
-			{
-				if(MsgBoxF.gMessageMode==0)
-				{
-					if(MsgBoxF.gMessageResult==1) StartRace();
-					lSelectRace=false;
 				}
 			}
 			else if(lSelectFlag==true)
@@ -685,7 +676,7 @@ public partial class HorseInfoF : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Polled while the keyboard is up; when it closes the typed name is checked and saved on the
+	/// Polled while the keyboard is up; when it closes the typed name is saved on the
 	/// current horse.
 	/// </summary>
 	public virtual void InputHorseNameProcess()
@@ -695,13 +686,7 @@ public partial class HorseInfoF : MonoBehaviour
 		{
 			InputHorseName=lKeyboard.text;
 			lShowKeyboard=false;
-			if(PubF.Len(InputHorseName)>20)
-			{
-				MsgBoxF.gMessageMode=1;
-				MsgBoxF.gMessagePeople=1;
-				MsgBoxF.gMessage[1]=TxtF.MSG_NameLength;
-			}
-			else if(InputHorseName!=string.Empty && gUserNoofHorse>0)
+			if(InputHorseName!=string.Empty && gUserNoofHorse>0)
 			{
 				getHorseFromCheckStr(gCurHORNo);
 				gHORName[gCurHORNo]=InputHorseName;
@@ -936,20 +921,7 @@ public partial class HorseInfoF : MonoBehaviour
 		{
 			if(isPress==false && PubF.isButtonUp(ButRace,lPressPos.x,lPressPos.y,"ButRace",RunV.gTimeElapsed))
 			{
-				if(gHORAge[gCurHORNo]>=10)
-				{
-					MsgBoxF.gMessageMode=1;
-					MsgBoxF.gMessagePeople=2;
-					MsgBoxF.gMessage[1]=TxtF.MSG_Age10Retire;
-				}
-				else if(gTrainerStatus==1)
-				{
-					MsgBoxF.gMessageMode=2;
-					MsgBoxF.gMessagePeople=2;
-					MsgBoxF.gMessage[1]=TxtF.MSG_HorseNotFull;
-					lSelectRace=true;
-				}
-				else StartRace();
+				StartRace();
 				SoundF.SoundPlay(0,SoundF.AudBETSelect,1,false);
 				isPress=true;
 			}
