@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +25,7 @@ public static class GameHarness
 	{
 		StopServer();
 		Player.Reset();
+		ResetStatics();
 		LogoScrF.gHorseInfoFirstLoad = true;
 		RunV.gTimeElapsed = 0;
 		DataProcF.gShowConnectBar = false;
@@ -31,6 +34,29 @@ public static class GameHarness
 		Start.Setup();
 		if (withServer) Server = GameServer.Server.Start(LangF.gSysIPAddress);
 		Player.Open("Logo");
+	}
+
+	// A new program finds the game's static fields at their first values, not the last run's.
+	static Dictionary<FieldInfo, object> sFirstValues;
+
+	static void ResetStatics()
+	{
+		if (sFirstValues == null)
+		{
+			sFirstValues = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(HorseInfoF).Assembly.GetTypes())
+				if (!t.ContainsGenericParameters)
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!f.IsLiteral && !f.IsInitOnly) sFirstValues[f] = CopyValue(f.GetValue(null));
+		}
+		foreach (KeyValuePair<FieldInfo, object> p in sFirstValues) p.Key.SetValue(null, CopyValue(p.Value));
+	}
+
+	static object CopyValue(object value)
+	{
+		if (value is Array a) return a.Clone();
+		if (value is List<string> l) return new List<string>(l);
+		return value;
 	}
 
 	public static void StopServer()
@@ -54,7 +80,9 @@ public static class GameHarness
 	// From the Logo scene to the stable with the login answered.
 	public static void ToStable()
 	{
-		RunUntil(() => Player.Scene == "HorseInfo" && !DataProcF.gShowConnectBar && !MsgBoxF.gShowLoadingBar);
+		RunUntil(() => Player.Scene == "HorseInfo");
+		Player.Frame();
+		RunUntil(() => !DataProcF.gShowConnectBar && !MsgBoxF.gShowLoadingBar);
 		Player.Frames(12);
 	}
 
