@@ -747,28 +747,7 @@ public partial class MainF : MonoBehaviour {
 	#endregion
 	#region "Scene"
 	public virtual void ShatinScr_Start(){
-		lResultScreen = false;
 		gResultFinish = false;
-		lLast400 = false;
-		lUserAdv = false;
-		lDisplayJockey = false;
-		lTakePhoto = false;
-		gAdvViewStartCount = false;
-		gSendTCP = false;
-		lPressHold = 0;
-		lRunInterval = 0;
-		lRunReplyInterval = 0;
-		lGateHitPosX = 0;
-		lGateResultPer = 0;
-		lGateResultInterval = 0;
-		lGateStartLeftLight = 0;
-		lButtonUpInterval = 0;
-		lButtonDownInterval = 0;
-		lButtonLeftInterval = 0;
-		lButtonRightInterval = 0;
-		lSHKLast400 = 0;
-		lSHKCloseResult = 0;
-		lSHKChange = 0;
 	}
 	
 	/// <summary>
@@ -825,8 +804,6 @@ public partial class MainF : MonoBehaviour {
 		float lTarget;
 		float lEff;
 		float lTop;
-		
-		if (RunV.gRacStartTime == string.Empty) RunV.gRacStartTime = PubF.DateToStr(DateTime.Now);
 		
 		if (lUser > 0 && RunV.gRacComputerControl[lUser] == false){
 			string lAct = RunV.gRacUserAction[lUser];
@@ -943,7 +920,6 @@ public partial class MainF : MonoBehaviour {
 			RunV.gRacRunHor[i] = (int)RunF.gRunHor[i];
 			RunV.gRacRunCurSpeed[i] = (int)RunF.gRunSpeed[i];
 			RunV.gRacRunCurTopPower[i] = (int)RunF.gRunPower[i];
-			RunV.gRacRunSortVer[i] = (int)RunF.gRunLane[i];
 		};
 		
 		if (lAllPast == true) RunV.gRacStatus = 9;
@@ -975,7 +951,6 @@ public partial class MainF : MonoBehaviour {
 			RunV.gRacUserCapColour2[i] = (int)PubF.Val(lArr[13]);
 			RunV.gRacUserJockeyID[i] = (int)PubF.Val(lArr[14]);
 			RunF.gRacHORName[i] = RunF.UTF8ToStr(lArr[15]);
-			RunF.gRacHORPoint[i] = (int)PubF.Val(lArr[17]);
 			RunV.gRacHORHR[i] = (int)PubF.Val(lArr[18]);
 			RunV.gRacHORHair[i] = (int)PubF.Val(lArr[19]);
 			if (RunV.gRacHORHair[i] <= 0) RunV.gRacHORHair[i] = RunF.getHorseHair((int)PubF.Val(lArr[18]));
@@ -983,8 +958,6 @@ public partial class MainF : MonoBehaviour {
 			RunF.gRacHORMaxSpeed[i] = (float)(PubF.Val(lArr[24]) + PubF.Val(lArr[26]));
 			RunF.gRacHORTopPower[i] = (float)(PubF.Val(lArr[27]) + PubF.Val(lArr[29]));
 			RunF.gRacHORStarting[i] = (float)PubF.Val(lArr[30]);
-			RunF.gRacHORControl[i] = (float)PubF.Val(lArr[31]);
-			RunF.gRacHORTurnRound[i] = (float)PubF.Val(lArr[32]);
 			RunF.gRacHORWeight[i] = (float)PubF.Val(lArr[36]);
 			RunF.gRacHORBWeight1[i] = (float)PubF.Val(lArr[37]);
 			RunF.gRacHORBWeight2[i] = (float)PubF.Val(lArr[38]);
@@ -1018,7 +991,6 @@ public partial class MainF : MonoBehaviour {
 			RunF.gRunLane[i] = (float)PubF.Val(lVal[2]);
 			RunV.gRacRunHor[i] = (int)PubF.Val(lVal[0]);
 			RunV.gRacRunImageNo[i] = (int)PubF.Val(lVal[1]);
-			RunV.gRacRunSortVer[i] = (int)PubF.Val(lVal[2]);
 		};
 	}
 	
@@ -1029,9 +1001,6 @@ public partial class MainF : MonoBehaviour {
 		RaceFinishProc();
 		if (RunV.gRacUserControlHorse > 0) lTotalTimeStr = RunF.DispRacTime(RunV.gRacRunTime[RunV.gRacUserControlHorse], 1);
 		lResultScreen = true;
-		lSendResultToServer = false;
-		gSendTry5Time = 0;
-		lLast400 = false;
 	}
 	
 	/// <summary>
@@ -1045,7 +1014,7 @@ public partial class MainF : MonoBehaviour {
 		for (i=1;i<=RunV.gNoofRacingHorse;i++) RunV.gHorseAnimationFirstTime[i] = true;
 		RunV.gRacMode = 2;
 		RunV.gRacStatus = 8;
-		if (AudRunningBG != null) SoundF.SoundPlay(1, AudRunningBG, 0.5f, true);
+		SoundF.SoundPlay(1, AudRunningBG, 0.5f, true);
 	}
 	
 	public virtual void PrepareReplayMusic(){
@@ -1441,16 +1410,10 @@ public partial class MainF : MonoBehaviour {
 		else if (HorseInfoF.gHORPoint[HorseInfoF.gCurHORNo] < lOldHORPoint) PubF.DrawSimpleTexture(TexTR_arrow_down, 910, 330);
 		
 		// The seven changes of the race in lHorseChange's order.
-		string[] lChange;
-		if (lHorseChange.IndexOf('~') >= 0) lChange = lHorseChange.Split('~');
-		else {
-			lChange = new string[lHorseChange.Length];
-			for (k=0;k<lHorseChange.Length;k++) lChange[k] = lHorseChange.Substring(k, 1);
-		};
 		string[] lLabel = new string[] {TxtF.TXT_Speed, TxtF.TXT_Stamina, TxtF.TXT_Start, TxtF.TXT_Turn, TxtF.TXT_Temper, TxtF.TXT_AllowTrain, TxtF.TXT_Weight};
 		lTop = 372;
-		for (k=0;k<lLabel.Length && k<lChange.Length;k++){
-			int lFlag = (int)PubF.Val(lChange[k]);
+		for (k=0;k<lLabel.Length && k<lHorseChange.Length;k++){
+			int lFlag = lHorseChange[k] - '0';
 			if (lFlag <= 0) continue;
 			PubF.DrawText(lLabel[k], 650, lTop, 200, 30, TxtF.gFont_11_11, Color.white, PubF.gDefaultColor, 3);
 			if (lFlag == 1) PubF.DrawSimpleTexture(TexTR_arrow_up, 850, (int)(lTop - 3));

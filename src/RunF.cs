@@ -24,17 +24,11 @@ public class RunF {
 	[NonSerialized]
 	public static string[] gRacJockeyName = new string[RunV.gNoofRacingHorse + 1];
 	[NonSerialized]
-	public static int[] gRacHORPoint = new int[RunV.gNoofRacingHorse + 1];
-	[NonSerialized]
 	public static float[] gRacHORMaxSpeed = new float[RunV.gNoofRacingHorse + 1];
 	[NonSerialized]
 	public static float[] gRacHORTopPower = new float[RunV.gNoofRacingHorse + 1];
 	[NonSerialized]
 	public static float[] gRacHORStarting = new float[RunV.gNoofRacingHorse + 1];
-	[NonSerialized]
-	public static float[] gRacHORControl = new float[RunV.gNoofRacingHorse + 1];
-	[NonSerialized]
-	public static float[] gRacHORTurnRound = new float[RunV.gNoofRacingHorse + 1];
 	[NonSerialized]
 	public static float[] gRacHORWeight = new float[RunV.gNoofRacingHorse + 1];
 	[NonSerialized]
@@ -314,7 +308,6 @@ public class RunF {
 		long lHund;
 		long lMin;
 		long lSec;
-		if (lTime < 0) lTime = 0;
 		lHund = (long)Math.Round(lTime / 10);
 		lMin = lHund / 6000;
 		lSec = (lHund / 100) % 60;
@@ -376,22 +369,19 @@ public class RunF {
 		lMaxGrade = 1 + (HorseInfoF.gHORPoint[HorseInfoF.gCurHORNo] - 40) / 15;
 		if (lMaxGrade < 1) lMaxGrade = 1;
 		if (lMaxGrade > 8) lMaxGrade = 8;
-		// First a race of the top three grades open to it within the horse's distance range, then
-		// a race within the range up to grade 5 (or its top grade), then any open race.
+		// An open race within the horse's distance range, else any open race.
 		lCount = 0;
-		for (j = 0; j <= 2 && lCount == 0; j++) {
+		for (j = 0; j <= 1 && lCount == 0; j++) {
 			for (i = 1; i < ComHorseF.gRaceList.Length; i++) {
 				if (ComHorseF.gRaceList[i] == "") continue;
 				lGrade = (int)PubF.Val(ComHorseF.getRaceListValue(i, 6));
 				lDistance = (int)PubF.Val(ComHorseF.getRaceListValue(i, 4));
-				if (lGrade > lMaxGrade && (j != 1 || lGrade > 5)) continue;
-				if (j == 0 && lGrade < lMaxGrade - 2) continue;
-				if (j <= 1 && (lDistance < HorseInfoF.gHORMinDistance[HorseInfoF.gCurHORNo] || lDistance > HorseInfoF.gHORMaxDistance[HorseInfoF.gCurHORNo])) continue;
+				if (lGrade > lMaxGrade) continue;
+				if (j == 0 && (lDistance < HorseInfoF.gHORMinDistance[HorseInfoF.gCurHORNo] || lDistance > HorseInfoF.gHORMaxDistance[HorseInfoF.gCurHORNo])) continue;
 				lCount++;
 				lRace[lCount] = i;
 			}
 		}
-		if (lCount == 0) { lCount = 1; lRace[1] = 1; }
 		RunV.gRacNo = lRace[lRnd.Next(1, lCount + 1)];
 		RunV.gRacDistance = (int)PubF.Val(ComHorseF.getRaceListValue(RunV.gRacNo, 4));
 		RunV.gRacLand = (int)PubF.Val(ComHorseF.getRaceListValue(RunV.gRacNo, 5));
