@@ -123,7 +123,6 @@ namespace UnityEngine
 		static readonly Gyroscope sGyro = new Gyroscope();
 
 		internal static bool sHeld;
-		internal static bool sDown;
 		internal static bool sUp;
 		internal static Vector2 sGuiPos;
 
@@ -133,7 +132,6 @@ namespace UnityEngine
 		public static int touchCount { get { return 0; } }
 
 		public static bool GetMouseButton(int button) { return button == 0 && sHeld; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && sDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && sUp; }
 
 		public static void ResetInputAxes() { }
@@ -141,7 +139,6 @@ namespace UnityEngine
 		internal static void ResetAll()
 		{
 			sHeld = false;
-			sDown = false;
 			sUp = false;
 			sGuiPos = Vector2.zero;
 			multiTouchEnabled = true;

@@ -42,8 +42,6 @@ namespace UnityEngine
 
 		public static string Scene { get { return sScene == null ? null : sScene.Name; } }
 
-		public static List<DrawItem> Drawn { get { return sDrawn; } }
-
 		public static void Open(string name)
 		{
 			System.Type[] scripts;
@@ -97,7 +95,6 @@ namespace UnityEngine
 			Time.deltaTime = Step;
 			Time.time += Step;
 
-			Input.sDown = sPendingDown;
 			Input.sUp = sPendingUp;
 			sPendingDown = sPendingUp = false;
 
@@ -336,12 +333,9 @@ namespace UnityEngine
 		ChineseTraditional = 41, Unknown = 42
 	}
 
-	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
-
 	public static class Application
 	{
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 
 		public static void LoadLevel(string name) { Player.LoadLevel(name); }
 
@@ -445,12 +439,6 @@ namespace UnityEngine
 		{
 			string v;
 			return Prefs.TryGetValue(key, out v) ? v : defaultValue;
-		}
-
-		public static void DeleteAll()
-		{
-			Prefs.Clear();
-			Save();
 		}
 
 		public static void Save()
