@@ -1380,6 +1380,11 @@ public partial class HorseInfoF : MonoBehaviour
 	public	Rect	ButFlagConfirm=new Rect();
 	public	Rect	ButSetupSD=new Rect();
 	public	Rect	ButSetupHD=new Rect();
+	public	Rect	ButRLSelectJockey=new Rect();
+	public	Rect	ButRLSelectAI=new Rect();
+	public	float	lSHKRLSelectJockey;
+	public	float	lSHKRLSelectAI;
+	public	bool	lSelectJockey;
 
 	/// <summary>
 	/// Rows of the horse list on one page; page up and down move gListStartNo by this many.
@@ -1521,6 +1526,8 @@ public partial class HorseInfoF : MonoBehaviour
 
 		ButSetupSD		= new Rect(PubF.ALeft(16), PubF.ATop(135), PubF.AWidth(140), PubF.AHeight(60));
 		ButSetupHD		= new Rect(PubF.ALeft(160), PubF.ATop(135), PubF.AWidth(140), PubF.AHeight(60));
+		ButRLSelectJockey	= new Rect(PubF.ALeft(261), PubF.ATop(300), PubF.AWidth(200), PubF.AHeight(70));
+		ButRLSelectAI		= new Rect(PubF.ALeft(481), PubF.ATop(300), PubF.AWidth(200), PubF.AHeight(70));
 	}
 
 	public virtual void LoadPrivateTexture()
@@ -1737,6 +1744,7 @@ public partial class HorseInfoF : MonoBehaviour
 				PubF.DrawText(LangF.gPaidSpec,309,538,220,28,TxtF.gFont_08_08,Color.white,PubF.gDefaultColor,4);
 			}
 			if(gPaidTrainScreen>0) Draw_PaidTrain();
+			if(lSelectJockey==true) Draw_SelectJockey();
 		}
 		if(lShowUserRecord==true) Draw_UserRecord();
 		if(lShowSetup==true) Draw_Setup();
@@ -1899,6 +1907,15 @@ public partial class HorseInfoF : MonoBehaviour
 		PubF.DrawText(LangF.gPaidSpec,336,lTop-45,276,40,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,4);
 	}
 
+	public virtual void Draw_SelectJockey()
+	{
+		PubF.DrawText(TxtF.MSG_SelectJockey,221,230,500,50,TxtF.gFont_14_14,Color.yellow,PubF.gDefaultColor,4);
+		if(lSHKRLSelectJockey>0) { PubF.DrawSimpleTexture(TexLO_flag_confirm_btn_light,261,300); lSHKRLSelectJockey-=RunV.gTimeElapsed; }
+		if(lSHKRLSelectAI>0) { PubF.DrawSimpleTexture(TexLO_flag_confirm_btn_light,481,300); lSHKRLSelectAI-=RunV.gTimeElapsed; }
+		PubF.DrawText(TxtF.BTN_RLSelectJockey,261,300,200,70,TxtF.gFont_14_14,Color.white,PubF.gDefaultColor,4);
+		PubF.DrawText(TxtF.BTN_RLSelectAI,481,300,200,70,TxtF.gFont_14_14,Color.white,PubF.gDefaultColor,4);
+	}
+
 	public virtual void Draw_UserRecord()
 	{
 		PubF.DrawText(TxtF.TXT_UserName,20,60,150,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
@@ -1962,6 +1979,17 @@ public partial class HorseInfoF : MonoBehaviour
 		gHorseEquipClose=true;
 		lShowUserRecord=false;
 		lShowSetup=false;
+	}
+
+	/// <summary>
+	/// Ride (0) or hire (1) a jockey, one of ComHorseF's at random, then the race.
+	/// </summary>
+	public virtual void SelectJockey(int lAI)
+	{
+		RunV.gRaceListSelectJockeyAI=lAI;
+		if(lAI==1) RunV.gRaceListJockeyID=(int)PubF.Int(PubF.Rnd()*(ComHorseF.gComJockey.Length-1))+1;
+		lSelectJockey=false;
+		StartRace();
 	}
 
 	public virtual void StartRace()
@@ -2073,6 +2101,13 @@ public partial class HorseInfoF : MonoBehaviour
 		{
 			if(PubF.isButtonDown(ButPaidYes[gPaidTrainScreen],lPressPos.x,lPressPos.y))	lSHKPaidYes=100;
 			if(PubF.isButtonDown(ButPaidNo[gPaidTrainScreen],lPressPos.x,lPressPos.y))		lSHKPaidNo=100;
+			return isPress;
+		}
+		if(lSelectJockey==true)
+		{
+			if(PubF.isButtonDown(ButRLSelectJockey,lPressPos.x,lPressPos.y))	lSHKRLSelectJockey=100;
+			if(PubF.isButtonDown(ButRLSelectAI,lPressPos.x,lPressPos.y))		lSHKRLSelectAI=100;
+			if(PubF.isButtonDown(ButRace,lPressPos.x,lPressPos.y))			lSHKRace=100;
 			return isPress;
 		}
 
@@ -2197,6 +2232,30 @@ public partial class HorseInfoF : MonoBehaviour
 			return;
 		}
 
+		// While Ride or Hire is asked only those two answer, and Race again closes the question.
+		if(lSelectJockey==true)
+		{
+			if(isPress==false && PubF.isButtonUp(ButRLSelectJockey,lPressPos.x,lPressPos.y,"ButRLSelectJockey",RunV.gTimeElapsed))
+			{
+				SelectJockey(0);
+				SoundF.SoundPlay(0,SoundF.AudBETSelect,1,false);
+				isPress=true;
+			}
+			if(isPress==false && PubF.isButtonUp(ButRLSelectAI,lPressPos.x,lPressPos.y,"ButRLSelectAI",RunV.gTimeElapsed))
+			{
+				SelectJockey(1);
+				SoundF.SoundPlay(0,SoundF.AudBETSelect,1,false);
+				isPress=true;
+			}
+			if(isPress==false && PubF.isButtonUp(ButRace,lPressPos.x,lPressPos.y,"ButRace",RunV.gTimeElapsed))
+			{
+				lSelectJockey=false;
+				SoundF.SoundPlay(0,SoundF.AudBETSelect,1,false);
+				isPress=true;
+			}
+			return;
+		}
+
 		if(isPress==false && PubF.isButtonUp(ButUserRecord,lPressPos.x,lPressPos.y,"ButUserRecord",RunV.gTimeElapsed))
 		{
 			bool lOpen=!lShowUserRecord;
@@ -2260,7 +2319,9 @@ public partial class HorseInfoF : MonoBehaviour
 		{
 			if(isPress==false && PubF.isButtonUp(ButRace,lPressPos.x,lPressPos.y,"ButRace",RunV.gTimeElapsed))
 			{
-				StartRace();
+				CloseAllPanels();
+				if(LangF.gOpenJockey==true) lSelectJockey=true;
+				else SelectJockey(0);
 				SoundF.SoundPlay(0,SoundF.AudBETSelect,1,false);
 				isPress=true;
 			}

@@ -5,17 +5,17 @@ using Xunit;
 // The race (MainF, RunF) from the stable's Race button to the result and back.
 public class RaceTests
 {
-	// From the Logo scene through the stable's Race button to the race scene, its messages answered yes.
-	static MainF ToRace(int hiredJockey = 0)
+	// From the Logo scene through the stable's Race button and its Ride or Hire to the race scene, its messages answered yes.
+	static MainF ToRace(bool hire = false)
 	{
 		GameHarness.NewGame();
 		GameHarness.ToStable();
 		while (MsgBoxF.gMessageMode > 0) { GameHarness.CloseMessage(); Player.Frames(5); }
 		Player.Frames(12);
-		// What the race list would set: ride, or hire this jockey.
-		RunV.gRaceListSelectJockeyAI = hiredJockey > 0 ? 1 : 0;
-		RunV.gRaceListJockeyID = hiredJockey;
 		Player.Click(797, 61);
+		Player.Frame();
+		Assert.True(GameHarness.Shows(TxtF.MSG_SelectJockey) && Player.Scene == "HorseInfo");
+		Player.Click(hire ? 581 : 361, 335);
 		if (MsgBoxF.gMessageMode == 2) GameHarness.CloseMessage();
 		GameHarness.RunUntil(() => Player.Scene == "Race" && !MsgBoxF.gShowLoadingBar, 200);
 		return Player.Get<MainF>();
@@ -99,8 +99,9 @@ public class RaceTests
 	[Fact]
 	public void HiredJockeyRaceJumpsToTheLast400()
 	{
-		MainF race = ToRace(1);
+		MainF race = ToRace(true);
 		Assert.False(RunV.gRacControlView);
+		Assert.InRange(RunV.gRaceListJockeyID, 1, ComHorseF.gComJockey.Length - 1);
 		GameHarness.RunUntil(() => RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > 0, 200);
 		Assert.True(GameHarness.Shows("texture GO_last_m_box at (800,15"));
 		Player.Click(875, 41);
