@@ -2107,7 +2107,6 @@ public partial class HorseInfoF : MonoBehaviour
 		{
 			if(PubF.isButtonDown(ButRLSelectJockey,lPressPos.x,lPressPos.y))	lSHKRLSelectJockey=100;
 			if(PubF.isButtonDown(ButRLSelectAI,lPressPos.x,lPressPos.y))		lSHKRLSelectAI=100;
-			if(PubF.isButtonDown(ButRace,lPressPos.x,lPressPos.y))			lSHKRace=100;
 			return isPress;
 		}
 
@@ -2232,7 +2231,7 @@ public partial class HorseInfoF : MonoBehaviour
 			return;
 		}
 
-		// While Ride or Hire is asked only those two answer, and Race again closes the question.
+		// While Ride or Hire is asked only those two answer.
 		if(lSelectJockey==true)
 		{
 			if(isPress==false && PubF.isButtonUp(ButRLSelectJockey,lPressPos.x,lPressPos.y,"ButRLSelectJockey",RunV.gTimeElapsed))
@@ -2244,12 +2243,6 @@ public partial class HorseInfoF : MonoBehaviour
 			if(isPress==false && PubF.isButtonUp(ButRLSelectAI,lPressPos.x,lPressPos.y,"ButRLSelectAI",RunV.gTimeElapsed))
 			{
 				SelectJockey(1);
-				SoundF.SoundPlay(0,SoundF.AudBETSelect,1,false);
-				isPress=true;
-			}
-			if(isPress==false && PubF.isButtonUp(ButRace,lPressPos.x,lPressPos.y,"ButRace",RunV.gTimeElapsed))
-			{
-				lSelectJockey=false;
 				SoundF.SoundPlay(0,SoundF.AudBETSelect,1,false);
 				isPress=true;
 			}
