@@ -718,7 +718,6 @@ public partial class DataProcF : MonoBehaviour {
 				case "P01":		BuyItemPrepare(); break;
 				case "P02":		BuyItemConfirm(); break;
 			}
-			if (NetF.NetWaiting() == false) gShowConnectBar = false;
 		} else if (NetF.NetFinished() == true) {
 			gShowConnectBar = false;
 			switch (NetF.gNetTag) {
@@ -734,8 +733,6 @@ public partial class DataProcF : MonoBehaviour {
 				case "P01C":	Result_BuyItemPrepare(NetF.gNetReply); break;
 				case "P02F":	Result_BuyItemConfirm(NetF.gNetReply); break;
 			}
-		} else if (NetF.NetWaiting() == false) {
-			gShowConnectBar = false;
 		}
 	}
 
@@ -766,7 +763,6 @@ public partial class DataProcF : MonoBehaviour {
 
 		lNo = lStart;
 		lCount = (int) PubF.ArrayNum(PubF.gArr, lNo);
-		if (lCount < 0) lCount = 0;
 		lNo++;
 		HorseInfoF.gEventEvent = new int[lCount + 1];
 		HorseInfoF.gEventStartDate = new String[lCount + 1];

@@ -27,16 +27,6 @@ public class NetF : MonoBehaviour
 		gNetTag = (lPos >= 0) ? lData.Substring(0, lPos) : lData;
 		gNetReply = string.Empty;
 		lNetTask = Task.Run(() => NetSend(lIP, lPort, lData, lWaitTime));
-		if (DataProcF.gShowConnectBar == false)
-		{
-			DataProcF.gShowConnectBar = true;
-			DataProcF.gConnectBarInterval = 1;
-		}
-	}
-
-	public static bool NetWaiting()
-	{
-		return lNetTask != null;
 	}
 
 	/// <summary>
