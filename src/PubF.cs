@@ -107,8 +107,6 @@ public class PubF : MonoBehaviour
 	{
 		gDeviceType=3;		// 1: iPhone, 2: iPad, 3: Android phone, 4: Android tablet
 		gDevice=4;			// 1: iPhone 3G, 2: iPhone 4, 3: iPad, 4: Android
-		gDeviceID=Left(SystemInfo.deviceUniqueIdentifier,100);
-		gRndSeed="";
 		gLang=LangF.gDefaultLang;
 		HorseInfoF.ChangeLang();
 	}
@@ -291,8 +289,6 @@ public class PubF : MonoBehaviour
 		if (!isButtonDown(lRect,lX,lY)) return false;
 		if (gButUpLastStr!="") return false;
 		gButUpLastStr=lName;
-		gButLastStr=lName;
-		gButInterval=0;
 		return true;
 	}
 	
