@@ -15,7 +15,6 @@ namespace GameServer
 	{
 		public long GiftID;
 		public int HHCNo;
-		public int NotTransfer;
 	}
 
 	public class Account
@@ -48,18 +47,15 @@ namespace GameServer
 	public class Server
 	{
 		public const long StartCredits = 3000;
-		public static readonly long[] CreditPacks = { 0, 125, 300, 540, 1000, 5000 };
-		public static readonly long[] CoinPacks = { 0, 4, 10, 20, 40, 180 };
-		public static readonly double[] PackPrices = { 0, 3.99, 8.99, 15.99, 27.99, 99.99 };
+		static readonly long[] CreditPacks = { 0, 125, 300, 540, 1000, 5000 };
+		static readonly long[] CoinPacks = { 0, 4, 10, 20, 40, 180 };
+		static readonly double[] PackPrices = { 0, 3.99, 8.99, 15.99, 27.99, 99.99 };
+		const int AdvWaitSeconds = 3600;
+		const string UpdateDate = "2026-12-01";
 
 		public string Version;
-		public bool ShopStopped;
-		public int AdvWaitSeconds = 3600;
-		public string EventUpdateDate = "2026-12-01";
-		public string InfoUpdateDate = "2026-12-01";
-		public readonly List<int[]> Events = new List<int[]>();
 
-		public readonly string IP;
+		readonly string IP;
 		public readonly List<int> Ports = new List<int>();
 		public readonly List<string> Requests = new List<string>();
 
@@ -137,14 +133,9 @@ namespace GameServer
 			lock (lLock) return NewAccount(string.Empty);
 		}
 
-		public Gift AddGift(long userID, int hhcNo, bool notTransfer = false)
+		public void AddGift(long userID, int hhcNo)
 		{
-			lock (lLock)
-			{
-				Gift gift = new Gift { GiftID = lNextGiftID++, HHCNo = hhcNo, NotTransfer = notTransfer ? 1 : 0 };
-				lAccounts[userID].Gifts.Add(gift);
-				return gift;
-			}
+			lock (lLock) lAccounts[userID].Gifts.Add(new Gift { GiftID = lNextGiftID++, HHCNo = hhcNo });
 		}
 
 		/// <summary>Issues a horse card: a new key code that gives horse hhcNo once.</summary>
@@ -167,12 +158,6 @@ namespace GameServer
 		public void SetBlocked(long userID, bool blocked)
 		{
 			lock (lLock) lAccounts[userID].Blocked = blocked;
-		}
-
-		/// <summary>An event: its number, the birth dates it covers and when it runs, in seconds from now.</summary>
-		public void AddEvent(int eventNo, int bornFrom, int bornTo, int start, int end)
-		{
-			lock (lLock) Events.Add(new[] { eventNo, bornFrom, bornTo, start, end });
 		}
 
 		// ---- the connection ----
@@ -223,7 +208,7 @@ namespace GameServer
 		/// <summary>
 		/// Answers one request (tag, gSep, encoded body) with status, gSep and the reply fields.
 		/// </summary>
-		public string Answer(string request, int port)
+		string Answer(string request, int port)
 		{
 			int pos = request.IndexOf(Sep, StringComparison.Ordinal);
 			string tag = pos >= 0 ? request.Substring(0, pos) : request;
@@ -348,12 +333,6 @@ namespace GameServer
 			r.Add(IP);
 		}
 
-		void AddEvents(Reply r)
-		{
-			r.Add(Events.Count);
-			foreach (int[] e in Events) r.Add(e[0], e[1], e[2], e[3], e[4]);
-		}
-
 		long AdvWait(Account a)
 		{
 			double s = (a.NextAdHorse - DateTime.Now).TotalSeconds;
@@ -422,14 +401,14 @@ namespace GameServer
 				r.Add(Rank(a), JRank(a), a.UserID, Text(string.Empty), Text(string.Empty), AdIDs());
 				r.Add(0, 0, a.FirstReg, 0);
 				for (int i = 0; i < 16; i++) r.Add(0);
-				r.Add(a.MemberID, a.Password, string.Empty, string.Empty, a.PayAmount, InfoUpdateDate, EventUpdateDate, 0, 0, PayLink(a));
+				r.Add(a.MemberID, a.Password, string.Empty, string.Empty, a.PayAmount, UpdateDate, UpdateDate, 0, 0, PayLink(a));
 				r.Add(0, 0, 0);
 				r.Add(0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 0, 0, 0, 0, string.Empty);
 				r.Add(a.LocID);
 				r.Add(a.BuyTrainRndNo, a.BuyExtendRndNo, a.BuyFireRndNo);
 				r.Add(0, AdvWait(a), a.FirstHorse);
 				r.Add(0, 0, 0, 0, 0, 0, 0);
-				AddEvents(r);
+				r.Add(0);	// the event list: none
 				return r;
 			}
 
@@ -438,7 +417,7 @@ namespace GameServer
 			r.Add(Filler(), a.Credits, Text(string.Empty), Text(string.Empty), a.UserID, AdIDs());
 			r.Add(0, 0, a.FirstReg, 0);
 			AddPorts(r, a);
-			r.Add(a.MemberID, a.Password, string.Empty, string.Empty, a.PayAmount, InfoUpdateDate, EventUpdateDate, 0, 0, PayLink(a));
+			r.Add(a.MemberID, a.Password, string.Empty, string.Empty, a.PayAmount, UpdateDate, UpdateDate, 0, 0, PayLink(a));
 			if (status == "R")
 			{
 				r.Add(Text(string.Empty), a.Coin);
@@ -449,7 +428,7 @@ namespace GameServer
 			}
 			r.Add(0, AdvWait(a), a.FirstHorse);
 			r.Add(0, 0, 0, 0, 0, 0, 0);
-			AddEvents(r);
+			r.Add(0);	// the event list: none
 			r.Fields.AddRange(a.Horses[0]);
 			return r;
 		}
@@ -524,7 +503,6 @@ namespace GameServer
 		{
 			Reply e = Find(f, 2, 7, out Account a);
 			if (e != null) return e;
-			if (ShopStopped) return new Reply { Status = "S", UserID = a.UserID, Note = "shop stopped" };
 			int item = (int)Num(f, 9);
 			if (item < 1 || item > 13) return Error("1", a.UserID);
 			string no = a.UserID + "-" + RandomLetters(8);
@@ -621,7 +599,7 @@ namespace GameServer
 			if (e != null) return e;
 			Reply r = new Reply { UserID = a.UserID, Note = a.Gifts.Count + " gifts" };
 			r.Add(a.Gifts.Count);
-			foreach (Gift g in a.Gifts) r.Add(g.GiftID, g.HHCNo, g.NotTransfer);
+			foreach (Gift g in a.Gifts) r.Add(g.GiftID, g.HHCNo, 0);
 			return r;
 		}
 
@@ -635,7 +613,6 @@ namespace GameServer
 			long giftID = Num(f, 10);
 			Gift gift = a.Gifts.FirstOrDefault(g => g.GiftID == giftID);
 			if (gift == null) return Error("3", a.UserID);
-			if (gift.NotTransfer == 1) return Error("5", a.UserID);
 			a.Gifts.Remove(gift);
 			to.Gifts.Add(gift);
 			return new Reply { UserID = a.UserID, Note = "gift " + giftID + " to " + to.MemberID };
@@ -650,7 +627,6 @@ namespace GameServer
 		{
 			Reply e = Find(f, 2, 6, out Account a);
 			if (e != null) return e;
-			if (f.Length < 30) return Error("1", a.UserID);
 			a.Record = new long[16];
 			for (int i = 0; i < 16; i++) a.Record[i] = Num(f, 14 + i);
 			a.Results.Add("race " + Field(f, 8) + " horse " + Field(f, 9) + " place " + Field(f, 10) + " time " + Field(f, 11) + " jockey " + Field(f, 12));
