@@ -16,22 +16,6 @@ namespace Boo.Lang.Runtime
 			return string.Concat(lhs, ToText(rhs));
 		}
 
-		public static string op_Addition(object lhs, string rhs)
-		{
-			return string.Concat(ToText(lhs), rhs);
-		}
-
-		public static object op_Addition(object lhs, object rhs)
-		{
-			if (lhs is string || rhs is string) return string.Concat(ToText(lhs), ToText(rhs));
-			if (IsNumber(lhs) && IsNumber(rhs))
-			{
-				if (IsWhole(lhs) && IsWhole(rhs)) return Convert.ToInt64(lhs) + Convert.ToInt64(rhs);
-				return Convert.ToDouble(lhs) + Convert.ToDouble(rhs);
-			}
-			return string.Concat(ToText(lhs), ToText(rhs));
-		}
-
 		public static bool EqualityOperator(object lhs, object rhs)
 		{
 			if (lhs == null || rhs == null) return lhs == rhs;
@@ -39,11 +23,11 @@ namespace Boo.Lang.Runtime
 			return lhs.Equals(rhs);
 		}
 
+		// The code asks only for conversions to string.
 		public static object Coerce(object value, Type toType)
 		{
 			if (value == null || toType.IsInstanceOfType(value)) return value;
-			if (toType == typeof(string)) return ToText(value);
-			return Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
+			return ToText(value);
 		}
 
 		static string ToText(object o)
@@ -55,11 +39,6 @@ namespace Boo.Lang.Runtime
 		{
 			return o is sbyte || o is byte || o is short || o is ushort || o is int || o is uint || o is long || o is ulong
 				|| o is float || o is double || o is decimal;
-		}
-
-		static bool IsWhole(object o)
-		{
-			return !(o is float || o is double || o is decimal);
 		}
 	}
 }

@@ -20,9 +20,10 @@ namespace Prime31
 	public static class GoogleIABEvents
 	{
 		public static event Action BillingReady;
-		public static event Action<string> BillingUnavailable;
 		public static event Action<List<GoogleIABPurchase>> InventoryReceived;
-		public static event Action<string> InventoryFailed;
+		// Billing here is always set up, so these two never come.
+		public static event Action<string> BillingUnavailable { add { } remove { } }
+		public static event Action<string> InventoryFailed { add { } remove { } }
 		public static event Action<GoogleIABPurchase> PurchaseSucceeded;
 		// The message and the store's response code (1 cancelled, 6 error, 7 already owned).
 		public static event Action<string, int> PurchaseFailed;
@@ -30,9 +31,7 @@ namespace Prime31
 		public static event Action<string> ConsumeFailed;
 
 		internal static void RaiseBillingReady() { if (BillingReady != null) BillingReady(); }
-		internal static void RaiseBillingUnavailable(string e) { if (BillingUnavailable != null) BillingUnavailable(e); }
 		internal static void RaiseInventoryReceived(List<GoogleIABPurchase> p) { if (InventoryReceived != null) InventoryReceived(p); }
-		internal static void RaiseInventoryFailed(string e) { if (InventoryFailed != null) InventoryFailed(e); }
 		internal static void RaisePurchaseSucceeded(GoogleIABPurchase p) { if (PurchaseSucceeded != null) PurchaseSucceeded(p); }
 		internal static void RaisePurchaseFailed(string e, int code) { if (PurchaseFailed != null) PurchaseFailed(e, code); }
 		internal static void RaiseConsumeSucceeded(GoogleIABPurchase p) { if (ConsumeSucceeded != null) ConsumeSucceeded(p); }
@@ -49,7 +48,6 @@ namespace Prime31
 			public Action Answer;
 		}
 
-		static bool sReady;
 		static int sPaidPurchases;
 		static int sOrderNo;
 		static readonly Dictionary<string, GoogleIABPurchase> sOwned = new Dictionary<string, GoogleIABPurchase>();
@@ -61,23 +59,11 @@ namespace Prime31
 
 		public static void init(string publicKey)
 		{
-			if (string.IsNullOrEmpty(publicKey))
-			{
-				sReady = false;
-				Answer(() => GoogleIABEvents.RaiseBillingUnavailable("no public key"));
-				return;
-			}
-			sReady = true;
 			Answer(GoogleIABEvents.RaiseBillingReady);
 		}
 
 		public static void queryInventory(string[] skus)
 		{
-			if (!sReady)
-			{
-				Answer(() => GoogleIABEvents.RaiseInventoryFailed("billing is not set up"));
-				return;
-			}
 			List<GoogleIABPurchase> owned = new List<GoogleIABPurchase>();
 			GoogleIABPurchase p;
 			foreach (string sku in skus)
@@ -87,11 +73,6 @@ namespace Prime31
 
 		public static void purchaseProduct(string sku, string developerPayload)
 		{
-			if (!sReady)
-			{
-				Answer(() => GoogleIABEvents.RaisePurchaseFailed("billing is not set up", 3));
-				return;
-			}
 			if (sku != null && sOwned.ContainsKey(sku))
 			{
 				Answer(() => GoogleIABEvents.RaisePurchaseFailed("item already owned", 7));
@@ -155,37 +136,18 @@ namespace Prime31
 		void Update() { GoogleIAB.DeliverAnswers(); }
 	}
 
-	// Local notifications: kept until they are cancelled.
+	// Local notifications: there is no device to show them, so each gets an ID and nothing more.
 	public class EtceteraAndroid
 	{
-		class Notification
-		{
-			public DateTime Due;
-			public string Title;
-			public string Subtitle;
-			public string TickerText;
-			public string ExtraData;
-		}
-
 		static int sLastID;
-		static readonly Dictionary<int, Notification> sScheduled = new Dictionary<int, Notification>();
 
 		public static int scheduleNotification(long secondsFromNow, string title, string subtitle, string tickerText, string extraData, int requestCode)
 		{
-			Notification n = new Notification();
-			n.Due = DateTime.Now.AddSeconds(secondsFromNow);
-			n.Title = title;
-			n.Subtitle = subtitle;
-			n.TickerText = tickerText;
-			n.ExtraData = extraData;
-			int id = ++sLastID;
-			sScheduled[id] = n;
-			return id;
+			return ++sLastID;
 		}
 
 		public static void cancelNotification(int notificationId)
 		{
-			sScheduled.Remove(notificationId);
 		}
 	}
 }
