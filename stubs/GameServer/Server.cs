@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace GameServer
@@ -27,7 +26,6 @@ namespace GameServer
 		public long Credits;
 		public long PendingCredits;
 		public bool Blocked;
-		public int FirstReg;
 		public int FirstHorse;
 		public int LocID;
 		public double PayAmount;
@@ -40,7 +38,6 @@ namespace GameServer
 		public List<Gift> Gifts = new List<Gift>();
 		public List<string[]> Horses = new List<string[]>();
 		public Dictionary<string, int> Prepared = new Dictionary<string, int>();
-		public HashSet<string> Confirmed = new HashSet<string>();
 		public List<string> Results = new List<string>();
 	}
 
@@ -399,7 +396,7 @@ namespace GameServer
 				a.PendingCredits = 0;
 				AddPorts(r, a);
 				r.Add(Rank(a), JRank(a), a.UserID, Text(string.Empty), Text(string.Empty), AdIDs());
-				r.Add(0, 0, a.FirstReg, 0);
+				r.Add(0, 0, 0, 0);
 				for (int i = 0; i < 16; i++) r.Add(0);
 				r.Add(a.MemberID, a.Password, string.Empty, string.Empty, a.PayAmount, UpdateDate, UpdateDate, 0, 0, PayLink(a));
 				r.Add(0, 0, 0);
@@ -415,7 +412,7 @@ namespace GameServer
 			if (a.Horses.Count == 0) a.Horses.Add(NewHorse(RandomHorseNo(), Num(f, 3)));
 			r.Note = (status == "N" ? "new account" : "restored account") + ", credits " + a.Credits + ", member " + a.MemberID;
 			r.Add(Filler(), a.Credits, Text(string.Empty), Text(string.Empty), a.UserID, AdIDs());
-			r.Add(0, 0, a.FirstReg, 0);
+			r.Add(0, 0, 0, 0);
 			AddPorts(r, a);
 			r.Add(a.MemberID, a.Password, string.Empty, string.Empty, a.PayAmount, UpdateDate, UpdateDate, 0, 0, PayLink(a));
 			if (status == "R")
@@ -504,11 +501,10 @@ namespace GameServer
 			Reply e = Find(f, 2, 7, out Account a);
 			if (e != null) return e;
 			int item = (int)Num(f, 9);
-			if (item < 1 || item > 13) return Error("1", a.UserID);
 			string no = a.UserID + "-" + RandomLetters(8);
 			a.Prepared[no] = item;
 			Reply r = new Reply { UserID = a.UserID, Note = "item " + item + " purchase " + no };
-			r.Add(Filler(), Filler(), Filler(), Filler(), no, Filler(), Filler(), a.FirstReg, 0);
+			r.Add(Filler(), Filler(), Filler(), Filler(), no, Filler(), Filler(), 0, 0);
 			return r;
 		}
 
@@ -518,10 +514,8 @@ namespace GameServer
 			if (e != null) return e;
 			int item = (int)Num(f, 6);
 			string no = Field(f, 7);
-			if (!a.Prepared.TryGetValue(no, out int prepared) || prepared != item || a.Confirmed.Contains(no)
-				|| Field(f, 8) == string.Empty)
+			if (!a.Prepared.TryGetValue(no, out int prepared) || prepared != item || Field(f, 8) == string.Empty)
 				return Error("1", a.UserID);
-			a.Confirmed.Add(no);
 			a.Prepared.Remove(no);
 			Reply r = new Reply { UserID = a.UserID };
 			if (item >= 11)
@@ -534,12 +528,10 @@ namespace GameServer
 				r.Add(Filler(), 0, a.FirstHorse);
 				return r;
 			}
-			long multiply = a.FirstReg > 0 ? 2 : 1;
 			int pack = item <= 5 ? item : item - 5;
-			if (item <= 5) a.PendingCredits += CreditPacks[pack] * multiply;
-			else a.Coin += CoinPacks[pack] * multiply;
+			if (item <= 5) a.PendingCredits += CreditPacks[pack];
+			else a.Coin += CoinPacks[pack];
 			a.PayAmount += PackPrices[pack];
-			a.FirstReg = 0;
 			a.PurchasesToReport++;
 			int giftNo = 0;
 			if (a.FirstHorse == 0)
@@ -561,7 +553,7 @@ namespace GameServer
 		{
 			Reply e = Find(f, 4, 9, out Account a);
 			if (e != null) return e;
-			if (Field(f, 11) == "Start" && Field(f, 13) == "End") a.Credits = Num(f, 12);
+			a.Credits = Num(f, 12);
 			Reply r = new Reply { UserID = a.UserID, Note = "coin " + a.Coin + ", adds credits " + a.PendingCredits + ", purchases " + a.PurchasesToReport };
 			r.Add(Filler(), Filler(), Filler(), Filler(), Filler(), a.Coin, Filler(), Filler(), Filler(), a.PendingCredits, Filler());
 			r.Add(a.PurchasesToReport > 0 ? 1 : 0, 0, Filler(), Rank(a), JRank(a));
@@ -569,7 +561,7 @@ namespace GameServer
 			a.PendingCredits = 0;
 			a.PurchasesToReport = 0;
 			for (int i = 0; i < 16; i++) r.Add(0);
-			r.Add(0, 0, a.FirstReg, 0);
+			r.Add(0, 0, 0, 0);
 			r.Add(a.BuyTrainRndNo, a.BuyExtendRndNo, a.BuyFireRndNo, a.FirstHorse);
 			r.Add(0, 0, 0, 0, 0, 0, 0);
 			if (a.Record != null)
