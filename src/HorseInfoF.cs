@@ -691,7 +691,7 @@ public partial class HorseInfoF : MonoBehaviour
     public float lSHKPaidYes;
     public float lSHKPaidNo;
 
-    private static string[] lRecArr = new string[0];
+    private static UnityScript.Lang.Array lRecArr = new UnityScript.Lang.Array();
     private static int lRecPos;
     private static string lRecStr = string.Empty;
 
@@ -710,33 +710,23 @@ public partial class HorseInfoF : MonoBehaviour
     private static void RecAdd(object lValue)
     {
         if (lValue is string) lValue = PubF.EncodeStr((string)lValue);
-        lRecStr = lRecStr + Convert.ToString(lValue, System.Globalization.CultureInfo.InvariantCulture) + PubF.gSep;
+        lRecStr = lRecStr + PubF.CStr(lValue) + PubF.gSep;
     }
 
     private static void RecOpen(string lEncoded)
     {
-        lRecArr = PubF.DecodeStr(lEncoded).Split(new string[] { PubF.gSep }, StringSplitOptions.None);
+        lRecArr = PubF.getData2(PubF.DecodeStr(lEncoded), PubF.gSep);
         lRecPos = 0;
-    }
-
-    private static string RecRaw()
-    {
-        string lValue = string.Empty;
-        if (lRecPos < lRecArr.Length) lValue = lRecArr[lRecPos];
-        lRecPos++;
-        return lValue;
     }
 
     private static string RecStr()
     {
-        return PubF.DecodeStr(RecRaw());
+        return PubF.ArrayStr(lRecArr, lRecPos++, true);
     }
 
     private static double RecNum()
     {
-        double lValue = 0;
-        double.TryParse(RecRaw(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lValue);
-        return lValue;
+        return PubF.ArrayNum(lRecArr, lRecPos++);
     }
 
     private static int RecInt()
@@ -746,15 +736,7 @@ public partial class HorseInfoF : MonoBehaviour
 
     private static long RecLong()
     {
-        long lValue = 0;
-        string lStr = RecRaw();
-        if (!long.TryParse(lStr, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out lValue))
-        {
-            double lNum = 0;
-            double.TryParse(lStr, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lNum);
-            lValue = (long)lNum;
-        }
-        return lValue;
+        return (long)RecNum();
     }
 
     private static string LoadPref(string lKey)
@@ -1858,7 +1840,6 @@ public partial class HorseInfoF : MonoBehaviour
 			{
 				PubF.DrawText(getTrainName(lList[li]),26,135+(li-1)*73,200,35,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
 				PubF.DrawText(PubF.CStr(TrainF.gTRHCredit[lList[li]]),226,135+(li-1)*73,80,35,TxtF.gFont_11_11,Color.yellow,PubF.gDefaultColor,4);
-				PubF.DrawText(PubF.CStr(lTrainSecond[lList[li]]),226,170+(li-1)*73,80,30,TxtF.gFont_08_08,Color.white,PubF.gDefaultColor,4);
 			}
 		}
 	}
@@ -1866,15 +1847,14 @@ public partial class HorseInfoF : MonoBehaviour
 	public virtual void Draw_EquipPanel()
 	{
 		int c=gCurHORNo;
-		Draw_EquipRow("A",gHORHA[c],gHORItemALevel[c],getItemCredits(1),84);
-		Draw_EquipRow("B",gHORHB[c],gHORItemBLevel[c],getItemCredits(2),203);
-		Draw_EquipRow("C",gHORHC[c],gHORItemCLevel[c],getItemCredits(3),321);
-		Draw_EquipRow("D",gHORHD[c],gHORItemDLevel[c],getItemCredits(4),440);
+		Draw_EquipRow(gHORHA[c],gHORItemALevel[c],getItemCredits(1),84);
+		Draw_EquipRow(gHORHB[c],gHORItemBLevel[c],getItemCredits(2),203);
+		Draw_EquipRow(gHORHC[c],gHORItemCLevel[c],getItemCredits(3),321);
+		Draw_EquipRow(gHORHD[c],gHORItemDLevel[c],getItemCredits(4),440);
 	}
 
-	public virtual void Draw_EquipRow(string lName, int lLevel, int lMaxLevel, string lCredits, int lTop)
+	public virtual void Draw_EquipRow(int lLevel, int lMaxLevel, string lCredits, int lTop)
 	{
-		PubF.DrawText(lName,24,lTop+10,60,40,TxtF.gFont_14_14,Color.white,PubF.gDefaultColor,3);
 		PubF.DrawText(PubF.CStr(lLevel)+" / "+PubF.CStr(lMaxLevel),84,lTop+10,120,40,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,4);
 		PubF.DrawText(lCredits,204,lTop+10,100,40,TxtF.gFont_11_11,Color.yellow,PubF.gDefaultColor,4);
 	}
@@ -1928,12 +1908,12 @@ public partial class HorseInfoF : MonoBehaviour
 		PubF.DrawText(TxtF.TXT_TrainerRecord,20,180,300,30,TxtF.gFont_11_11,Color.yellow,PubF.gDefaultColor,3);
 		PubF.DrawText(TxtF.TXT_Rank+" "+PubF.CStr(gUserRank),20,215,300,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
 		PubF.DrawText(PubF.CStr(gUserINT)+"  "+PubF.CStr(gUserFirst)+"-"+PubF.CStr(gUserSecond)+"-"+PubF.CStr(gUserThird)+"-"+PubF.CStr(gUserLost),20,250,500,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
-		PubF.DrawText("G1 "+PubF.CStr(gUserG1)+"  G2 "+PubF.CStr(gUserG2)+"  G3 "+PubF.CStr(gUserG3),20,285,500,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
+		PubF.DrawText(PubF.CStr(gUserG1)+"-"+PubF.CStr(gUserG2)+"-"+PubF.CStr(gUserG3),20,285,500,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
 
 		PubF.DrawText(TxtF.TXT_JockeyRecord,20,335,300,30,TxtF.gFont_11_11,Color.yellow,PubF.gDefaultColor,3);
 		PubF.DrawText(TxtF.TXT_Rank+" "+PubF.CStr(gUserJRank),20,370,300,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
 		PubF.DrawText(PubF.CStr(gUserJINT)+"  "+PubF.CStr(gUserJFirst)+"-"+PubF.CStr(gUserJSecond)+"-"+PubF.CStr(gUserJThird)+"-"+PubF.CStr(gUserJLost),20,405,500,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
-		PubF.DrawText("G1 "+PubF.CStr(gUserJG1)+"  G2 "+PubF.CStr(gUserJG2)+"  G3 "+PubF.CStr(gUserJG3),20,440,500,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
+		PubF.DrawText(PubF.CStr(gUserJG1)+"-"+PubF.CStr(gUserJG2)+"-"+PubF.CStr(gUserJG3),20,440,500,30,TxtF.gFont_11_11,Color.white,PubF.gDefaultColor,3);
 	}
 
 	public virtual void Draw_Setup()
@@ -1960,7 +1940,7 @@ public partial class HorseInfoF : MonoBehaviour
 
 	public static void DisplaySystemInfo()
 	{
-		PubF.DrawText("ver. "+PubF.gVersion,861,610,93,25,TxtF.gFont_08_08,Color.white,PubF.gDefaultColor,4);
+		PubF.DrawText(PubF.gVersion,861,610,93,25,TxtF.gFont_08_08,Color.white,PubF.gDefaultColor,4);
 	}
 
 	/// <summary>
