@@ -9,8 +9,8 @@ using UnityEngine;
 /// 2 -> 21 when billing is ready, 22 -> 23 (an unconsumed purchase of the product is still
 /// owned) or 3 (not owned), 24 -> 3 once it is consumed, 35 or 4 -> 43 when the purchase went
 /// through, 42 -> 43 when the re-query finds it, and -1 with gInAppError on a failure: 1 billing
-/// unavailable, 2 inventory query failed, 4 purchase failed or not paid, 6 consume failed
-/// (3 and 5 are InAppF's own).
+/// unavailable, 2 inventory query failed, 3 the re-query does not find it (as InAppF's own check
+/// at 43), 4 purchase failed or not paid, 6 consume failed (5 is InAppF's time-out).
 /// </summary>
 [Serializable]
 public class New_ResultLogger : MonoBehaviour
