@@ -757,20 +757,7 @@ public partial class HorseInfoF : MonoBehaviour
 
     public static void SaveHorseInfo(int lHORNo)
     {
-        int i = 0;
-        bool lUsed = false;
-        if (gSaveHorseKey[lHORNo] == string.Empty)
-        {
-            do
-            {
-                gSaveHorseKey[lHORNo] = PubF.RndStrNo();
-                lUsed = gSaveHorseKey[lHORNo] == string.Empty;
-                for (i = 1; i < gSaveHorseKey.Length; i++)
-                {
-                    if (i != lHORNo && gSaveHorseKey[i] == gSaveHorseKey[lHORNo]) lUsed = true;
-                }
-            } while (lUsed);
-        }
+        if (gSaveHorseKey[lHORNo] == string.Empty) gSaveHorseKey[lHORNo] = PubF.RndStrNo();
 
         RecNew();
         RecAdd(gHORName[lHORNo]);
@@ -1022,7 +1009,6 @@ public partial class HorseInfoF : MonoBehaviour
         gBlueFireDateTime = RecStr();
         for (i = 1; i <= gNoofHorse; i++) gHORBuyFireReady[i] = RecInt();
         lCount = RecInt();
-        if (lCount < 0) lCount = 0;
         gEventEvent = new int[lCount + 1];
         gEventStartDate = NewStrArr(lCount + 1);
         gEventEndDate = NewStrArr(lCount + 1);
@@ -1834,7 +1820,7 @@ public partial class HorseInfoF : MonoBehaviour
 		int[] lList=getTrainList();
 		PubF.DrawText(TxtF.BTN_NormalTrain,16,84,140,46,TxtF.gFont_11_11,(lTrainTab==0)?Color.yellow:Color.white,PubF.gDefaultColor,4);
 		PubF.DrawText(TxtF.BTN_SpecialTrain,160,84,140,46,TxtF.gFont_11_11,(lTrainTab==1)?Color.yellow:Color.white,PubF.gDefaultColor,4);
-		for(li=1;li<lList.Length && li<ButTrainItem.Length;li++)
+		for(li=1;li<lList.Length;li++)
 		{
 			if(lList[li]>0)
 			{
@@ -1926,9 +1912,7 @@ public partial class HorseInfoF : MonoBehaviour
 	{
 		PubF.DrawText(TxtF.TXT_SelectRegion,221,180,500,50,TxtF.gFont_14_14,Color.yellow,PubF.gDefaultColor,4);
 		PubF.DrawName(lFlagName[lStartFlagNo+1],321,276,300,50,5,Color.white,PubF.gDefaultColor,4);
-		int lLang=getLocationLang(lStartFlagNo+1);
-		if(lLang>0 && lLang<TxtF.TXT_DisplayLangOnly.Length)
-			PubF.DrawName(TxtF.TXT_DisplayLangOnly[lLang],221,440,500,40,5,Color.white,PubF.gDefaultColor,4);
+		PubF.DrawName(TxtF.TXT_DisplayLangOnly[getLocationLang(lStartFlagNo+1)],221,440,500,40,5,Color.white,PubF.gDefaultColor,4);
 		PubF.DrawText(TxtF.BTN_Confirm,378,359,200,70,TxtF.gFont_14_14,Color.white,PubF.gDefaultColor,4);
 	}
 
@@ -2013,8 +1997,7 @@ public partial class HorseInfoF : MonoBehaviour
 
 	public virtual void ChangeFlag(int lStep)
 	{
-		int lCount=0;
-		for(int li=1;li<lFlagName.Length;li++) if(!string.IsNullOrEmpty(lFlagName[li])) lCount=li;
+		int lCount=lFlagName.Length-1;
 		lStartFlagNo=lStartFlagNo+lStep;
 		if(lStartFlagNo<0) lStartFlagNo=lCount-1;
 		if(lStartFlagNo>lCount-1) lStartFlagNo=0;
@@ -2028,12 +2011,11 @@ public partial class HorseInfoF : MonoBehaviour
 	/// </summary>
 	public virtual void InputHorseNameProcess()
 	{
-		if(lKeyboard==null) { lShowKeyboard=false; return; }
 		if(lKeyboard.done || !lKeyboard.active)
 		{
 			InputHorseName=lKeyboard.text;
 			lShowKeyboard=false;
-			if(InputHorseName!=string.Empty && gUserNoofHorse>0)
+			if(InputHorseName!=string.Empty)
 			{
 				getHorseFromCheckStr(gCurHORNo);
 				gHORName[gCurHORNo]=InputHorseName;
@@ -2077,7 +2059,7 @@ public partial class HorseInfoF : MonoBehaviour
 			if(PubF.isButtonDown(ButFlagConfirm,lPressPos.x,lPressPos.y))	lSHKFlagConfirm=100;
 			return isPress;
 		}
-		if(gPaidTrainScreen>0 && gPaidTrainScreen<ButPaidYes.Length)
+		if(gPaidTrainScreen>0)
 		{
 			if(PubF.isButtonDown(ButPaidYes[gPaidTrainScreen],lPressPos.x,lPressPos.y))	lSHKPaidYes=100;
 			if(PubF.isButtonDown(ButPaidNo[gPaidTrainScreen],lPressPos.x,lPressPos.y))		lSHKPaidNo=100;
@@ -2122,7 +2104,7 @@ public partial class HorseInfoF : MonoBehaviour
 			if(gHorseTrainClose==false)
 			{
 				int[] lList=getTrainList();
-				for(lj=1;lj<ButTrainItem.Length && lj<lSHKTrainItem.Length && lj<lList.Length;lj++)
+				for(lj=1;lj<lList.Length;lj++)
 				{
 					if(lList[lj]>0 && PubF.isButtonDown(ButTrainItem[lj],lPressPos.x,lPressPos.y))
 					{
@@ -2194,7 +2176,7 @@ public partial class HorseInfoF : MonoBehaviour
 		}
 
 		// While the paid training table is open only its yes and no answer.
-		if(gPaidTrainScreen>0 && gPaidTrainScreen<ButPaidYes.Length)
+		if(gPaidTrainScreen>0)
 		{
 			if(isPress==false && PubF.isButtonUp(ButPaidYes[gPaidTrainScreen],lPressPos.x,lPressPos.y,"ButPaidYes",RunV.gTimeElapsed))
 			{
@@ -2450,7 +2432,7 @@ public partial class HorseInfoF : MonoBehaviour
 			if(isPress==false)
 			{
 				int[] lList=getTrainList();
-				for(li=1;li<ButTrainItem.Length && li<lList.Length;li++)
+				for(li=1;li<lList.Length;li++)
 				{
 					if(lList[li]>0 && PubF.isButtonUp(ButTrainItem[li],lPressPos.x,lPressPos.y,"ButTrainItem"+PubF.CStr(li),RunV.gTimeElapsed))
 					{
