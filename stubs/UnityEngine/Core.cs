@@ -199,29 +199,12 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		readonly Dictionary<string, Texture> mTextures = new Dictionary<string, Texture>();
-
 		public Shader shader;
+		public Texture mainTexture;
 
 		internal Material() { }
-		internal Material(Material source)
-		{
-			shader = source.shader;
-			name = source.name;
-			foreach (KeyValuePair<string, Texture> kv in source.mTextures) mTextures[kv.Key] = kv.Value;
-		}
 
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-
-		public void SetTexture(string propertyName, Texture texture) { mTextures[propertyName] = texture; }
-
-		public Texture GetTexture(string propertyName)
-		{
-			Texture t;
-			return mTextures.TryGetValue(propertyName, out t) ? t : null;
-		}
-
-		internal override Object Clone() { return new Material(this); }
+		public void SetTexture(string propertyName, Texture texture) { if (propertyName == "_MainTex") mainTexture = texture; }
 	}
 
 	public class Renderer : Component
@@ -384,7 +367,6 @@ namespace UnityEngine
 
 		public AudioClip clip;
 		public float volume = 1f;
-		public AudioClip lastOneShot;
 
 		public bool isPlaying
 		{
@@ -397,6 +379,6 @@ namespace UnityEngine
 
 		public void Play() { mStart = Time.time; }
 		public void Stop() { mStart = -1; }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 }

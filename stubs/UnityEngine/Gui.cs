@@ -26,11 +26,7 @@ namespace UnityEngine
 	{
 		public string Kind;
 		public string Text;
-		public Texture Texture;
 		public Rect Rect;
-		public Rect Given;
-		public Color Color;
-		public GUIStyle Style;
 
 		public override string ToString()
 		{
@@ -61,32 +57,28 @@ namespace UnityEngine
 			return new Rect(x0, y0, x1 - x0, y1 - y0);
 		}
 
-		static void Record(string kind, string text, Texture tex, Rect position, GUIStyle style)
+		static void Record(string kind, string text, Rect position)
 		{
 			DrawItem d = new DrawItem();
 			d.Kind = kind;
 			d.Text = text;
-			d.Texture = tex;
-			d.Given = position;
 			d.Rect = ToScreen(position);
-			d.Color = color;
-			d.Style = style;
 			Player.Record(d);
 		}
 
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
 		{
 			if (image == null) return;
-			Record("texture", image.name, image, position, null);
+			Record("texture", image.name, position);
 		}
 
 		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords)
 		{
 			if (image == null) return;
-			Record("texture", image.name, image, position, null);
+			Record("texture", image.name, position);
 		}
 
-		public static void Label(Rect position, string text, GUIStyle style) { Record("label", text ?? "", null, position, style); }
+		public static void Label(Rect position, string text, GUIStyle style) { Record("label", text ?? "", position); }
 
 		internal static void ResetAll()
 		{

@@ -24,18 +24,7 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 
-		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
-		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
-		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-		public override bool Equals(object o) { return o is Vector3 && this == (Vector3)o; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
 	}
 
@@ -58,22 +47,6 @@ namespace UnityEngine
 				a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
 				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 		}
-
-		public static Vector3 operator *(Quaternion q, Vector3 v)
-		{
-			float x2 = q.x * 2f, y2 = q.y * 2f, z2 = q.z * 2f;
-			float xx = q.x * x2, yy = q.y * y2, zz = q.z * z2;
-			float xy = q.x * y2, xz = q.x * z2, yz = q.y * z2;
-			float wx = q.w * x2, wy = q.w * y2, wz = q.w * z2;
-			return new Vector3(
-				(1f - (yy + zz)) * v.x + (xy - wz) * v.y + (xz + wy) * v.z,
-				(xy + wz) * v.x + (1f - (xx + zz)) * v.y + (yz - wx) * v.z,
-				(xz - wy) * v.x + (yz + wx) * v.y + (1f - (xx + yy)) * v.z);
-		}
-
-		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
 		// Unity order: rotate about z, then x, then y (degrees).
 		public static Quaternion Euler(float ex, float ey, float ez)
@@ -111,7 +84,6 @@ namespace UnityEngine
 				float r = (float)(180.0 / Math.PI);
 				return new Vector3(Norm(ex * r), Norm(ey * r), Norm(ez * r));
 			}
-			set { this = Euler(value); }
 		}
 
 		static float Norm(float a)
@@ -122,8 +94,6 @@ namespace UnityEngine
 			return a;
 		}
 
-		public override bool Equals(object o) { return o is Quaternion && this == (Quaternion)o; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ", " + w.ToString("F1") + ")"; }
 	}
 
@@ -142,10 +112,6 @@ namespace UnityEngine
 		public float xMax { get { return mX + mWidth; } }
 		public float yMax { get { return mY + mHeight; } }
 
-		public static bool operator ==(Rect a, Rect b) { return a.mX == b.mX && a.mY == b.mY && a.mWidth == b.mWidth && a.mHeight == b.mHeight; }
-		public static bool operator !=(Rect a, Rect b) { return !(a == b); }
-		public override bool Equals(object o) { return o is Rect && this == (Rect)o; }
-		public override int GetHashCode() { return mX.GetHashCode() ^ (mWidth.GetHashCode() << 2) ^ (mY.GetHashCode() >> 2) ^ (mHeight.GetHashCode() >> 1); }
 		public override string ToString() { return "(x:" + mX.ToString("F2") + ", y:" + mY.ToString("F2") + ", width:" + mWidth.ToString("F2") + ", height:" + mHeight.ToString("F2") + ")"; }
 	}
 
@@ -165,10 +131,6 @@ namespace UnityEngine
 		public static Color yellow { get { return new Color(1, 0.921568632f, 0.0156862754f, 1); } }
 		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
-		public static bool operator ==(Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
-		public static bool operator !=(Color x, Color y) { return !(x == y); }
-		public override bool Equals(object o) { return o is Color && this == (Color)o; }
-		public override int GetHashCode() { return r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() >> 1); }
 		public override string ToString() { return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")"; }
 	}
 
@@ -223,13 +185,6 @@ namespace UnityEngine
 			return r;
 		}
 
-		public static bool operator ==(Matrix4x4 a, Matrix4x4 b)
-		{
-			for (int i = 0; i < 16; i++) if (a[i / 4, i % 4] != b[i / 4, i % 4]) return false;
-			return true;
-		}
-		public static bool operator !=(Matrix4x4 a, Matrix4x4 b) { return !(a == b); }
-
 		public Vector3 MultiplyPoint3x4(Vector3 p)
 		{
 			return new Vector3(
@@ -252,8 +207,6 @@ namespace UnityEngine
 			return m;
 		}
 
-		public override bool Equals(object o) { return o is Matrix4x4 && this == (Matrix4x4)o; }
-		public override int GetHashCode() { return m00.GetHashCode() ^ m11.GetHashCode() ^ m03.GetHashCode() ^ m13.GetHashCode(); }
 	}
 
 	public static class Mathf

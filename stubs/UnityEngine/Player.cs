@@ -27,7 +27,7 @@ namespace UnityEngine
 		static List<DrawItem> sDrawn = new List<DrawItem>();
 		static readonly List<Object> sToDestroy = new List<Object>();
 		static string sPendingLevel;
-		static bool sPendingDown, sPendingUp, sPause;
+		static bool sPendingUp, sPause;
 
 		// Seconds of game time each frame lasts (Time.deltaTime).
 		public static float Step = 0.05f;
@@ -78,7 +78,7 @@ namespace UnityEngine
 			Close();
 			sDrawing = new List<DrawItem>();
 			sDrawn = new List<DrawItem>();
-			sPendingDown = sPendingUp = sPause = false;
+			sPendingUp = sPause = false;
 			Input.ResetAll();
 			GUI.ResetAll();
 			Event.current = null;
@@ -96,7 +96,7 @@ namespace UnityEngine
 			Time.time += Step;
 
 			Input.sUp = sPendingUp;
-			sPendingDown = sPendingUp = false;
+			sPendingUp = false;
 
 			if (sScene != null)
 			{
@@ -167,7 +167,6 @@ namespace UnityEngine
 		{
 			Input.sGuiPos = new Vector2(x, y);
 			Input.sHeld = true;
-			sPendingDown = true;
 		}
 
 		public static void Release()

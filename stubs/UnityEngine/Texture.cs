@@ -22,7 +22,6 @@ namespace UnityEngine
 		Color[] mPixels;
 
 		public TextureFormat format;
-		public bool applied;
 
 		internal Texture2D() : this(BlankSize, BlankSize, TextureFormat.RGBA32, false) { }
 
@@ -70,25 +69,15 @@ namespace UnityEngine
 			Pixels[y * mWidth + x] = Store(color);
 		}
 
-		public void Apply() { applied = true; }
-
-		internal override Object Clone()
-		{
-			Texture2D t = (Texture2D)MemberwiseClone();
-			if (mPixels != null) t.mPixels = (Color[])mPixels.Clone();
-			return t;
-		}
+		public void Apply() { }
 	}
 
 	public class RenderTexture : Texture
 	{
-		public int depth;
-
 		public RenderTexture(int width, int height, int depth)
 		{
 			mWidth = width;
 			mHeight = height;
-			this.depth = depth;
 			name = "RenderTexture";
 		}
 	}
