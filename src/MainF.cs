@@ -777,11 +777,10 @@ public partial class MainF : MonoBehaviour {
 		
 		if (RunV.gRacControlView == true && RunV.gRacUserControlHorse > 0) lRunViewerFocusHorse = RunV.gRacUserControlHorse;
 		else lRunViewerFocusHorse = RunV.gRacRunSortHor[1];
-		if (lRunViewerFocusHorse <= 0) lRunViewerFocusHorse = 1;
 		SetCamfocusVector(new Vector3(lHorsePos[lRunViewerFocusHorse].z, 0, lHorsePos[lRunViewerFocusHorse].x), 180, 800, 0);
 		
 		// The gate is hidden once the field is 50 m away from it.
-		if (lGateHide == false && RunV.gRacMode == 1 && RunV.gRacRunSortHor[1] > 0 && RunF.gRunHor[RunV.gRacRunSortHor[1]] > 5000){
+		if (lGateHide == false && RunV.gRacMode == 1 && RunF.gRunHor[RunV.gRacRunSortHor[1]] > 5000){
 			lGateHide = true;
 			gGateObject.GetComponent<Renderer>().enabled = false;
 		};
@@ -805,7 +804,7 @@ public partial class MainF : MonoBehaviour {
 		float lEff;
 		float lTop;
 		
-		if (lUser > 0 && RunV.gRacComputerControl[lUser] == false){
+		if (RunV.gRacComputerControl[lUser] == false){
 			string lAct = RunV.gRacUserAction[lUser];
 			RunV.gRacUserAction[lUser] = string.Empty;
 			for (i=0;i<lAct.Length;i++){
@@ -953,7 +952,6 @@ public partial class MainF : MonoBehaviour {
 			RunF.gRacHORName[i] = RunF.UTF8ToStr(lArr[15]);
 			RunV.gRacHORHR[i] = (int)PubF.Val(lArr[18]);
 			RunV.gRacHORHair[i] = (int)PubF.Val(lArr[19]);
-			if (RunV.gRacHORHair[i] <= 0) RunV.gRacHORHair[i] = RunF.getHorseHair((int)PubF.Val(lArr[18]));
 			RunF.gRacHORItem[i] = (int)(PubF.Val(lArr[20]) + PubF.Val(lArr[21]) + PubF.Val(lArr[22]) + PubF.Val(lArr[23]));
 			RunF.gRacHORMaxSpeed[i] = (float)(PubF.Val(lArr[24]) + PubF.Val(lArr[26]));
 			RunF.gRacHORTopPower[i] = (float)(PubF.Val(lArr[27]) + PubF.Val(lArr[29]));
@@ -981,11 +979,10 @@ public partial class MainF : MonoBehaviour {
 	/// </summary>
 	public virtual void getReplayRunningValue(){
 		int i;
-		if (RunF.gReplayList.Count == 0) return;
 		if (RunF.gReplayPos >= RunF.gReplayList.Count) RunF.gReplayPos = 0;
 		string[] lHorse = RunF.gReplayList[RunF.gReplayPos].Split('|');
 		RunF.gReplayPos += 1;
-		for (i=1;i<=RunV.gNoofRacingHorse && i<=lHorse.Length;i++){
+		for (i=1;i<=RunV.gNoofRacingHorse;i++){
 			string[] lVal = lHorse[i-1].Split(',');
 			RunF.gRunHor[i] = (float)PubF.Val(lVal[0]);
 			RunF.gRunLane[i] = (float)PubF.Val(lVal[2]);
@@ -999,7 +996,7 @@ public partial class MainF : MonoBehaviour {
 	/// </summary>
 	public virtual void RacingResult_Start(){
 		RaceFinishProc();
-		if (RunV.gRacUserControlHorse > 0) lTotalTimeStr = RunF.DispRacTime(RunV.gRacRunTime[RunV.gRacUserControlHorse], 1);
+		lTotalTimeStr = RunF.DispRacTime(RunV.gRacRunTime[RunV.gRacUserControlHorse], 1);
 		lResultScreen = true;
 	}
 	
@@ -1201,7 +1198,6 @@ public partial class MainF : MonoBehaviour {
 		if (RunV.gRacStatus < 8) return;
 		for (k=1;k<=RunV.gNoofRacingHorse;k++){
 			lHor = RunV.gRacRunSortHor[k];
-			if (lHor <= 0) continue;
 			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRB_Me, (int)(208 + (k - 1) * 68), 586);
 			else if (RunF.gRacHorseType[lHor] == 0) PubF.DrawSimpleTexture(TexRB_CPU, (int)(208 + (k - 1) * 68), 586);
 			else PubF.DrawSimpleTexture(TexRB_Other, (int)(208 + (k - 1) * 68), 586);
@@ -1215,7 +1211,7 @@ public partial class MainF : MonoBehaviour {
 	/// </summary>
 	public virtual void Draw_SpeedPowerBar(int lHorseNo){
 		int lFrame;
-		if (lHorseNo <= 0 || RunV.gRacControlView == false || RunV.gRacMode != 1 || RunV.gRacStatus < 6) return;
+		if (RunV.gRacControlView == false || RunV.gRacMode != 1 || RunV.gRacStatus < 6) return;
 		
 		lPowerLevel = RunF.gRunTopPower[lHorseNo];
 		lAPLevel = 0;
@@ -1252,7 +1248,7 @@ public partial class MainF : MonoBehaviour {
 		if (RunV.gRacMode != 1) return;
 		
 		if (RunV.gRacControlView == false){
-			if (lLast400 == false && RunV.gRacRunSortHor[1] > 0 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > 0 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] < RunV.gRacLastDistance[4]){
+			if (lLast400 == false && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > 0 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] < RunV.gRacLastDistance[4]){
 				PubF.DrawSimpleTexture(TexGO_last_m_box, (int)(ButLast400.x), (int)(ButLast400.y));
 				PubF.DrawText(TxtF.TXT_Last400, (int)ButLast400.x, (int)ButLast400.y + 10, (int)ButLast400.width, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 4);
 			};
@@ -1315,7 +1311,6 @@ public partial class MainF : MonoBehaviour {
 		float lLeft;
 		if (RunV.gRacMode != 1 || RunV.gRacStatus < 8) return;
 		lHor = RunV.gRacRunSortHor[1];
-		if (lHor <= 0) return;
 		PubF.DrawText(RunF.DispRacTime(RunV.gRacRunTime[lHor], 0), 760, 80, 190, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 5);
 		if (RunV.gRacControlView == true) lHor = RunV.gRacUserControlHorse;
 		lLeft = (RunV.gRacDistance * 100 - RunF.gRunHor[lHor]) / 100;
@@ -1379,7 +1374,6 @@ public partial class MainF : MonoBehaviour {
 		
 		for (k=1;k<=RunV.gNoofRacingHorse;k++){
 			lHor = RunV.gRacRunResult[k];
-			if (lHor <= 0) continue;
 			lTop = 146 + (k - 1) * 52;
 			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRS_result_bar_red, 20, (int)(lTop));
 			else PubF.DrawSimpleTexture(TexRS_result_bar, 20, (int)(lTop));
@@ -1399,7 +1393,7 @@ public partial class MainF : MonoBehaviour {
 		PubF.DrawText(TxtF.TXT_FinishTime + " " + lTotalTimeStr, 650, 190, 290, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
 		if (lSaveRecordTime > 0) PubF.DrawSimpleTexture(TexRS_new_record, 870, 186);
 		PubF.DrawText(TxtF.TXT_Prize + " " + PubF.CStr(lWinCredits), 650, 226, 290, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
-		if (RunV.gRacUserControlHorse > 0 && RunV.gRacUserJockeyID[RunV.gRacUserControlHorse] > 0){
+		if (RunV.gRacUserJockeyID[RunV.gRacUserControlHorse] > 0){
 			PubF.DrawText(TxtF.TXT_JockeyPrize + " " + PubF.CStr(lWinCredits - gWinActualCredits), 650, 262, 290, 30, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
 		};
 		PubF.DrawText("+" + PubF.CStr(gWinActualCredits), 650, 298, 290, 30, TxtF.gFont_14_14, Color.yellow, PubF.gDefaultColor, 3);

@@ -197,14 +197,13 @@ public class RunF {
 	}
 
 	/// <summary>
-	/// Mode 0: adds one calculation step (gRunTempInterval ms) to every horse still running; a
-	/// horse crossing the post in this step gets the part of the step it needed.
+	/// Adds one calculation step (gRunTempInterval ms) to every horse still running; a horse
+	/// crossing the post in this step gets the part of the step it needed.
 	/// </summary>
 	public static void CalRacTime(int lMode)
 	{
 		int i;
 		float lFinish;
-		if (lMode != 0) return;
 		lFinish = RunV.gRacDistance * 100;
 		for (i = 1; i <= RunV.gNoofRacingHorse; i++) {
 			if (gRunFinish[i] == true) continue;
