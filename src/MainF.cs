@@ -775,7 +775,7 @@ public partial class MainF : MonoBehaviour {
 			ObjHorseShadow[i].transform.position = lScenePos;
 		};
 		
-		if (RunV.gRacControlView == true && RunV.gRacUserControlHorse > 0) lRunViewerFocusHorse = RunV.gRacUserControlHorse;
+		if (RunV.gRacControlView == true) lRunViewerFocusHorse = RunV.gRacUserControlHorse;
 		else lRunViewerFocusHorse = RunV.gRacRunSortHor[1];
 		SetCamfocusVector(new Vector3(lHorsePos[lRunViewerFocusHorse].z, 0, lHorsePos[lRunViewerFocusHorse].x), 180, 800, 0);
 		
