@@ -4,17 +4,10 @@ using Xunit;
 
 public class BuyHorseTests
 {
-	// From the Logo scene to the BuyHorse scene (with the statics a new run starts with), the new player's greeting and the ad offer turned down.
+	// From the Logo scene to the BuyHorse scene, the new player's greeting and the ad offer turned down.
 	static void ToBuyHorse()
 	{
-		HorseInfoF.gUserID = 0;
-		BuyHorseF.gBuyHorseScreen = 0;
-		BuyHorseF.gGiftRefreshTime = string.Empty;
-		GameHarness.NewGame();
-		GameHarness.ToStable();
-		Settle();
-		GameHarness.CloseMessage();
-		Player.Frames(12);
+		GameHarness.ToOpenStable();
 		Tap(797, 432);
 		Settle();
 		Assert.Equal("BuyHorse", Player.Scene);

@@ -26,11 +26,6 @@ public static class GameHarness
 		StopServer();
 		Player.Reset();
 		FreshStatics();
-		LogoScrF.gHorseInfoFirstLoad = true;
-		RunV.gTimeElapsed = 0;
-		DataProcF.gShowConnectBar = false;
-		MsgBoxF.gShowLoadingBar = false;
-		MsgBoxF.gMessageMode = 0;
 		Start.Setup();
 		if (withServer) Server = GameServer.Server.Start(LangF.gSysIPAddress);
 		Player.Open("Logo");
@@ -97,6 +92,15 @@ public static class GameHarness
 		RunUntil(() => Player.Scene == "HorseInfo");
 		Player.Frame();
 		RunUntil(() => !DataProcF.gShowConnectBar && !MsgBoxF.gShowLoadingBar);
+		Player.Frames(12);
+	}
+
+	// A new player's stable with the login answered and its messages closed, taking clicks.
+	public static void ToOpenStable()
+	{
+		NewGame();
+		ToStable();
+		while (MsgBoxF.gMessageMode > 0) { CloseMessage(); Player.Frames(5); }
 		Player.Frames(12);
 	}
 

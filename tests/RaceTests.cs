@@ -8,10 +8,7 @@ public class RaceTests
 	// From the Logo scene through the stable's Race button and its Ride or Hire to the race scene, its messages answered yes.
 	static MainF ToRace(bool hire = false)
 	{
-		GameHarness.NewGame();
-		GameHarness.ToStable();
-		while (MsgBoxF.gMessageMode > 0) { GameHarness.CloseMessage(); Player.Frames(5); }
-		Player.Frames(12);
+		GameHarness.ToOpenStable();
 		Player.Click(797, 61);
 		Player.Frame();
 		Assert.True(GameHarness.Shows(TxtF.MSG_SelectJockey) && Player.Scene == "HorseInfo");

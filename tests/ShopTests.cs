@@ -7,20 +7,10 @@ using Xunit;
 
 public class ShopTests
 {
-	// From the Logo scene to the stable with the login answered and its messages closed.
-	static void ToStableLoggedIn()
-	{
-		GameHarness.NewGame();
-		GameHarness.ToStable();
-		GameHarness.RunUntil(() => HorseInfoF.gUserID > 0 && !DataProcF.gShowConnectBar);
-		while (MsgBoxF.gMessageMode > 0) { GameHarness.CloseMessage(); Player.Frames(5); }
-		Player.Frames(12);
-	}
-
 	// From the Logo scene to the shop through the stable's Shop button, every message closed.
 	static void ToShop()
 	{
-		ToStableLoggedIn();
+		GameHarness.ToOpenStable();
 		Player.Click(911, 106);
 		GameHarness.RunUntil(() => Player.Scene == "Shop" && !MsgBoxF.gShowLoadingBar);
 		Player.Frames(12);
@@ -97,19 +87,6 @@ public class ShopTests
 		GameHarness.RunUntil(() => HorseInfoF.gCoin == 40 && !DataProcF.gShowConnectBar);
 		Assert.True(GameHarness.Shows("\"40\""));
 		Assert.Equal(credits + 200, HorseInfoF.gCredits);
-		Assert.Empty(Player.Errors);
-	}
-
-	[Fact]
-	public void InfoButtonOpensMessageScreenAndBackReturns()
-	{
-		ToStableLoggedIn();
-		Player.Click(911, 238);
-		GameHarness.RunUntil(() => Player.Scene == "Message" && !MsgBoxF.gShowLoadingBar);
-		Player.Frames(12);
-		Assert.True(GameHarness.Shows("texture MG_bg_cut_1"));
-		Player.Click(911, 40);
-		GameHarness.RunUntil(() => Player.Scene == "HorseInfo");
 		Assert.Empty(Player.Errors);
 	}
 }

@@ -4,15 +4,6 @@ using Xunit;
 
 public class StableTests
 {
-	// A new player's stable with the welcome box closed and input open.
-	static void NewStable()
-	{
-		GameHarness.NewGame();
-		GameHarness.ToStable();
-		GameHarness.CloseMessage();
-		Player.Frames(12);
-	}
-
 	// The saved game opened again: statics and server lost, so the stable shows what the save holds.
 	static void RestartToStable()
 	{
@@ -63,7 +54,7 @@ public class StableTests
 	[Fact]
 	public void StartShowsTheLoggedInHorseCreditsAndDetails()
 	{
-		NewStable();
+		GameHarness.ToOpenStable();
 		GameServer.Account lAccount = GameHarness.Server.GetAccount(HorseInfoF.gUserID);
 		Assert.Equal(lAccount.DeviceID, SystemInfo.deviceUniqueIdentifier);
 		Assert.True(ShowsLabel(HorseInfoF.gHORName[1], "455,14"));
@@ -83,7 +74,7 @@ public class StableTests
 	[Fact]
 	public void RenamedHorseSurvivesARestartButATamperedRecordIsRefused()
 	{
-		NewStable();
+		GameHarness.ToOpenStable();
 		Player.Click(320, 40);
 		Player.Type("Blue Moon");
 		Player.Frames(5);
@@ -105,7 +96,7 @@ public class StableTests
 	[Fact]
 	public void PrevNextPagesAndMovesInTheHorseList()
 	{
-		NewStable();
+		GameHarness.ToOpenStable();
 		BuyHorses(10);
 		Assert.True(ShowsLabel("11/11", "455,44"));
 		Player.Click(527, 37);
@@ -150,7 +141,7 @@ public class StableTests
 	[Fact]
 	public void RetireAsksFirstThenRemovesTheHorseForGood()
 	{
-		NewStable();
+		GameHarness.ToOpenStable();
 		BuyHorses(1);
 		Player.Click(800, 520);
 		Player.Frame();
@@ -177,11 +168,12 @@ public class StableTests
 	[Fact]
 	public void InfoOpensTheMessageScreenAndBackReturnsWithTheNoticeSeen()
 	{
-		NewStable();
+		GameHarness.ToOpenStable();
 		Assert.True(GameHarness.Shows("texture HI_btn_NOTICE_frame_light"));
 		Player.Click(900, 235);
 		GameHarness.RunUntil(() => Player.Scene == "Message" && !MsgBoxF.gShowLoadingBar);
 		Player.Frames(12);
+		Assert.True(GameHarness.Shows("texture MG_bg_cut_1"));
 		Player.Click(900, 40);
 		GameHarness.RunUntil(() => Player.Scene == "HorseInfo" && !MsgBoxF.gShowLoadingBar);
 		Player.Frames(2);

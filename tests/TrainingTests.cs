@@ -12,10 +12,7 @@ public class TrainingTests
 
 	static int ToStableWithHorse()
 	{
-		GameHarness.NewGame();
-		GameHarness.ToStable();
-		GameHarness.CloseMessage();
-		Player.Frames(12);
+		GameHarness.ToOpenStable();
 		return HorseInfoF.gCurHORNo;
 	}
 
