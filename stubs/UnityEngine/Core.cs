@@ -182,17 +182,10 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		static readonly Dictionary<string, Shader> sShaders = new Dictionary<string, Shader>();
-
 		public static Shader Find(string name)
 		{
-			Shader s;
-			if (!sShaders.TryGetValue(name, out s))
-			{
-				s = new Shader();
-				s.name = name;
-				sShaders[name] = s;
-			}
+			Shader s = new Shader();
+			s.name = name;
 			return s;
 		}
 	}
