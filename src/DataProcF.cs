@@ -31,8 +31,7 @@ public partial class DataProcF : MonoBehaviour {
 			PubF.gArr=PubF.getData2(lData,PubF.gSep);
 			
 			// Coin and every race and jockey stat are zeroed first, so a new account starts clean.
-			// The upgrade branch below then overwrites them from the reply. gUserG3 and gUserJG3
-			// are not reset here; only the upgrade branch sets them.
+			// The upgrade branch below then overwrites them from the reply.
 			HorseInfoF.gCoin 									= 0;
 			HorseInfoF.gCredits 							= (Int64)PubF.ArrayNum (PubF.gArr ,1);
 			HorseInfoF.gTempCredits					 		= 0;
@@ -40,6 +39,7 @@ public partial class DataProcF : MonoBehaviour {
 			HorseInfoF.gUserINT 								= 0;
 			HorseInfoF.gUserG1 								= 0;
 			HorseInfoF.gUserG2 								= 0;
+			HorseInfoF.gUserG3 								= 0;
 			HorseInfoF.gUserFirst							= 0;
 			HorseInfoF.gUserSecond							= 0;
 			HorseInfoF.gUserThird							= 0;
@@ -47,6 +47,7 @@ public partial class DataProcF : MonoBehaviour {
 			HorseInfoF.gUserJINT 							= 0;
 			HorseInfoF.gUserJG1 							= 0;
 			HorseInfoF.gUserJG2 							= 0;
+			HorseInfoF.gUserJG3 							= 0;
 			HorseInfoF.gUserJFirst							= 0;
 			HorseInfoF.gUserJSecond							= 0;
 			HorseInfoF.gUserJThird							= 0;

@@ -48,6 +48,17 @@ public class ServerTests
 	}
 
 	[Fact]
+	public void NewAccountStartsWithEveryRecordAtZero()
+	{
+		GameHarness.NewGame();
+		HorseInfoF.gUserG3 = 4;
+		HorseInfoF.gUserJG3 = 4;
+		GameHarness.ToStable();
+		Assert.Equal(0, HorseInfoF.gUserG3);
+		Assert.Equal(0, HorseInfoF.gUserJG3);
+	}
+
+	[Fact]
 	public void LoginWithoutServerTimesOutThenRefreshLogsIn()
 	{
 		GameHarness.NewGame(withServer: false);
