@@ -557,9 +557,7 @@ public partial class HorseInfoF : MonoBehaviour
 			source.GetComponent<Renderer>().materials[1].shader = Shader.Find ("Unlit/Texture");
 		}
 		
-		// Track_Grass12 to 14 are shared again here, this time from the Track_Land08 source, after
-		// the loop above.
-		for(index = 9 ; index <= 14 ; index++) SharedMaterialSameName(source,"Track_Grass"+PubF.Right("0"+PubF.CStr(index),2));
+		for(index = 9 ; index <= 14 ; index++) SharedMaterialSameName(source,"Track_Land"+PubF.Right("0"+PubF.CStr(index),2));
 	}
 	
 	public virtual void Prepare_RestBG()

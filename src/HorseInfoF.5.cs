@@ -446,7 +446,7 @@ public partial class HorseInfoF : MonoBehaviour
                 }
                 for (i=1; i<=gBlueFireNoofHorse; i++)
                 {
-                    lRandomForward=(int)(PubF.Int(PubF.Rnd()*(gUserNoofHorse-1))+1);
+                    lRandomForward=(int)(PubF.Int(PubF.Rnd()*gUserNoofHorse)+1);
                     if (lRandomForward>0 && lRandomForward<gHORBuyFireReady.Length)
                     {
                         gHORBuyFireReady[lRandomForward]=1;

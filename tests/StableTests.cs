@@ -166,6 +166,15 @@ public class StableTests
 	}
 
 	[Fact]
+	public void TrackLandPiecesTakeTheLandSourcesMaterials()
+	{
+		GameHarness.ToOpenStable();
+		Material[] lLand = GameObject.Find("Track_Land08_Source").GetComponent<Renderer>().materials;
+		Assert.Same(lLand, GameObject.Find("Track_Land14_SM1").GetComponent<Renderer>().sharedMaterials);
+		Assert.Empty(Player.Errors);
+	}
+
+	[Fact]
 	public void InfoOpensTheMessageScreenAndBackReturnsWithTheNoticeSeen()
 	{
 		GameHarness.ToOpenStable();

@@ -97,6 +97,16 @@ public class TrainingTests
 	}
 
 	[Fact]
+	public void BlueFireCanFallOnTheLastHorse()
+	{
+		GameHarness.NewGame(false);
+		HorseInfoF.gUserNoofHorse = 2;
+		HorseInfoF.gBlueFireNoofHorse = 30;
+		HorseInfoF.RandomBlueFireHorse();
+		Assert.Equal(1, HorseInfoF.gHORBuyFireReady[2]);
+	}
+
+	[Fact]
 	public void PaidSpecialTrainingGrantsOnlyAConfirmedPayment()
 	{
 		int h = ToStableWithHorse();
