@@ -937,6 +937,24 @@ public partial class DataProcF : MonoBehaviour {
 		NetF.NetConnect(LangF.gSysIPAddress, gBuyHorsePort, sStr, 60);
 	}
 
+	/// <summary>
+	/// Puts the horse of a gift or key-code reply (fields from 4) into the next stable slot and saves.
+	/// </summary>
+	public static void AddReplyHorse() {
+		if (HorseInfoF.gUserNoofHorse < HorseInfoF.gNoofHorse) {
+			HorseInfoF.gUserNoofHorse++;
+			FillNewHorse(PubF.gArr, 4, HorseInfoF.gUserNoofHorse);
+			HorseInfoF.SaveHorseInfo(HorseInfoF.gUserNoofHorse);
+			HorseInfoF.ChangeCurHORNo(HorseInfoF.gUserNoofHorse);
+			HorseInfoF.CalHorseListStartNo();
+		}
+		HorseInfoF.SaveUserInfo();
+		HorseInfoF.ReEncodeData();
+		HorseInfoF.SaveSecurityInfo();
+		HorseInfoF.SaveSystemInfo();
+		HorseInfoF.DataSave();
+	}
+
 	public static void Result_BuyHorseFromGift(String lData) {
 		String sStatus = String.Empty;
 
@@ -946,18 +964,7 @@ public partial class DataProcF : MonoBehaviour {
 		if (sStatus == String.Empty) {
 			PubF.gArr = PubF.getData2(lData, PubF.gSep);
 			BuyHorseF.DeleteRow();
-			if (HorseInfoF.gUserNoofHorse < HorseInfoF.gNoofHorse) {
-				HorseInfoF.gUserNoofHorse++;
-				FillNewHorse(PubF.gArr, 4, HorseInfoF.gUserNoofHorse);
-				HorseInfoF.SaveHorseInfo(HorseInfoF.gUserNoofHorse);
-				HorseInfoF.ChangeCurHORNo(HorseInfoF.gUserNoofHorse);
-				HorseInfoF.CalHorseListStartNo();
-			}
-			HorseInfoF.SaveUserInfo();
-			HorseInfoF.ReEncodeData();
-			HorseInfoF.SaveSecurityInfo();
-			HorseInfoF.SaveSystemInfo();
-			HorseInfoF.DataSave();
+			AddReplyHorse();
 		} else if (sStatus == "V") {
 			PubF.gArr = PubF.getData2(lData, PubF.gSep);
 			object sVal1 = PubF.ArrayStr(PubF.gArr, 0, true);
@@ -1021,18 +1028,7 @@ public partial class DataProcF : MonoBehaviour {
 		if (sStatus == String.Empty) {
 			PubF.gArr = PubF.getData2(lData, PubF.gSep);
 			BuyHorseF.gKeyCodeToHorse = 0;
-			if (HorseInfoF.gUserNoofHorse < HorseInfoF.gNoofHorse) {
-				HorseInfoF.gUserNoofHorse++;
-				FillNewHorse(PubF.gArr, 4, HorseInfoF.gUserNoofHorse);
-				HorseInfoF.SaveHorseInfo(HorseInfoF.gUserNoofHorse);
-				HorseInfoF.ChangeCurHORNo(HorseInfoF.gUserNoofHorse);
-				HorseInfoF.CalHorseListStartNo();
-			}
-			HorseInfoF.SaveUserInfo();
-			HorseInfoF.ReEncodeData();
-			HorseInfoF.SaveSecurityInfo();
-			HorseInfoF.SaveSystemInfo();
-			HorseInfoF.DataSave();
+			AddReplyHorse();
 		} else if (sStatus == "V") {
 			PubF.gArr = PubF.getData2(lData, PubF.gSep);
 			object sVal1 = PubF.ArrayStr(PubF.gArr, 0, true);
