@@ -2007,7 +2007,7 @@ public partial class HorseInfoF : MonoBehaviour
 
 	/// <summary>
 	/// Polled while the keyboard is up; when it closes the typed name is saved on the
-	/// current horse.
+	/// current horse, or refused with a message when longer than 20 characters.
 	/// </summary>
 	public virtual void InputHorseNameProcess()
 	{
@@ -2015,7 +2015,13 @@ public partial class HorseInfoF : MonoBehaviour
 		{
 			InputHorseName=lKeyboard.text;
 			lShowKeyboard=false;
-			if(InputHorseName!=string.Empty)
+			if(InputHorseName.Length>20)
+			{
+				MsgBoxF.gMessageMode=1;
+				MsgBoxF.gMessagePeople=1;
+				MsgBoxF.gMessage[1]=TxtF.MSG_NameLength;
+			}
+			else if(InputHorseName!=string.Empty)
 			{
 				getHorseFromCheckStr(gCurHORNo);
 				gHORName[gCurHORNo]=InputHorseName;

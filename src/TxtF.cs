@@ -1325,8 +1325,8 @@ public class TxtF : MonoBehaviour
 		MSG_Age10Retire = "Your horse cannot race after Age 10, please retire it";
 		MSG_SystemError = "System data error, please quit game and restart.";
 		MSG_AccountBlock = "Your account is banned, please contact us on Facebook!";
-		// The limit of 20 characters appears only in the text, here and in the owner-name message
-		// below, and must match the length check.
+		// The limit of 20 characters here must match the length check in
+		// HorseInfoF.InputHorseNameProcess; the owner name has no input to check.
 		MSG_NameLength = "Horse name cannot exceed 20 characters.";
 		MSG_UserNameLength = "Owner name cannot exceed 20 characters.";
 		MSG_StopShop = "Shop unavailable";

@@ -79,6 +79,14 @@ public class StableTests
 		Player.Type("Blue Moon");
 		Player.Frames(5);
 		Assert.True(ShowsLabel("Blue Moon", "455,14"));
+		// A name over 20 characters is refused with the message and not saved.
+		Player.Frames(30);
+		Player.Click(320, 40);
+		Player.Type("Abcdefghijklmnopqrstu");
+		Player.Frames(5);
+		Assert.True(GameHarness.Shows(TxtF.MSG_NameLength));
+		GameHarness.CloseMessage();
+		Assert.Equal("Blue Moon", HorseInfoF.gHORName[1]);
 
 		RestartToStable();
 		Assert.Equal(1, HorseInfoF.gUserNoofHorse);
