@@ -36,6 +36,8 @@ public class RaceTests
 		MainF race = ToRace();
 		int horse = HorseInfoF.gCurHORNo;
 		int races = HorseInfoF.gHORAgeRace[horse];
+		int rating = HorseInfoF.gHORPoint[horse];
+		Assert.InRange(rating, 60, 200);
 		long credits = HorseInfoF.gCredits;
 		GameHarness.RunUntil(() => RunV.gRacStatus == 6 && race.lGateMovePosX > 400, 100);
 		Assert.True(GameHarness.Shows("texture GO_btn_stop at (705,357"));
@@ -67,6 +69,7 @@ public class RaceTests
 		Player.Frames(5);
 		HorseInfoF.getHorseFromCheckStr(horse);
 		Assert.Equal(races + 1, HorseInfoF.gHORAgeRace[horse]);
+		Assert.True(place < 4 || HorseInfoF.gHORPoint[horse] <= rating);
 		Assert.Equal(1, HorseInfoF.gHORFirst[horse] + HorseInfoF.gHORSecond[horse] + HorseInfoF.gHORThird[horse] + HorseInfoF.gHORLost[horse]);
 		Assert.Equal(credits + MainF.gWinActualCredits, HorseInfoF.gCredits);
 		Assert.Empty(Player.Errors);

@@ -676,7 +676,7 @@ namespace GameServer
 			int allowTrain = lRnd.Next(10, 21);
 			List<string> h = new List<string>();
 			void Add(params object[] v) { foreach (object o in v) h.Add(Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture)); }
-			Add(hhcNo, Text(name), grade, 20 + grade * 5 + lRnd.Next(10), 2, lRnd.Next(2) == 0 ? "M" : "F");
+			Add(hhcNo, Text(name), grade, 60 + grade * 5 + lRnd.Next(10), 2, lRnd.Next(2) == 0 ? "M" : "F");
 			Add(lRnd.Next(1, 4).ToString() + lRnd.Next(10, 21).ToString() + lRnd.Next(30, 51).ToString());
 			Add(weight, weight - 10, weight + 10);
 			Add(lRnd.Next(40, 81), lRnd.Next(40, 81), lRnd.Next(40, 81));
