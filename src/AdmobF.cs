@@ -28,9 +28,9 @@ public class AdmobF : MonoBehaviour
     }
 
     public static void Admob_FullRequest(string lAdmobID, string lRewardAdmobID) {
-        if (HZIncentivizedAd.IsAvailable())
+        if (!HZIncentivizedAd.IsAvailable())
 			HZIncentivizedAd.Fetch();
-        if (HZVideoAd.IsAvailable())
+        if (!HZVideoAd.IsAvailable())
 			HZVideoAd.Fetch();
     }
 

@@ -157,15 +157,13 @@ public partial class MainF : MonoBehaviour {
 				// gTimeElapsed is in milliseconds, so dividing by 1000 puts the interval in
 				// seconds. It can then be compared against the clip length.
 				lPlayWhipInterval += RunV.gTimeElapsed / 1000 ;				// 經過的時間
-				// The interval is compared with the clip on source 3, but the sound is played on
-				// source 0. The two must stay consistent for the repeat timing to match the sound
-				// heard.
-				if (!(lPlayWhipInterval < SoundF.AudSource[3].clip.length )) {				// 已超過揮鞭的聲音
+				if (!(lPlayWhipInterval < SoundF.AudSource[0].clip.length )) {				// 已超過揮鞭的聲音
 					temp0 = true;
 				}
 			}
 			if ( temp0 == true ) {
 				SoundF.SoundPlay(0, Audwhip1, 0.6F, false);
+				lPlayWhipInterval = 0;
 			}
 		}
 	}

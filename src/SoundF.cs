@@ -61,6 +61,7 @@ public class SoundF : MonoBehaviour
 					if(AudSource[lChannel].isPlaying==false)
 					{
 						AudSource[lChannel].clip = lSound;
+						AudSource[lChannel].loop = true;
 						AudSource[lChannel].volume=lVolume;
 						AudSource[lChannel].Play();
 					}

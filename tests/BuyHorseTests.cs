@@ -54,8 +54,13 @@ public class BuyHorseTests
 		Tap(911, 40);
 		Settle();
 		Assert.Equal("BuyHorse", Player.Scene);
-		GameHarness.CloseMessage(false);
-		Player.Frames(12);
+		Assert.True(GameHarness.Shows(TxtF.Adv_10_ToHorse));
+		System.IO.TextWriter lConsole = System.Console.Out;
+		System.IO.StringWriter lOut = new System.IO.StringWriter();
+		System.Console.SetOut(lOut);
+		try { GameHarness.CloseMessage(); Player.Frames(12); }
+		finally { System.Console.SetOut(lConsole); }
+		Assert.Contains("Ad shown: rewarded video", lOut.ToString());
 		GameHarness.Server.SetCoin(HorseInfoF.gUserID, 2);
 		HorseInfoF.gCoin = 2;
 		Tap(595, 505);

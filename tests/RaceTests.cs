@@ -46,6 +46,9 @@ public class RaceTests
 		GameHarness.RunUntil(() => RunV.gRacStatus == 8, 300);
 		RunOn(race, 4000, true);
 		Assert.True(race.lResultScreen);
+		float replay = Time.time;
+		GameHarness.RunUntil(() => Time.time > replay + SoundF.AudSource[1].clip.length);
+		Assert.True(SoundF.AudSource[1].isPlaying);
 
 		int[] order = Enumerable.Range(1, RunV.gNoofRacingHorse).Select(k => RunV.gRacRunResult[k]).ToArray();
 		Assert.Equal(Enumerable.Range(1, RunV.gNoofRacingHorse), order.OrderBy(h => h));

@@ -1,4 +1,4 @@
-// Stand-in for the Heyzap ads SDK: a full-screen ad is always ready, and showing one prints that it was shown; the banner shows nothing.
+// Stand-in for the Heyzap ads SDK: a full-screen ad is ready once it has been fetched, and showing one prints that it was shown; the banner shows nothing.
 using System;
 
 namespace Heyzap
@@ -22,19 +22,23 @@ namespace Heyzap
 
 	public class HZIncentivizedAd
 	{
-		public static void Fetch() { }
+		static bool mFetched;
 
-		public static bool IsAvailable() { return true; }
+		public static void Fetch() { mFetched = true; }
 
-		public static void Show() { Console.WriteLine("Ad shown: rewarded video"); }
+		public static bool IsAvailable() { return mFetched; }
+
+		public static void Show() { if (mFetched) Console.WriteLine("Ad shown: rewarded video"); }
 	}
 
 	public class HZVideoAd
 	{
-		public static void Fetch() { }
+		static bool mFetched;
 
-		public static bool IsAvailable() { return true; }
+		public static void Fetch() { mFetched = true; }
 
-		public static void Show() { Console.WriteLine("Ad shown: video"); }
+		public static bool IsAvailable() { return mFetched; }
+
+		public static void Show() { if (mFetched) Console.WriteLine("Ad shown: video"); }
 	}
 }

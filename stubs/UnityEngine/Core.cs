@@ -360,13 +360,14 @@ namespace UnityEngine
 
 		public AudioClip clip;
 		public float volume = 1f;
+		public bool loop;
 
 		public bool isPlaying
 		{
 			get
 			{
 				if (mStart < 0 || clip == null) return false;
-				return Time.time < mStart + clip.length;
+				return loop || Time.time < mStart + clip.length;
 			}
 		}
 
