@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -55,11 +57,11 @@ public class BuyHorseTests
 		Settle();
 		Assert.Equal("BuyHorse", Player.Scene);
 		Assert.True(GameHarness.Shows(TxtF.Adv_10_ToHorse));
-		System.IO.TextWriter lConsole = System.Console.Out;
-		System.IO.StringWriter lOut = new System.IO.StringWriter();
-		System.Console.SetOut(lOut);
+		TextWriter lConsole = Console.Out;
+		StringWriter lOut = new StringWriter();
+		Console.SetOut(lOut);
 		try { GameHarness.CloseMessage(); Player.Frames(12); }
-		finally { System.Console.SetOut(lConsole); }
+		finally { Console.SetOut(lConsole); }
 		Assert.Contains("Ad shown: rewarded video", lOut.ToString());
 		GameHarness.Server.SetCoin(HorseInfoF.gUserID, 2);
 		HorseInfoF.gCoin = 2;
