@@ -342,43 +342,43 @@ public class BuyHorseF : MonoBehaviour
     public virtual void LoadPrivateTexture()
     {
         int index = default;
-        TexBH_bg = (Texture)(UnityEngine.Object)Resources.Load("BH_bg");
-        TexBH_cancel_box = (Texture)(UnityEngine.Object)Resources.Load("BH_cancel_box");
-        TexBH_cancel_box_light = (Texture)(UnityEngine.Object)Resources.Load("BH_cancel_box_light");
-        TexBH_confirm_box = (Texture)(UnityEngine.Object)Resources.Load("BH_confirm_box");
-        TexBH_confirm_box_light = (Texture)(UnityEngine.Object)Resources.Load("BH_confirm_box_light");
-        TexBH_diamond_box = (Texture)(UnityEngine.Object)Resources.Load("BH_diamond_box");
-        TexBH_diamond_box_light = (Texture)(UnityEngine.Object)Resources.Load("BH_diamond_box_light");
-        TexBH_horse_star = (Texture)(UnityEngine.Object)Resources.Load("BH_horse_star");
-        TexBH_frame = (Texture)(UnityEngine.Object)Resources.Load("BH_frame");
-        TexBH_btn_gift = (Texture)(UnityEngine.Object)Resources.Load("BH_btn_gift");
-        TexBH_btn_card_horse = (Texture)(UnityEngine.Object)Resources.Load("BH_btn_card_horse");
-        TexBH_btn_shop = (Texture)(UnityEngine.Object)Resources.Load("BH_btn_shop");
-        TexBH_buy_horse_box = (Texture)(UnityEngine.Object)Resources.Load("BH_buy_horse_box");
-        TexUD_btn_REFRESH = (Texture)(UnityEngine.Object)Resources.Load("UD_btn_REFRESH");
-        TexHI_bottom_button_light = (Texture)(UnityEngine.Object)Resources.Load("HI_bottom_button_light");
-        TexHI_info1_bar1 = (Texture)(UnityEngine.Object)Resources.Load("HI_info1_bar1");
-        TexHI_info1_bar2 = (Texture)(UnityEngine.Object)Resources.Load("HI_info1_bar2");
-        TexHI_info1_bar3_5 = (Texture)(UnityEngine.Object)Resources.Load("HI_info1_bar3_5");
-        TexHI_info1_style_sign = (Texture)(UnityEngine.Object)Resources.Load("HI_info1_style_sign");
-        TexHI_info1_style_sign_half = (Texture)(UnityEngine.Object)Resources.Load("HI_info1_style_sign_half");
+        TexBH_bg = (Texture)Resources.Load("BH_bg");
+        TexBH_cancel_box = (Texture)Resources.Load("BH_cancel_box");
+        TexBH_cancel_box_light = (Texture)Resources.Load("BH_cancel_box_light");
+        TexBH_confirm_box = (Texture)Resources.Load("BH_confirm_box");
+        TexBH_confirm_box_light = (Texture)Resources.Load("BH_confirm_box_light");
+        TexBH_diamond_box = (Texture)Resources.Load("BH_diamond_box");
+        TexBH_diamond_box_light = (Texture)Resources.Load("BH_diamond_box_light");
+        TexBH_horse_star = (Texture)Resources.Load("BH_horse_star");
+        TexBH_frame = (Texture)Resources.Load("BH_frame");
+        TexBH_btn_gift = (Texture)Resources.Load("BH_btn_gift");
+        TexBH_btn_card_horse = (Texture)Resources.Load("BH_btn_card_horse");
+        TexBH_btn_shop = (Texture)Resources.Load("BH_btn_shop");
+        TexBH_buy_horse_box = (Texture)Resources.Load("BH_buy_horse_box");
+        TexUD_btn_REFRESH = (Texture)Resources.Load("UD_btn_REFRESH");
+        TexHI_bottom_button_light = (Texture)Resources.Load("HI_bottom_button_light");
+        TexHI_info1_bar1 = (Texture)Resources.Load("HI_info1_bar1");
+        TexHI_info1_bar2 = (Texture)Resources.Load("HI_info1_bar2");
+        TexHI_info1_bar3_5 = (Texture)Resources.Load("HI_info1_bar3_5");
+        TexHI_info1_style_sign = (Texture)Resources.Load("HI_info1_style_sign");
+        TexHI_info1_style_sign_half = (Texture)Resources.Load("HI_info1_style_sign_half");
         for (index = 1; index < TexIR_HorseHair.Length; index++)
-            TexIR_HorseHair[index] = (Texture)(UnityEngine.Object)Resources.Load(RuntimeServices.op_Addition("IR_HorseHair", PubF.Int(index)));
+            TexIR_HorseHair[index] = (Texture)Resources.Load(RuntimeServices.op_Addition("IR_HorseHair", PubF.Int(index)));
         for (index = 1; index < TexIR_HPHorseBody.Length; index++)
-            TexIR_HPHorseBody[index] = (Texture)(UnityEngine.Object)Resources.Load(RuntimeServices.op_Addition("IR_HPHorseBody", PubF.Int(index)));
-        TexBH_gift_horse_bar = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_bar");
-        TexBH_gift_horse_btn_light_L = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_btn_light_L");
-        TexBH_gift_horse_btn_light_R = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_btn_light_R");
-        TexBH_gift_horse_cut1 = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_cut1");
-        TexBH_gift_horse_cut2 = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_cut2");
-        TexBH_gift_horse_cut3 = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_cut3");
-        TexBH_gift_horse_page_L = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_page_L");
-        TexBH_gift_horse_page_L_light = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_page_L_light");
-        TexBH_gift_horse_page_R = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_page_R");
-        TexBH_gift_horse_page_R_light = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_page_R_light");
-        TexBH_gift_horse_page_star = (Texture)(UnityEngine.Object)Resources.Load("BH_gift_horse_page_star");
-        TexUD_add_fds_box = (Texture)(UnityEngine.Object)Resources.Load("UD_add_fds_box");
-        TexUD_add_fds_box_OK_light = (Texture)(UnityEngine.Object)Resources.Load("UD_add_fds_box_OK_light");
+            TexIR_HPHorseBody[index] = (Texture)Resources.Load(RuntimeServices.op_Addition("IR_HPHorseBody", PubF.Int(index)));
+        TexBH_gift_horse_bar = (Texture)Resources.Load("BH_gift_horse_bar");
+        TexBH_gift_horse_btn_light_L = (Texture)Resources.Load("BH_gift_horse_btn_light_L");
+        TexBH_gift_horse_btn_light_R = (Texture)Resources.Load("BH_gift_horse_btn_light_R");
+        TexBH_gift_horse_cut1 = (Texture)Resources.Load("BH_gift_horse_cut1");
+        TexBH_gift_horse_cut2 = (Texture)Resources.Load("BH_gift_horse_cut2");
+        TexBH_gift_horse_cut3 = (Texture)Resources.Load("BH_gift_horse_cut3");
+        TexBH_gift_horse_page_L = (Texture)Resources.Load("BH_gift_horse_page_L");
+        TexBH_gift_horse_page_L_light = (Texture)Resources.Load("BH_gift_horse_page_L_light");
+        TexBH_gift_horse_page_R = (Texture)Resources.Load("BH_gift_horse_page_R");
+        TexBH_gift_horse_page_R_light = (Texture)Resources.Load("BH_gift_horse_page_R_light");
+        TexBH_gift_horse_page_star = (Texture)Resources.Load("BH_gift_horse_page_star");
+        TexUD_add_fds_box = (Texture)Resources.Load("UD_add_fds_box");
+        TexUD_add_fds_box_OK_light = (Texture)Resources.Load("UD_add_fds_box_OK_light");
     }
 
     public virtual void Update()
@@ -391,10 +391,9 @@ public class BuyHorseF : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool flag = true;
         // The screen is dimmed to grey while a request, a scene load or the gift-refresh countdown
         // is running. Otherwise it is drawn at full colour.
-        if ((DataProcF.gShowConnectBar == flag) || (MsgBoxF.gShowLoadingBar == flag) || (this.lRefreshTime > 0))
+        if ((DataProcF.gShowConnectBar) || (MsgBoxF.gShowLoadingBar) || (this.lRefreshTime > 0))
         {
             PubF.gDefaultColor = new Color(0.3f, 0.3f, 0.3f, 1f);
         }
@@ -415,11 +414,11 @@ public class BuyHorseF : MonoBehaviour
         }
         HorseInfoF.Draw_Credits();
         Draw_ButtonShrink();
-        if (DataProcF.gShowConnectBar == flag)
+        if (DataProcF.gShowConnectBar)
         {
             DataProcF.Draw_ConnectBar();
         }
-        else if (MsgBoxF.gShowLoadingBar == flag)
+        else if (MsgBoxF.gShowLoadingBar)
         {
             MsgBoxF.Draw_LoadingBar();
         }
@@ -428,7 +427,7 @@ public class BuyHorseF : MonoBehaviour
             MsgBoxF.Draw_MsgBox();
             // Only one pending flag is handled per closed box, in this order: give up, no coin,
             // gift claim, transfer, version, ad.
-            if (this.lSelectGiveup == flag)
+            if (this.lSelectGiveup)
             {
                 if (MsgBoxF.gMessageMode == 0)
                 {
@@ -441,7 +440,7 @@ public class BuyHorseF : MonoBehaviour
                     this.lSelectGiveup = false;
                 }
             }
-            else if (this.lNoCoinGoToShop == flag)
+            else if (this.lNoCoinGoToShop)
             {
                 // The no-coin notice has no yes/no choice, so any close goes to the shop.
                 // gBackScreen tells the shop to return here.
@@ -453,7 +452,7 @@ public class BuyHorseF : MonoBehaviour
                     this.lNoCoinGoToShop = false;
                 }
             }
-            else if (this.lSelectBuyHorseFromGift == flag)
+            else if (this.lSelectBuyHorseFromGift)
             {
                 if (MsgBoxF.gMessageMode == 0)
                 {
@@ -466,7 +465,7 @@ public class BuyHorseF : MonoBehaviour
                     this.lSelectBuyHorseFromGift = false;
                 }
             }
-            else if (this.lSelectTransfer == flag)
+            else if (this.lSelectTransfer)
             {
                 if (MsgBoxF.gMessageMode == 0)
                 {
@@ -479,7 +478,7 @@ public class BuyHorseF : MonoBehaviour
                     this.lSelectTransfer = false;
                 }
             }
-            else if (HorseInfoF.gGetVersion == flag)
+            else if (HorseInfoF.gGetVersion)
             {
                 if (MsgBoxF.gMessageMode == 0)
                 {
@@ -487,7 +486,7 @@ public class BuyHorseF : MonoBehaviour
                     HorseInfoF.gGetVersion = false;
                 }
             }
-            else if (this.lSelectAdvToHorse == flag)
+            else if (this.lSelectAdvToHorse)
             {
                 if (MsgBoxF.gMessageMode == 0)
                 {
@@ -560,7 +559,7 @@ public class BuyHorseF : MonoBehaviour
         // (B04) is sent only when a single gap of at least 10 seconds passes between two passes,
         // for example while the full-screen ad holds the app. gSendTCP keeps it to one request per
         // instance of this screen.
-        if (this.gAdvViewStartCount == flag)
+        if (this.gAdvViewStartCount)
         {
             this.gAdvViewNoofSec = PubF.DateBetweenToSecond(this.gAdvViewStartTime, DateTime.Now);
             if (this.gAdvViewNoofSec < 10L)
@@ -596,7 +595,6 @@ public class BuyHorseF : MonoBehaviour
 
     public virtual void Draw_HorseGift()
     {
-        bool flag = true;
         int row = default;
         int star = default;
         int starX = default;
@@ -711,7 +709,7 @@ public class BuyHorseF : MonoBehaviour
         // entered text is drawn in the field.
         if (gTransferToFriend == 1)
         {
-            if (this.lShowKeyboard == flag)
+            if (this.lShowKeyboard)
             {
                 InputMemberIDProcess();
             }
@@ -723,7 +721,7 @@ public class BuyHorseF : MonoBehaviour
         }
         else if (gKeyCodeToHorse == 1)
         {
-            if (this.lShowKeyboard == flag)
+            if (this.lShowKeyboard)
             {
                 InputKeyCodeProcess();
             }
@@ -752,7 +750,7 @@ public class BuyHorseF : MonoBehaviour
             gInputTransferMemberID = InputMemberID;
             this.lShowKeyboard = false;
         }
-        else if (!((lKeyboard) == null))
+        else if (this.lKeyboard != null)
         {
             // Typed text is converted to upper case on every pass, so the ID that gets checked is
             // always in upper case.
@@ -776,7 +774,7 @@ public class BuyHorseF : MonoBehaviour
             gInputKeyCode = this.InputKeyCode;
             this.lShowKeyboard = false;
         }
-        else if (!((lKeyboard) == null))
+        else if (this.lKeyboard != null)
         {
             this.InputKeyCode = this.lKeyboard.text.ToUpper();
             PubF.DrawText(this.InputKeyCode, 570, 180, 253, 38, TxtF.gFont_08_1_2, Color.white, PubF.gDefaultColor, 4);
@@ -785,7 +783,6 @@ public class BuyHorseF : MonoBehaviour
 
     public virtual void Draw_NewHorseInfo()
     {
-        bool cond = true;
         int star = default;
         int starX = default;
         PubF.DrawText(TxtF.TXT_Speed, 41, 56, 300, 29, TxtF.gFont_11_11_J, Color.white, PubF.gDefaultColor, 3);
@@ -933,38 +930,38 @@ public class BuyHorseF : MonoBehaviour
             // 14 are tried in order, and only the first active one is drawn.
             if (HorseInfoF.gHORHorseChampRndNo[HorseInfoF.gUserNoofHorse] != string.Empty)
             {
-                if (HorseInfoF.CheckEvent(9) == cond)
+                if (HorseInfoF.CheckEvent(9))
                 {
                     PubF.DrawTextWrap(TxtF.EVE_Event[9], 371, 310, 460, 42, TxtF.gFont_11_11, Color.red, PubF.gDefaultColor, 4);
                 }
-                else if (HorseInfoF.CheckEvent(10) == cond)
+                else if (HorseInfoF.CheckEvent(10))
                 {
                     PubF.DrawTextWrap(TxtF.EVE_Event[10], 371, 310, 460, 42, TxtF.gFont_11_11, Color.red,
                         PubF.gDefaultColor, 4);
                 }
-                else if (HorseInfoF.CheckEvent(11) == cond)
+                else if (HorseInfoF.CheckEvent(11))
                 {
                     PubF.DrawTextWrap(TxtF.EVE_Event[11], 371, 310, 460, 42, TxtF.gFont_11_11, Color.red,
                         PubF.gDefaultColor, 4);
                 }
-                else if (HorseInfoF.CheckEvent(12) == cond)
+                else if (HorseInfoF.CheckEvent(12))
                 {
                     PubF.DrawTextWrap(TxtF.EVE_Event[12], 371, 310, 460, 42, TxtF.gFont_11_11, Color.red,
                         PubF.gDefaultColor, 4);
                 }
-                else if (HorseInfoF.CheckEvent(13) == cond)
+                else if (HorseInfoF.CheckEvent(13))
                 {
                     PubF.DrawTextWrap(TxtF.EVE_Event[13], 371, 310, 460, 42, TxtF.gFont_11_11, Color.red,
                         PubF.gDefaultColor, 4);
                 }
-                else if (HorseInfoF.CheckEvent(14) == cond)
+                else if (HorseInfoF.CheckEvent(14))
                 {
                     PubF.DrawTextWrap(TxtF.EVE_Event[14], 371, 310, 460, 42, TxtF.gFont_11_11, Color.red,
                         PubF.gDefaultColor, 4);
                 }
             }
         }
-        else if (HorseInfoF.CheckEvent(3) == cond)
+        else if (HorseInfoF.CheckEvent(3))
         {
             PubF.DrawTextWrap(TxtF.EVE_Event[3], 371, 0, 460, 220, TxtF.gFont_08_08, Color.yellow, PubF.gDefaultColor, 4);
             starX = 0;
@@ -1002,9 +999,9 @@ public class BuyHorseF : MonoBehaviour
                 PubF.DrawTextWrap(TxtF.Shop_BuyHorseTitle, 380, 70, 420, 60, TxtF.gFont_11_11, Color.white, PubF.gDefaultColor, 4);
                 PubF.DrawText((TxtF.Shop_CountDown + " ") + PubF.TimeStrFromSec(HorseInfoF.gPEV_BuyHorse_EndDate), 380, 130, 420, 60, TxtF.gFont_11_11,
                     Color.white, PubF.gDefaultColor, 4);
-                string suffix1 = (string)RuntimeServices.Coerce(ComHorseF.getHorseValue(HorseInfoF.gPEV_BuyHorse1, 5), typeof(string));
-                string suffix2 = (string)RuntimeServices.Coerce(ComHorseF.getHorseValue(HorseInfoF.gPEV_BuyHorse2, 5), typeof(string));
-                string suffix3 = (string)RuntimeServices.Coerce(ComHorseF.getHorseValue(HorseInfoF.gPEV_BuyHorse3, 5), typeof(string));
+                string suffix1 = ComHorseF.getHorseValue(HorseInfoF.gPEV_BuyHorse1, 5);
+                string suffix2 = ComHorseF.getHorseValue(HorseInfoF.gPEV_BuyHorse2, 5);
+                string suffix3 = ComHorseF.getHorseValue(HorseInfoF.gPEV_BuyHorse3, 5);
                 // Field 5 of a horse record equal to "13" marks a gold horse, which gets " (gold)"
                 // text after its name. Other horses get no suffix.
                 if (suffix1 == "13")
@@ -1198,10 +1195,9 @@ public class BuyHorseF : MonoBehaviour
 
     public virtual void MouseUp()
     {
-        bool cond = true;
         int row = default;
         Event current = Event.current;
-        bool flag;
+        bool refreshGiftList;
         this.lPressPos.x = current.mousePosition.x;
         this.lPressPos.y = current.mousePosition.y;
         this.lButtonUp = false;
@@ -1227,7 +1223,7 @@ public class BuyHorseF : MonoBehaviour
         this.isPress = false;
         // Every button check below first tests !isPress, so at most one button acts per release,
         // in the order they appear.
-        if ((!this.isPress && (this.lButtonUp == cond)) &&
+        if ((!this.isPress && this.lButtonUp) &&
             PubF.isButtonUp(ButBack, this.lPressPos.x, this.lPressPos.y, "ButBack", RunV.gTimeElapsed))
         {
             // Back from the gift view returns to the buy view. Back from the buy view loads the
@@ -1248,7 +1244,7 @@ public class BuyHorseF : MonoBehaviour
 
         if (gBuyHorseScreen == 0)
         {
-            if ((!this.isPress && (this.lButtonUp == cond)) &&
+            if ((!this.isPress && this.lButtonUp) &&
                 PubF.isButtonUp(ButShop, this.lPressPos.x, this.lPressPos.y, "ButShop", RunV.gTimeElapsed))
             {
                 ShopF.gBackScreen = "BuyHorse";
@@ -1260,24 +1256,24 @@ public class BuyHorseF : MonoBehaviour
 
             // The gift button works only while no unconfirmed new horse is on show
             // (gBuyHorseStatus 0).
-            if (((!this.isPress && (gBuyHorseStatus == 0)) && (this.lButtonUp == cond)) &&
+            if (((!this.isPress && (gBuyHorseStatus == 0)) && this.lButtonUp) &&
                 PubF.isButtonUp(ButHorseGift, this.lPressPos.x, this.lPressPos.y, "ButHorseGift", RunV.gTimeElapsed))
             {
-                flag = false;
+                refreshGiftList = false;
                 // The gift list is fetched again only if it has never been loaded or if its stored
                 // refresh time is earlier than now. The check is an ordinal string comparison, so
                 // it matches time order only if DateToStr writes fields from largest to smallest
                 // with fixed width.
                 if (((gGiftRefreshTime == string.Empty) || (gGiftRefreshTime == null)))
                 {
-                    flag = true;
+                    refreshGiftList = true;
                 }
                 else if (gGiftRefreshTime.CompareTo(PubF.DateToStr(DateTime.Now)) < 0)
                 {
-                    flag = true;
+                    refreshGiftList = true;
                 }
 
-                if (flag == cond)
+                if (refreshGiftList)
                 {
                     DataProcF.gShowConnectBar = true;
                     DataProcF.gConnectBarInterval = 0;
@@ -1292,7 +1288,7 @@ public class BuyHorseF : MonoBehaviour
                 this.isPress = true;
             }
 
-            if (((gBuyHorseStatus == 0) && !this.isPress && (this.lButtonUp == cond)) &&
+            if (((gBuyHorseStatus == 0) && !this.isPress && this.lButtonUp) &&
                 PubF.isButtonUp(ButBuyHorse, this.lPressPos.x, this.lPressPos.y, "ButBuyHorse", RunV.gTimeElapsed))
             {
                 // Buying needs at least one coin and fewer than 50 horses. Either failure shows a
@@ -1304,7 +1300,7 @@ public class BuyHorseF : MonoBehaviour
                     MsgBoxF.gMessagePeople = 1;
                     MsgBoxF.gMessage[1] = TxtF.MSG_NoCoin1;
                 }
-                else if (HorseInfoF.gUserNoofHorse >= 50)
+                else if (HorseInfoF.gUserNoofHorse >= HorseInfoF.gNoofHorse)
                 {
                     MsgBoxF.gMessageMode = 1;
                     MsgBoxF.gMessagePeople = 1;
@@ -1326,7 +1322,7 @@ public class BuyHorseF : MonoBehaviour
 
             if (gBuyHorseStatus == 1)
             {
-                if ((!this.isPress && (this.lButtonUp == cond)) &&
+                if ((!this.isPress && this.lButtonUp) &&
                     PubF.isButtonUp(ButConfirm, this.lPressPos.x, this.lPressPos.y, "ButConfirm", RunV.gTimeElapsed))
                 {
                     this.lBUPConfirm = 100;
@@ -1335,7 +1331,7 @@ public class BuyHorseF : MonoBehaviour
                     this.lPressHold = 500;
                 }
 
-                if ((!this.isPress && (this.lButtonUp == cond)) &&
+                if ((!this.isPress && this.lButtonUp) &&
                     PubF.isButtonUp(ButGiveUp, this.lPressPos.x, this.lPressPos.y, "ButGiveUp", RunV.gTimeElapsed))
                 {
                     // Give up only raises a yes/no box. Retiring waits for the answer, which OnGUI
@@ -1359,7 +1355,7 @@ public class BuyHorseF : MonoBehaviour
             {
                 // Starts the delayed refresh instead of fetching at once. While lRefreshTime is
                 // above zero, all input is blocked.
-                if (((!this.isPress && (this.lButtonUp == cond)) &&
+                if (((!this.isPress && this.lButtonUp) &&
                      PubF.isButtonUp(ButGiftRefresh, this.lPressPos.x, this.lPressPos.y, "ButGiftRefresh",
                          RunV.gTimeElapsed)))
                 {
@@ -1370,7 +1366,7 @@ public class BuyHorseF : MonoBehaviour
 
                 // ButCardHorse has the same rectangle as ButHorseGift and ButGiftRefresh shares
                 // ButShop's, so the same screen spots do different things in each view.
-                if ((((!this.isPress && (gBuyHorseStatus == 0)) && (this.lButtonUp == cond)) &&
+                if ((((!this.isPress && (gBuyHorseStatus == 0)) && this.lButtonUp) &&
                      PubF.isButtonUp(ButCardHorse, this.lPressPos.x, this.lPressPos.y, "ButCardHorse",
                          RunV.gTimeElapsed)))
                 {
@@ -1386,14 +1382,14 @@ public class BuyHorseF : MonoBehaviour
 
                 // Length >= 2 means at least one gift, because slot 0 is unused. The selected gift
                 // is gSelectGift, which is expected to point at a filled row.
-                if (((((!this.isPress && (gGiftID.Length >= 2)) && (this.lButtonUp == cond)) &&
+                if (((((!this.isPress && (gGiftID.Length >= 2)) && this.lButtonUp) &&
                       PubF.isButtonUp(ButHorseFromGift, this.lPressPos.x, this.lPressPos.y, "ButHorseFromGift",
                           RunV.gTimeElapsed))))
                 {
                     // A gift is claimed only while the stable has fewer than 50 horses. This is
                     // the same limit as buying. The confirm box shows the gift horse's name in
                     // brackets before the message text.
-                    if (HorseInfoF.gUserNoofHorse >= 50)
+                    if (HorseInfoF.gUserNoofHorse >= HorseInfoF.gNoofHorse)
                     {
                         MsgBoxF.gMessageMode = 1;
                         MsgBoxF.gMessagePeople = 1;
@@ -1416,7 +1412,7 @@ public class BuyHorseF : MonoBehaviour
                     this.isPress = true;
                 }
 
-                if (((((!this.isPress && (gGiftID.Length >= 2)) && (this.lButtonUp == cond)) &&
+                if (((((!this.isPress && (gGiftID.Length >= 2)) && this.lButtonUp) &&
                       PubF.isButtonUp(ButTransferHorse, this.lPressPos.x, this.lPressPos.y, "ButTransferHorse",
                           RunV.gTimeElapsed))))
                 {
@@ -1449,7 +1445,7 @@ public class BuyHorseF : MonoBehaviour
                     // selects gift 13.
                     for (row = 1; row < this.ButSelectGift.Length; row++)
                     {
-                        if ((((((gGiftStart + (row - 1)) < gGiftID.Length) && (this.lButtonUp == cond)) &&
+                        if ((((((gGiftStart + (row - 1)) < gGiftID.Length) && this.lButtonUp) &&
                               PubF.isButtonUp(this.ButSelectGift[row], this.lPressPos.x, this.lPressPos.y,
                                   RuntimeServices.op_Addition("ButSelectGift", PubF.CStr(row)), RunV.gTimeElapsed))))
                         {
@@ -1463,7 +1459,7 @@ public class BuyHorseF : MonoBehaviour
 
                 // gGiftStart > 10 means the view is past the first page (pages start at 1, 11, 21,
                 // ...). Changing page moves the selection to the first row of the new page.
-                if (((!this.isPress && (gGiftStart > 10)) && (this.lButtonUp == cond)) &&
+                if (((!this.isPress && (gGiftStart > 10)) && this.lButtonUp) &&
                     PubF.isButtonUp(ButGiftPrev, this.lPressPos.x, this.lPressPos.y, "ButGiftPrev", RunV.gTimeElapsed))
                 {
                     gGiftStart -= 10;
@@ -1473,7 +1469,7 @@ public class BuyHorseF : MonoBehaviour
                 }
 
                 // A next page exists when index gGiftStart + 10 is still inside the array.
-                if ((((!this.isPress && ((gGiftStart + 10) < gGiftID.Length)) && (this.lButtonUp == cond)) &&
+                if ((((!this.isPress && ((gGiftStart + 10) < gGiftID.Length)) && this.lButtonUp) &&
                      PubF.isButtonUp(ButGiftNext, this.lPressPos.x, this.lPressPos.y, "ButGiftNext",
                          RunV.gTimeElapsed)))
                 {
@@ -1485,7 +1481,7 @@ public class BuyHorseF : MonoBehaviour
             }
             else if (gTransferToFriend == 1)
             {
-                if ((((!this.isPress && (this.lButtonUp == cond)) &&
+                if ((((!this.isPress && this.lButtonUp) &&
                       PubF.isButtonUp(ButTransferClose, this.lPressPos.x, this.lPressPos.y, "ButTransferClose",
                           RunV.gTimeElapsed))))
                 {
@@ -1495,7 +1491,7 @@ public class BuyHorseF : MonoBehaviour
                     this.isPress = true;
                 }
 
-                if (((!this.isPress && (this.lButtonUp == cond)) && PubF.isButtonUp(ButTransferConfirm, this.lPressPos.x,
+                if (((!this.isPress && this.lButtonUp) && PubF.isButtonUp(ButTransferConfirm, this.lPressPos.x,
                         this.lPressPos.y, "ButTransferConfirm", RunV.gTimeElapsed)))
                 {
                     // Validates the typed member ID and, if it is valid, asks for confirmation.
@@ -1507,7 +1503,7 @@ public class BuyHorseF : MonoBehaviour
 
                 // Tapping the input field opens the keyboard again with the current text, so the
                 // entry can be edited.
-                if (((!this.isPress && (this.lButtonUp == cond)) &&
+                if (((!this.isPress && this.lButtonUp) &&
                      PubF.isButtonUp(InputMemberArea, this.lPressPos.x, this.lPressPos.y, "InputMemberArea",
                          RunV.gTimeElapsed)))
                 {
@@ -1520,7 +1516,7 @@ public class BuyHorseF : MonoBehaviour
             }
             else if (gKeyCodeToHorse == 1)
             {
-                if ((((!this.isPress && (this.lButtonUp == cond)) &&
+                if ((((!this.isPress && this.lButtonUp) &&
                       PubF.isButtonUp(ButKeyCodeClose, this.lPressPos.x, this.lPressPos.y, "ButKeyCodeClose",
                           RunV.gTimeElapsed))))
                 {
@@ -1530,7 +1526,7 @@ public class BuyHorseF : MonoBehaviour
                     this.isPress = true;
                 }
 
-                if (((!this.isPress && (this.lButtonUp == cond)) && PubF.isButtonUp(ButKeyCodeConfirm, this.lPressPos.x,
+                if (((!this.isPress && this.lButtonUp) && PubF.isButtonUp(ButKeyCodeConfirm, this.lPressPos.x,
                         this.lPressPos.y, "ButKeyCodeConfirm", RunV.gTimeElapsed)))
                 {
                     // A key code that passes the checks is sent at once as B03, with no
@@ -1540,7 +1536,7 @@ public class BuyHorseF : MonoBehaviour
                     this.isPress = true;
                 }
 
-                if (((!this.isPress && (this.lButtonUp == cond)) &&
+                if (((!this.isPress && this.lButtonUp) &&
                      PubF.isButtonUp(InputKeyCodeArea, this.lPressPos.x, this.lPressPos.y, "InputKeyCodeArea",
                          RunV.gTimeElapsed)))
                 {
@@ -1635,8 +1631,7 @@ public class BuyHorseF : MonoBehaviour
     /// </summary>
     public virtual void UpdateHorse()
     {
-        bool flag = true;
-        if (((this.lUpdateHorse == flag) && (gBuyHorseStatus == 1)) && (HorseInfoF.gUserNoofHorse > 0))
+        if ((this.lUpdateHorse && (gBuyHorseStatus == 1)) && (HorseInfoF.gUserNoofHorse > 0))
         {
             this.lStable.GetComponent<Animation>().Stop();
             // Grade 5 walks with walkB, grade 6 with walkC, and every other grade with walkA. The
@@ -1702,7 +1697,6 @@ public class BuyHorseF : MonoBehaviour
     /// </summary>
     public virtual void ConfirmInputMember()
     {
-        bool flag = true;
         bool isValid = true;
         if (gInputTransferMemberID == string.Empty)
         {
@@ -1722,7 +1716,7 @@ public class BuyHorseF : MonoBehaviour
             isValid = false;
         }
 
-        if (isValid == flag)
+        if (isValid)
         {
             MsgBoxF.gMessageMode = 2;
             MsgBoxF.gMessagePeople = 1;
@@ -1743,21 +1737,21 @@ public class BuyHorseF : MonoBehaviour
     /// </summary>
     public virtual void ConfirmInputKeyCode()
     {
-        bool flag = true;
+        bool isValid = true;
         if (gInputKeyCode == string.Empty)
         {
-            flag = false;
+            isValid = false;
         }
         else if (!PubF.CheckKeyCode(gInputKeyCode))
         {
-            flag = false;
+            isValid = false;
         }
         else if (PubF.Len(gInputKeyCode) > 12)
         {
-            flag = false;
+            isValid = false;
         }
 
-        if (((flag ? 1 : 0)) == 1)
+        if (isValid)
         {
             DataProcF.gShowConnectBar = true;
             DataProcF.gConnectBarInterval = 0;
