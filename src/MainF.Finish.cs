@@ -4,9 +4,6 @@ public partial class MainF : MonoBehaviour
 {
     public virtual void RaceFinishProc()
     {
-        // Comparing with at is the same as testing the flag itself.
-        bool at = true;
-
         int a;
         int lWin;
         int lEventE;
@@ -146,7 +143,7 @@ public partial class MainF : MonoBehaviour
                 lChangeWeightB = -3;
                 if (lWin == 1)
                 {
-                    if (lCupRace == at)
+                    if (lCupRace)
                     {
                         lChangeMaxSpeed = (int)((PubF.Int(PubF.Rnd() * 3) + 12) * -1);
                         lChangeTopPower = (int)((PubF.Int(PubF.Rnd() * 30) + 60) * -1);
@@ -183,7 +180,7 @@ public partial class MainF : MonoBehaviour
                 lChangeWeightB = -5;
                 if (lWin == 1)
                 {
-                    if (lCupRace == at)
+                    if (lCupRace)
                     {
                         lChangeMaxSpeed = (int)((PubF.Int(PubF.Rnd() * 3) + 10) * -1);
                         lChangeTopPower = (int)((PubF.Int(PubF.Rnd() * 30) + 50) * -1);
@@ -353,7 +350,7 @@ public partial class MainF : MonoBehaviour
                 if ((int)HorseInfoF.gUserRaceTime[RunV.gRacNo] == 0 || RunV.gRacRunTime[RunV.gRacRunResult[lWin]] < HorseInfoF.gUserRaceTime[RunV.gRacNo])
                 {
                     HorseInfoF.gUserRaceTime[RunV.gRacNo] = RunV.gRacRunTime[RunV.gRacRunResult[lWin]];
-                    HorseInfoF.gUserJockeyID[RunV.gRacNo] = (int)RunV.gRacUserJockeyID[RunV.gRacUserControlHorse];
+                    HorseInfoF.gUserJockeyID[RunV.gRacNo] = RunV.gRacUserJockeyID[RunV.gRacUserControlHorse];
                     HorseInfoF.gUserHORID[RunV.gRacNo] = HorseInfoF.gHORID[HorseInfoF.gCurHORNo];
                     HorseInfoF.gUserRaceTimeUpdate[RunV.gRacNo] = 1;
                     lSaveRecordTime = 2;
@@ -367,23 +364,23 @@ public partial class MainF : MonoBehaviour
         if (lWin == 1)
         {
             // First place pays column 8 of the race list.
-            lWinCredits = (int)PubF.Val((string)ComHorseF.getRaceListValue(RunV.gRacNo, 8));
+            lWinCredits = (int)PubF.Val(ComHorseF.getRaceListValue(RunV.gRacNo, 8));
         }
         else if (lWin == 2)
         {
             // Second place pays column 9 doubled and third pays column 9 once. For example, 500
             // gives 1000 for second and 500 for third. Other places pay nothing.
-            lWinCredits = (int)(PubF.Val((string)ComHorseF.getRaceListValue(RunV.gRacNo, 9)) * 2);
+            lWinCredits = (int)(PubF.Val(ComHorseF.getRaceListValue(RunV.gRacNo, 9)) * 2);
         }
         else if (lWin == 3)
         {
-            lWinCredits = (int)PubF.Val((string)ComHorseF.getRaceListValue(RunV.gRacNo, 9));
+            lWinCredits = (int)PubF.Val(ComHorseF.getRaceListValue(RunV.gRacNo, 9));
         }
         if (RunV.gRacUserJockeyID[RunV.gRacUserControlHorse] > 0)
         {
             // Column 5 is the jockey's percentage cut, and the result is truncated. For example,
             // 1000 credits with a cut of 15 gives Int(1000*85/100) = 850.
-            gWinActualCredits = (int)PubF.Int(lWinCredits * (100 - PubF.Val((string)ComHorseF.getJockeyValue((int)RunV.gRacUserJockeyID[RunV.gRacUserControlHorse], 5))) / 100);
+            gWinActualCredits = (int)PubF.Int(lWinCredits * (100 - PubF.Val(ComHorseF.getJockeyValue(RunV.gRacUserJockeyID[RunV.gRacUserControlHorse], 5))) / 100);
         }
         else gWinActualCredits = lWinCredits;
 
@@ -424,7 +421,7 @@ public partial class MainF : MonoBehaviour
         else if (lSaveRecordTime == 2)
         {
             RunV.gResultRaceTime = RunV.gRacRunTime[RunV.gRacRunResult[lWin]];
-            RunV.gResultJockeyID = (int)RunV.gRacUserJockeyID[RunV.gRacUserControlHorse];
+            RunV.gResultJockeyID = RunV.gRacUserJockeyID[RunV.gRacUserControlHorse];
         }
     }
 
@@ -516,8 +513,6 @@ public partial class MainF : MonoBehaviour
     /// </summary>
     public virtual bool MouseDown()
     {
-        bool at = true;
-
         Event e = Event.current;
 
         // With no button held, the position sits off-screen so no isButtonDown check can hit. The
@@ -558,7 +553,7 @@ public partial class MainF : MonoBehaviour
             if (PubF.isButtonDown(ButLast400, lPressPos.x, lPressPos.y)) lSHKLast400 = 50;
         }
 
-        if (lResultScreen == at)
+        if (lResultScreen)
         {
             if (PubF.isButtonDown(ButCloseResult, lPressPos.x, lPressPos.y)) lSHKCloseResult = 100;
             // Change is offered only when gRaceListSelectJockeyAI is 1 and gWinHorseRun is off.

@@ -6,29 +6,26 @@ public partial class MainF : MonoBehaviour {
 	virtual public void ChangeAnimationAction (int lHorseNo) {
 		if ( RunV.gRacRunHor[lHorseNo] <= 0 ) {			// 在柵內, 沒有繪圖馬
 			if ( !CheckHorseAnimationIsPlay(lHorseNo) ) {
-				float temp1;
-				float temp2;
-				// Random.value is in [0,1], so temp2 is 1–5, with 6 possible only when the value
+				// Random.value is in [0,1], so lIdleAction is 1–5, with 6 possible only when the value
 				// is exactly 1. That case falls through to the else branch.
-				temp1 = (UnityEngine.Random.value * 5) ;
-				temp2 = (PubF.Int(temp1) + 1) ;
-				if ( temp2 == 2 ) {		// 嘶
+				float lIdleAction = PubF.Int(UnityEngine.Random.value * 5) + 1;
+				if ( lIdleAction == 2 ) {		// 嘶
 					RunV.gRacRunHorseActionNo[lHorseNo]  = 10;
 					RunV.gRacRunJockeyActionNo[lHorseNo]  = 14;
 				}
-				else if ( temp2 == 3 ) {		// 捻2
+				else if ( lIdleAction == 3 ) {		// 捻2
 					RunV.gRacRunHorseActionNo[lHorseNo]  = 9;
 					RunV.gRacRunJockeyActionNo[lHorseNo]  = 15;
 				}
-				else if ( temp2 == 4 ) {		// 捻3
+				else if ( lIdleAction == 4 ) {		// 捻3
 					RunV.gRacRunHorseActionNo[lHorseNo]  = 9;
 					RunV.gRacRunJockeyActionNo[lHorseNo]  = 16;
 				}
-				else if ( temp2 == 5 ) {		// 抓4
+				else if ( lIdleAction == 5 ) {		// 抓4
 					RunV.gRacRunHorseActionNo[lHorseNo]  = 11;
 					RunV.gRacRunJockeyActionNo[lHorseNo]  = 17;
 				}
-				else { // temp2==1	// 捻1
+				else { // lIdleAction==1	// 捻1
 					RunV.gRacRunHorseActionNo[lHorseNo]  = 9;
 					RunV.gRacRunJockeyActionNo[lHorseNo]  = 13;
 				}
@@ -148,20 +145,19 @@ public partial class MainF : MonoBehaviour {
 		// compare references. Only the player's horse, seen in its own control view, gets the whip
 		// sound.
 		if ( Boo.Lang.Runtime.RuntimeServices.EqualityOperator(lHorseNo , RunV.gRacUserControlHorse ) && RunV.gRacControlView == true ) {
-			bool temp0;
-			temp0 = false;
+			bool lPlay = false;
 			if (SoundF.AudSource[0].clip == null ) {		// 沒有聲音檔
-				temp0 = true;
+				lPlay = true;
 			}
 			else {
 				// gTimeElapsed is in milliseconds, so dividing by 1000 puts the interval in
 				// seconds. It can then be compared against the clip length.
 				lPlayWhipInterval += RunV.gTimeElapsed / 1000 ;				// 經過的時間
 				if (!(lPlayWhipInterval < SoundF.AudSource[0].clip.length )) {				// 已超過揮鞭的聲音
-					temp0 = true;
+					lPlay = true;
 				}
 			}
-			if ( temp0 == true ) {
+			if ( lPlay ) {
 				SoundF.SoundPlay(0, Audwhip1, 0.6F, false);
 				lPlayWhipInterval = 0;
 			}
@@ -169,17 +165,16 @@ public partial class MainF : MonoBehaviour {
 	}
 	
 	virtual public bool CheckHorseAnimationIsPlay (int lHorseNo) {
-		bool temp1;
-		temp1 = false;
+		bool lPlaying = false;
 		// Only action slots 1–11 are tested. A clip at index 0 or above 11 never counts as
 		// playing.
-		for( int temp2 = 1; temp2 <= 11; ++ temp2 ) {
-			if (gRunHorse[lHorseNo].GetComponent<Animation>().IsPlaying(RunV.gRunHorseAction[temp2]) == true ) {
-				temp1 = true;
+		for( int lAction = 1; lAction <= 11; ++ lAction ) {
+			if (gRunHorse[lHorseNo].GetComponent<Animation>().IsPlaying(RunV.gRunHorseAction[lAction]) ) {
+				lPlaying = true;
 				break;
 			}
 		}
-		return temp1;
+		return lPlaying;
 	}
 	
 	virtual public void ChangeAnimationSpeed (int lHorseNo) {
@@ -231,7 +226,7 @@ public partial class MainF : MonoBehaviour {
 	}
 	
 	virtual public void SetCamfocusVector (Vector3 lVec, float lAngle, float lDiffDistance, float lY) {
-		Vector3 temp2 = default(Vector3);
+		Vector3 lCamPos = default(Vector3);
 		// The camera offset moves toward its target at 150 degrees per second, then snaps to the
 		// target so it never overshoots. Example: a 16 ms frame moves it 2.4.
 		if ( lRunCurCamMove > lRunCamMove ) {
@@ -248,23 +243,23 @@ public partial class MainF : MonoBehaviour {
 		}
 		// The subtraction of 180 degrees places the camera lDiffDistance behind lVec, along the
 		// heading lAngle.
-		temp2.x = lVec.x - lDiffDistance * Mathf.Sin(((lAngle - 180) / 180F) * RunV.gPI );
-		temp2.z = lVec.z - lDiffDistance * Mathf.Cos(((lAngle - 180) / 180F) * RunV.gPI );
+		lCamPos.x = lVec.x - lDiffDistance * Mathf.Sin(((lAngle - 180) / 180F) * RunV.gPI );
+		lCamPos.z = lVec.z - lDiffDistance * Mathf.Cos(((lAngle - 180) / 180F) * RunV.gPI );
 		if ( lControlHorseCamNo == 1 ) {
 			// The track's x/z are swapped into Unity's z/x with z negated, and scaled by 1/100
 			// into scene units. SetGatePos uses the same mapping for non-2 surfaces.
-			RunV.gMainCamPos.x = temp2.z / 100;
+			RunV.gMainCamPos.x = lCamPos.z / 100;
 			RunV.gMainCamPos.y = (300 + (lY) ) / 100;			// 300
-			RunV.gMainCamPos.z = temp2.x * -1 / 100;
+			RunV.gMainCamPos.z = lCamPos.x * -1 / 100;
 			if( PubF.gDisplayLevel == 0) RunV.gMainCamRot.x = 12;		// 12
 			else RunV.gMainCamRot.x = 10;
 			RunV.gMainCamRot.y = lAngle + lRunCurCamMove - 270;
 			RunV.gMainCamRot.z = 0;
 		}
 		else {
-			RunV.gMainCamPos.x = temp2.z / 100;
+			RunV.gMainCamPos.x = lCamPos.z / 100;
 			RunV.gMainCamPos.y = (220 + (lY) ) / 100;			// 220
-			RunV.gMainCamPos.z = temp2.x * -1 / 100;
+			RunV.gMainCamPos.z = lCamPos.x * -1 / 100;
 			RunV.gMainCamRot.x = 14;
 			RunV.gMainCamRot.y = lAngle + lRunCurCamMove - 270;
 			RunV.gMainCamRot.z = 0;
@@ -278,8 +273,6 @@ public partial class MainF : MonoBehaviour {
 	}
 
 	virtual public void SetGatePos() {
-		float temp0;
-		float temp1;
 		gGateObject = GameObject.Find("PlayGround_HK_StartPointGate");
 
 		if( PubF.gDisplayLevel == 0 ) {
@@ -301,90 +294,78 @@ public partial class MainF : MonoBehaviour {
 				// +270. The offset side and the facing must change together.
 				lGatePos = new Vector3( RunV.gRunGrass1000StartX, 0, 
 				                       RunV.gRunGrass1000StartZ - 140 );			// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+90;
 				Vector3 temp_vector2 = gGateObject.transform.eulerAngles;
-				temp_vector2.y = temp0;
+				temp_vector2.y += 90;
 				gGateObject.transform.eulerAngles = temp_vector2;
 			} else if (RunV.gRacDistance == 1200)	{
 				lGatePos = new Vector3( RunV.gRunGrass1200StartX, 0, 
 				                       RunV.gRunGrass1200StartZ + 140 );			// 出發位置
-				temp1 = gGateObject.transform.eulerAngles.y+270;
 				Vector3 temp_vector3 = gGateObject.transform.eulerAngles;
-				temp_vector3.y = temp1;
+				temp_vector3.y += 270;
 				gGateObject.transform.eulerAngles = temp_vector3;
 			} else if (RunV.gRacDistance == 1400)	{
 				lGatePos = new Vector3( RunV.gRunGrass1400StartX, 0, 
 				                       RunV.gRunGrass1400StartZ + 140 ) ;			// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+270;
 				Vector3 temp_vector4 = gGateObject.transform.eulerAngles;
-				temp_vector4.y = temp0;
+				temp_vector4.y += 270;
 				gGateObject.transform.eulerAngles = temp_vector4;
 			} else if (RunV.gRacDistance == 1600)	{
 				lGatePos = new Vector3( RunV.gRunGrass1600StartX, 0, 
 				                       RunV.gRunGrass1600StartZ + 140 );				// 出發位置
 				
-				temp0 = gGateObject.transform.eulerAngles.y+270;
 				Vector3 temp_vector5 = gGateObject.transform.eulerAngles;
-				temp_vector5.y = temp0;
+				temp_vector5.y += 270;
 				gGateObject.transform.eulerAngles = temp_vector5;
 			} else if (RunV.gRacDistance == 1800)	{
 				lGatePos = new Vector3( RunV.gRunGrass1800StartX, 0, 
 				                       RunV.gRunGrass1800StartZ + 140 ) ;			// 出發位置
 				
-				temp0 = gGateObject.transform.eulerAngles.y+270;
 				Vector3 temp_vector6 = gGateObject.transform.eulerAngles;
-				temp_vector6.y = temp0;
+				temp_vector6.y += 270;
 				gGateObject.transform.eulerAngles = temp_vector6;
 			} else if (RunV.gRacDistance == 2000)	{
 				lGatePos = new Vector3( RunV.gRunGrass2000StartX, 0, 
 				                       RunV.gRunGrass2000StartZ - 140 );			// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+90;
 				Vector3 temp_vector7 = gGateObject.transform.eulerAngles;
-				temp_vector7.y = temp0;
+				temp_vector7.y += 90;
 				gGateObject.transform.eulerAngles = temp_vector7;
 			} else if (RunV.gRacDistance == 2200)	{
 				lGatePos = new Vector3( RunV.gRunGrass2200StartX, 0, 
 				                       RunV.gRunGrass2200StartZ - 140 );			// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+90;
 				Vector3 temp_vector8 = gGateObject.transform.eulerAngles;
-				temp_vector8.y = temp0;
+				temp_vector8.y += 90;
 				gGateObject.transform.eulerAngles = temp_vector8;
 			} else if (RunV.gRacDistance == 2400)	{
 				lGatePos = new Vector3( RunV.gRunGrass2400StartX, 0, 
 				                       RunV.gRunGrass2400StartZ - 140 ) ;		// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+90;
 				Vector3 temp_vector9 = gGateObject.transform.eulerAngles;
-				temp_vector9.y = temp0;
+				temp_vector9.y += 90;
 				gGateObject.transform.eulerAngles = temp_vector9;
 			}
 		} else if (RunV.gRacLand == 3) {
 			if (RunV.gRacDistance == 1200)	{
 				lGatePos = new Vector3( RunV.gRunDirt1200StartX, 0, 
 				                       RunV.gRunDirt1200StartZ + 140 );			// 出發位置
-				temp1 = gGateObject.transform.eulerAngles.y+270;
 				Vector3 temp_vector10 = gGateObject.transform.eulerAngles;
-				temp_vector10.y = temp1;
+				temp_vector10.y += 270;
 				gGateObject.transform.eulerAngles = temp_vector10;
 			} else if (RunV.gRacDistance == 1650)	{
 				lGatePos = new Vector3( RunV.gRunDirt1650StartX, 0, 
 				                       RunV.gRunDirt1650StartZ - 140 );			// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+90;
 				Vector3 temp_vector11 = gGateObject.transform.eulerAngles;
-				temp_vector11.y = temp0;
+				temp_vector11.y += 90;
 				gGateObject.transform.eulerAngles = temp_vector11;
 			} else if (RunV.gRacDistance == 1800)	{
 				lGatePos = new Vector3( RunV.gRunDirt1800StartX, 0, 
 				                       RunV.gRunDirt1800StartZ - 140 );			// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+90;
 				Vector3 temp_vector12 = gGateObject.transform.eulerAngles;
-				temp_vector12.y = temp0;
+				temp_vector12.y += 90;
 				gGateObject.transform.eulerAngles = temp_vector12;
 			} else if (RunV.gRacDistance == 2000)	{
 				lGatePos = new Vector3( RunV.gRunDirt2000StartX, 0, 
 				                       RunV.gRunDirt2000StartZ - 140 );			// 出發位置
-				temp0 = gGateObject.transform.eulerAngles.y+90;
 				Vector3 temp_vector13 = gGateObject.transform.eulerAngles;
-				temp_vector13.y = temp0;
+				temp_vector13.y += 90;
 				gGateObject.transform.eulerAngles = temp_vector13;
 			}
 		}
@@ -401,9 +382,8 @@ public partial class MainF : MonoBehaviour {
 			Vector3 temp_vector16 = gGateObject.transform.position;
 			temp_vector16.z = lGatePos.z / 100;
 			gGateObject.transform.position = temp_vector16;
-			temp0 = gGateObject.transform.eulerAngles.y+270;
 			Vector3 temp_vector17 = gGateObject.transform.eulerAngles;
-			temp_vector17.y = temp0;
+			temp_vector17.y += 270;
 			gGateObject.transform.eulerAngles = temp_vector17;
 		} else {
 			Vector3 temp_vector18 = gGateObject.transform.position;
@@ -417,16 +397,14 @@ public partial class MainF : MonoBehaviour {
 			gGateObject.transform.position = temp_vector20;
 			// This -90 is added to the per-distance turn above. The gate's final yaw depends on
 			// the rotation the scene object starts with.
-			temp0 = gGateObject.transform.eulerAngles.y-90;
 			Vector3 temp_vector21 = gGateObject.transform.eulerAngles;
-			temp_vector21.y = temp0;
+			temp_vector21.y -= 90;
 			gGateObject.transform.eulerAngles = temp_vector21;
 		}
 	}
 
 	virtual public void CalHorsePos() {
-		int temp0 = RunV.gRacMode;
-		if ( temp0 == 1 ) {
+		if ( RunV.gRacMode == 1 ) {
 			if (RunV.gRacStatus == 6 )				// 比賽模式,開柵中顯示比賽因馬片未load出來,改成倒數5秒
 			{
 				lGateDelateCount += RunV.gTimeElapsed;
@@ -539,9 +517,8 @@ public partial class MainF : MonoBehaviour {
 				RacingResult_Start() ;										// 結算比賽
 				ReadyReplay();													// 再播放一次
 			}
-		} else if ( temp0 == 2)	{
-			int temp1 = RunV.gRacStatus;
-			if ( temp1 ==  8 )	{
+		} else if ( RunV.gRacMode == 2)	{
+			if ( RunV.gRacStatus ==  8 )	{
 				lRunInterval += RunV.gTimeElapsed;
 				// The replay steps at lRunReplyInterval, which is set to 45 only after the first
 				// step. This means the first replay step waits for whatever interval was set

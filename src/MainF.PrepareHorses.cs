@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 public partial class MainF : MonoBehaviour
@@ -10,28 +9,26 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void Prepare_HorseJockey()
 	{
-		int a = default(int);
-		int b = default(int);
+		int a;
+		int b;
 		gRunHorse[1] = GameObject.Find("Horse_Model");
 		gRunHorse[1].transform.position = new Vector3(0f, 0f, -30f);
 		gRunHorse[1].transform.rotation = Quaternion.identity;
-		float num = gRunHorse[1].transform.eulerAngles.y + 90f;
 		Vector3 eulerAngles = gRunHorse[1].transform.eulerAngles;
-		eulerAngles.y = num;
+		eulerAngles.y += 90f;
 		gRunHorse[1].transform.eulerAngles = eulerAngles;
-		((UnityEngine.Object)gRunHorse[1]).name = "Horse_Model1";
+		gRunHorse[1].name = "Horse_Model1";
 		ObjHorseShadow[1] = GameObject.Find("HorseShadow");
 		// This scale is repeated for each cloned shadow below.
 		ObjHorseShadow[1].transform.localScale = new Vector3(0.13f, 1f, 0.6f);
-		((UnityEngine.Object)ObjHorseShadow[1]).name = "HorseShadow1";
+		ObjHorseShadow[1].name = "HorseShadow1";
 		gRunJockey[1] = GameObject.Find("Ridder_Model_LowPoly");
 		gRunJockey[1].transform.position = new Vector3(0f, 0f, -30f);
 		gRunJockey[1].transform.rotation = Quaternion.identity;
-		float num2 = gRunJockey[1].transform.eulerAngles.y + 90f;
 		Vector3 eulerAngles2 = gRunJockey[1].transform.eulerAngles;
-		eulerAngles2.y = num2;
+		eulerAngles2.y += 90f;
 		gRunJockey[1].transform.eulerAngles = eulerAngles2;
-		((UnityEngine.Object)gRunJockey[1]).name = "Ridder_Model1";
+		gRunJockey[1].name = "Ridder_Model1";
 		a = 2;
 		// Slot 1 always holds the scene's own horse, shadow and jockey. Only runners 2 to
 		// gNoofRacingHorse are clones, so with one runner or fewer this loop does nothing. All
@@ -40,25 +37,23 @@ public partial class MainF : MonoBehaviour
 		{
 			// This clones the already renamed "Horse_Model1". The clone's name is reset below so
 			// each runner has a distinct name.
-			gRunHorse[a] = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)gRunHorse[1], gRunHorse[1].transform.position, Quaternion.identity);
+			gRunHorse[a] = (GameObject)UnityEngine.Object.Instantiate(gRunHorse[1], gRunHorse[1].transform.position, Quaternion.identity);
 			gRunHorse[a].transform.position = new Vector3(0f, 0f, -30f);
 			gRunHorse[a].transform.rotation = Quaternion.identity;
-			float num3 = gRunHorse[a].transform.eulerAngles.y + 90f;
 			Vector3 eulerAngles3 = gRunHorse[a].transform.eulerAngles;
-			eulerAngles3.y = num3;
+			eulerAngles3.y += 90f;
 			gRunHorse[a].transform.eulerAngles = eulerAngles3;
-			((UnityEngine.Object)gRunHorse[a]).name = RuntimeServices.op_Addition("Horse_Model", a.ToString());
-			ObjHorseShadow[a] = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)ObjHorseShadow[1], ObjHorseShadow[1].transform.position, Quaternion.identity);
-			((UnityEngine.Object)ObjHorseShadow[a]).name = RuntimeServices.op_Addition("HorseShadow", a.ToString());
+			gRunHorse[a].name = "Horse_Model" + a.ToString();
+			ObjHorseShadow[a] = (GameObject)UnityEngine.Object.Instantiate(ObjHorseShadow[1], ObjHorseShadow[1].transform.position, Quaternion.identity);
+			ObjHorseShadow[a].name = "HorseShadow" + a.ToString();
 			ObjHorseShadow[a].transform.localScale = new Vector3(0.13f, 1f, 0.6f);
 			ObjHorseShadow[a].GetComponent<Renderer>().sharedMaterials = ObjHorseShadow[1].GetComponent<Renderer>().materials;
-			gRunJockey[a] = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)gRunJockey[1], gRunJockey[1].transform.position, Quaternion.identity);
+			gRunJockey[a] = (GameObject)UnityEngine.Object.Instantiate(gRunJockey[1], gRunJockey[1].transform.position, Quaternion.identity);
 			gRunJockey[a].transform.position = new Vector3(0f, 0f, -30f);
-			float num4 = gRunJockey[a].transform.eulerAngles.y + 90f;
 			Vector3 eulerAngles4 = gRunJockey[a].transform.eulerAngles;
-			eulerAngles4.y = num4;
+			eulerAngles4.y += 90f;
 			gRunJockey[a].transform.eulerAngles = eulerAngles4;
-			((UnityEngine.Object)gRunJockey[a]).name = RuntimeServices.op_Addition("Ridder_Model", a.ToString());
+			gRunJockey[a].name = "Ridder_Model" + a.ToString();
 			a++;
 		}
 		RunV.gRunHorseAction[1] = "HRRunSp01";
@@ -126,7 +121,7 @@ public partial class MainF : MonoBehaviour
 			// the rename, the next pass would find the same object again. Which clone's child is
 			// found first is up to GameObject.Find.
 			gRunHorseRenderer[a] = GameObject.Find("Horse");
-			((UnityEngine.Object)gRunHorseRenderer[a]).name = RuntimeServices.op_Addition("Horse", a.ToString());
+			gRunHorseRenderer[a].name = "Horse" + a.ToString();
 			gRunHorseRenderer[a].GetComponent<Renderer>().materials[0].shader = Shader.Find("Unlit/Texture");
 			gRunHorseRenderer[a].GetComponent<Renderer>().materials[1].shader = Shader.Find("Unlit/Transparent");
 			Prepare_HorseTexture(a);
@@ -137,11 +132,11 @@ public partial class MainF : MonoBehaviour
 				// separate.
 				gRunHorseRenderer[a].GetComponent<Renderer>().sharedMaterials = gRunHorseRenderer[1].GetComponent<Renderer>().materials;
 			}
-			gRunHorseRenderer[a].GetComponent<Renderer>().material.mainTexture = (Texture)TexHorse[a];
-			gRunHorseRenderer[a].GetComponent<Renderer>().materials[1].SetTexture("_MainTex", (Texture)TexHorseHair[a]);
+			gRunHorseRenderer[a].GetComponent<Renderer>().material.mainTexture = TexHorse[a];
+			gRunHorseRenderer[a].GetComponent<Renderer>().materials[1].SetTexture("_MainTex", TexHorseHair[a]);
 			// Every shadow uses the same texture. It is reloaded on every call to
 			// Prepare_HorseTexture.
-			ObjHorseShadow[a].GetComponent<Renderer>().material.mainTexture = (Texture)TexHorse_Shadow;
+			ObjHorseShadow[a].GetComponent<Renderer>().material.mainTexture = TexHorse_Shadow;
 			a++;
 		}
 		lTexShirtBG = new Texture2D(128, 128, TextureFormat.RGBA32, false);
@@ -166,14 +161,14 @@ public partial class MainF : MonoBehaviour
 			// This uses the same find-then-rename pattern as the horse loop, so each pass picks up
 			// a different "Ridder_LowPoly".
 			gRunJockeyRenderer[a] = GameObject.Find("Ridder_LowPoly");
-			((UnityEngine.Object)gRunJockeyRenderer[a]).name = RuntimeServices.op_Addition("Ridder", a.ToString());
+			gRunJockeyRenderer[a].name = "Ridder" + a.ToString();
 			gRunJockeyRenderer[a].GetComponent<Renderer>().material.shader = Shader.Find("Unlit/Texture");
 			Prepare_JockeyTexture(a);
 			if (a != 1)
 			{
 				gRunJockeyRenderer[a].GetComponent<Renderer>().sharedMaterial = gRunJockeyRenderer[1].GetComponent<Renderer>().material;
 			}
-			gRunJockeyRenderer[a].GetComponent<Renderer>().material.mainTexture = (Texture)TexJockey[a];
+			gRunJockeyRenderer[a].GetComponent<Renderer>().material.mainTexture = TexJockey[a];
 			a++;
 		}
 	}
@@ -185,7 +180,7 @@ public partial class MainF : MonoBehaviour
 			// The style number is zero-padded to two digits. For example, 7 gives "007",
 			// Right(...,2) gives "07", and the result is "Horse007". Likewise 12 gives "Horse012".
 			// Values outside 1 to 13 fall back to "Horse001".
-			lHorseBody = (Texture2D)Resources.Load(RuntimeServices.op_Addition("Horse0", PubF.Right(RuntimeServices.op_Addition("00", RunV.gRacHORHR[lHorseNo].ToString()), 2)));
+			lHorseBody = (Texture2D)Resources.Load("Horse0" + PubF.Right("00" + RunV.gRacHORHR[lHorseNo].ToString(), 2));
 		}
 		else
 		{
@@ -193,9 +188,9 @@ public partial class MainF : MonoBehaviour
 		}
 		// This picks one of nine overlays at random. Int(Rnd*9)+1 gives 1 to 9, which pads to
 		// "Object_001" through "Object_009".
-		lHorseObj = (Texture2D)Resources.Load(RuntimeServices.op_Addition("Object_0", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)(PubF.Int((object)(PubF.Rnd() * 9)) + 1))), 2)));
+		lHorseObj = (Texture2D)Resources.Load("Object_0" + PubF.Right("0" + PubF.CStr(PubF.Int((object)(PubF.Rnd() * 9)) + 1), 2));
 		lHorseCloth = (Texture2D)Resources.Load("Cloth_02");
-		lHorseClothNo = (Texture2D)Resources.Load(RuntimeServices.op_Addition("Cloth_No", lHorseNo.ToString()));
+		lHorseClothNo = (Texture2D)Resources.Load("Cloth_No" + lHorseNo.ToString());
 		TexHorse[lHorseNo] = PubF.CopyTex(TexHorse[lHorseNo], lHorseBody);
 		// The cloth and its number are drawn at y = half the body height. The random overlay is
 		// drawn at the origin.
@@ -205,7 +200,7 @@ public partial class MainF : MonoBehaviour
 		// Hair styles outside 1 to 6 fall back to "HorseHair1".
 		if (RunV.gRacHORHair[lHorseNo] >= 1 && RunV.gRacHORHair[lHorseNo] <= 6)
 		{
-			TexHorseHair[lHorseNo] = (Texture2D)Resources.Load(RuntimeServices.op_Addition("HorseHair", RunV.gRacHORHair[lHorseNo].ToString()));
+			TexHorseHair[lHorseNo] = (Texture2D)Resources.Load("HorseHair" + RunV.gRacHORHair[lHorseNo].ToString());
 		}
 		else
 		{
@@ -216,7 +211,7 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void Prepare_JockeyTexture(int lHorseNo)
 	{
-		Texture2D texture2D = null;
+		Texture2D lLayerTex = null;
 		// The scratch textures are shared by every runner. Each one is reloaded from its base
 		// image here, so the previous runner's silks do not carry over.
 		PubF.CopyTex(lTexShirtBG, (Texture2D)Resources.Load("Rd_Layer0"));
@@ -225,49 +220,49 @@ public partial class MainF : MonoBehaviour
 		// Style layers are optional. When "CapN-1" or "CapN-2" does not exist, Resources.Load
 		// returns null and that layer is skipped. Each layer present is tinted with its own colour
 		// before it goes over the base.
-		texture2D = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cap", RunV.gRacUserCapStyle[lHorseNo].ToString()), "-1"));
-		if (texture2D != null)
+		lLayerTex = (Texture2D)Resources.Load("Cap" + RunV.gRacUserCapStyle[lHorseNo].ToString() + "-1");
+		if (lLayerTex != null)
 		{
-			PubF.CopyTex(lTexTempCap, texture2D);
+			PubF.CopyTex(lTexTempCap, lLayerTex);
 			lTexTempCap = PubF.TexAddcolor(lTexTempCap, ComHorseF.getJockeyColor(RunV.gRacUserCapColour1[lHorseNo]));
 			PubF.CombineTex(lTexCap0, lTexTempCap, 0, 0);
 		}
-		texture2D = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cap", RunV.gRacUserCapStyle[lHorseNo].ToString()), "-2"));
-		if (texture2D != null)
+		lLayerTex = (Texture2D)Resources.Load("Cap" + RunV.gRacUserCapStyle[lHorseNo].ToString() + "-2");
+		if (lLayerTex != null)
 		{
-			PubF.CopyTex(lTexTempCap, texture2D);
+			PubF.CopyTex(lTexTempCap, lLayerTex);
 			lTexTempCap = PubF.TexAddcolor(lTexTempCap, ComHorseF.getJockeyColor(RunV.gRacUserCapColour2[lHorseNo]));
 			PubF.CombineTex(lTexCap0, lTexTempCap, 0, 0);
 		}
 		PubF.CopyTex(lTexBody0, (Texture2D)Resources.Load("Body0"));
 		lTexBody0 = PubF.TexAddcolor(lTexBody0, ComHorseF.getJockeyColor(RunV.gRacUserBodyColour0[lHorseNo]));
-		texture2D = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Body", RunV.gRacUserBodyStyle[lHorseNo].ToString()), "-1"));
-		if (texture2D != null)
+		lLayerTex = (Texture2D)Resources.Load("Body" + RunV.gRacUserBodyStyle[lHorseNo].ToString() + "-1");
+		if (lLayerTex != null)
 		{
-			PubF.CopyTex(lTexTempBody, texture2D);
+			PubF.CopyTex(lTexTempBody, lLayerTex);
 			lTexTempBody = PubF.TexAddcolor(lTexTempBody, ComHorseF.getJockeyColor(RunV.gRacUserBodyColour1[lHorseNo]));
 			PubF.CombineTex(lTexBody0, lTexTempBody, 0, 0);
 		}
-		texture2D = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Body", RunV.gRacUserBodyStyle[lHorseNo].ToString()), "-2"));
-		if (texture2D != null)
+		lLayerTex = (Texture2D)Resources.Load("Body" + RunV.gRacUserBodyStyle[lHorseNo].ToString() + "-2");
+		if (lLayerTex != null)
 		{
-			PubF.CopyTex(lTexTempBody, texture2D);
+			PubF.CopyTex(lTexTempBody, lLayerTex);
 			lTexTempBody = PubF.TexAddcolor(lTexTempBody, ComHorseF.getJockeyColor(RunV.gRacUserBodyColour2[lHorseNo]));
 			PubF.CombineTex(lTexBody0, lTexTempBody, 0, 0);
 		}
 		PubF.CopyTex(lTexSleeve0, (Texture2D)Resources.Load("Sleeve0"));
 		lTexSleeve0 = PubF.TexAddcolor(lTexSleeve0, ComHorseF.getJockeyColor(RunV.gRacUserSleeveColour0[lHorseNo]));
-		texture2D = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Sleeve", RunV.gRacUserSleeveStyle[lHorseNo].ToString()), "-1"));
-		if (texture2D != null)
+		lLayerTex = (Texture2D)Resources.Load("Sleeve" + RunV.gRacUserSleeveStyle[lHorseNo].ToString() + "-1");
+		if (lLayerTex != null)
 		{
-			PubF.CopyTex(lTexTempSleeve, texture2D);
+			PubF.CopyTex(lTexTempSleeve, lLayerTex);
 			lTexTempSleeve = PubF.TexAddcolor(lTexTempSleeve, ComHorseF.getJockeyColor(RunV.gRacUserSleeveColour1[lHorseNo]));
 			PubF.CombineTex(lTexSleeve0, lTexTempSleeve, 0, 0);
 		}
-		texture2D = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Sleeve", RunV.gRacUserSleeveStyle[lHorseNo].ToString()), "-2"));
-		if (texture2D != null)
+		lLayerTex = (Texture2D)Resources.Load("Sleeve" + RunV.gRacUserSleeveStyle[lHorseNo].ToString() + "-2");
+		if (lLayerTex != null)
 		{
-			PubF.CopyTex(lTexTempSleeve, texture2D);
+			PubF.CopyTex(lTexTempSleeve, lLayerTex);
 			lTexTempSleeve = PubF.TexAddcolor(lTexTempSleeve, ComHorseF.getJockeyColor(RunV.gRacUserSleeveColour2[lHorseNo]));
 			PubF.CombineTex(lTexSleeve0, lTexTempSleeve, 0, 0);
 		}
@@ -283,83 +278,83 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void Prepare_BlackBoard()
 	{
-		GameObject gameObject = null;
+		GameObject lObj = null;
 		if (PubF.gDisplayLevel == 0)
 		{
 			// At display level 0 all the billboards are removed instead of sharing a material.
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard600"));
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard800"));
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1000"));
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1200"));
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1600"));
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1800"));
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1801"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard600"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard800"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1000"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1200"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1600"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1800"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard1801"));
 		}
 		else
 		{
-			gameObject = GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard600");
-			((UnityEngine.Object)gameObject).name = "BackBoard600_Source";
+			lObj = GameObject.Find("PlayGround_HK_SaiTin_Building/BackBoard600");
+			lObj.name = "BackBoard600_Source";
 			if (PubF.gDisplayLevel == 0)
 			{
-				gameObject.GetComponent<Renderer>().material.shader = Shader.Find("Unlit/Texture");
+				lObj.GetComponent<Renderer>().material.shader = Shader.Find("Unlit/Texture");
 			}
-			SharedMaterialSameName(gameObject, "BackBoard800", null);
-			SharedMaterialSameName(gameObject, "BackBoard1000", null);
-			SharedMaterialSameName(gameObject, "BackBoard1200", null);
-			SharedMaterialSameName(gameObject, "BackBoard1600", null);
-			SharedMaterialSameName(gameObject, "BackBoard1800", null);
-			SharedMaterialSameName(gameObject, "BackBoard1801", null);
+			SharedMaterialSameName(lObj, "BackBoard800", null);
+			SharedMaterialSameName(lObj, "BackBoard1000", null);
+			SharedMaterialSameName(lObj, "BackBoard1200", null);
+			SharedMaterialSameName(lObj, "BackBoard1600", null);
+			SharedMaterialSameName(lObj, "BackBoard1800", null);
+			SharedMaterialSameName(lObj, "BackBoard1801", null);
 		}
-		gameObject = null;
+		lObj = null;
 	}
 
 	public virtual void Prepare_Tree()
 	{
-		GameObject gameObject = null;
+		GameObject lObj = null;
 		if (PubF.gDisplayLevel == 0)
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("PlayGround_HK_SaiTin_Tree"));
+			UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Tree"));
 			// Destroy takes effect at the end of the frame. Returning here keeps the code below
 			// from working on the tree group while it is being removed.
 			return;
 		}
-		gameObject = GameObject.Find("PlayGround_HK_SaiTin_Tree/BillboardTreeA01");
-		((UnityEngine.Object)gameObject).name = "BillboardTreeA01_Source";
+		lObj = GameObject.Find("PlayGround_HK_SaiTin_Tree/BillboardTreeA01");
+		lObj.name = "BillboardTreeA01_Source";
 		if (PubF.gDisplayLevel == 0)
 		{
-			gameObject.GetComponent<Renderer>().material.shader = Shader.Find("Unlit/Transparent");
+			lObj.GetComponent<Renderer>().material.shader = Shader.Find("Unlit/Transparent");
 		}
-		int num2 = default(int);
-		for (num2 = 2; num2 <= 39; num2++)
+		int i;
+		for (i = 2; i <= 39; i++)
 		{
 			// The index is padded to two digits. For example, 5 gives "05", which makes
 			// "BillboardTreeA05". Group A starts at 2 because A01 is the source.
-			SharedMaterialSameName(gameObject, RuntimeServices.op_Addition("BillboardTreeA", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)num2)), 2)), null);
+			SharedMaterialSameName(lObj, "BillboardTreeA" + PubF.Right("0" + PubF.CStr(i), 2), null);
 		}
-		for (num2 = 1; num2 <= 35; num2++)
+		for (i = 1; i <= 35; i++)
 		{
-			SharedMaterialSameName(gameObject, RuntimeServices.op_Addition("BillboardTreeB", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)num2)), 2)), null);
+			SharedMaterialSameName(lObj, "BillboardTreeB" + PubF.Right("0" + PubF.CStr(i), 2), null);
 		}
-		for (num2 = 1; num2 <= 27; num2++)
+		for (i = 1; i <= 27; i++)
 		{
-			SharedMaterialSameName(gameObject, RuntimeServices.op_Addition("BillboardTreeC", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)num2)), 2)), null);
+			SharedMaterialSameName(lObj, "BillboardTreeC" + PubF.Right("0" + PubF.CStr(i), 2), null);
 		}
-		for (num2 = 1; num2 <= 34; num2++)
+		for (i = 1; i <= 34; i++)
 		{
-			SharedMaterialSameName(gameObject, RuntimeServices.op_Addition("BillboardTreeD", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)num2)), 2)), null);
+			SharedMaterialSameName(lObj, "BillboardTreeD" + PubF.Right("0" + PubF.CStr(i), 2), null);
 		}
-		for (num2 = 1; num2 <= 30; num2++)
+		for (i = 1; i <= 30; i++)
 		{
-			SharedMaterialSameName(gameObject, RuntimeServices.op_Addition("BillboardTreeE", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)num2)), 2)), null);
+			SharedMaterialSameName(lObj, "BillboardTreeE" + PubF.Right("0" + PubF.CStr(i), 2), null);
 		}
-		for (num2 = 1; num2 <= 24; num2++)
+		for (i = 1; i <= 24; i++)
 		{
-			SharedMaterialSameName(gameObject, RuntimeServices.op_Addition("BillboardTreeF", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)num2)), 2)), null);
+			SharedMaterialSameName(lObj, "BillboardTreeF" + PubF.Right("0" + PubF.CStr(i), 2), null);
 		}
-		for (num2 = 1; num2 <= 37; num2++)
+		for (i = 1; i <= 37; i++)
 		{
-			SharedMaterialSameName(gameObject, RuntimeServices.op_Addition("BillboardTreeG", PubF.Right(RuntimeServices.op_Addition("0", PubF.CStr((object)num2)), 2)), null);
+			SharedMaterialSameName(lObj, "BillboardTreeG" + PubF.Right("0" + PubF.CStr(i), 2), null);
 		}
-		gameObject = null;
+		lObj = null;
 	}
 }

@@ -967,7 +967,7 @@ public partial class MainF : MonoBehaviour {
 			RunF.gRacHORFoot[i] = (int)PubF.Val(lArr[48]);
 			
 			if (RunF.gRacHorseType[i] == 1 && (int)PubF.Val(lArr[14]) == 0) RunF.gRacJockeyName[i] = RunF.gRacUserName[i];
-			else RunF.gRacJockeyName[i] = System.Convert.ToString(ComHorseF.getJockeyValue((int)PubF.Val(lArr[14]), PubF.gJockeyArrID));
+			else RunF.gRacJockeyName[i] = ComHorseF.getJockeyValue((int)PubF.Val(lArr[14]), PubF.gJockeyArrID);
 			
 			if (i == RunV.gRacUserControlHorse && RunV.gRacComputerControl[i] == false) RunV.gRacControlView = true;
 		};
@@ -1109,8 +1109,8 @@ public partial class MainF : MonoBehaviour {
 		if (RunV.gRacMode != 1 || RunV.gRacControlView == false) return;
 		
 		if (RunV.gRacStatus == 6){
-			PubF.DrawSimpleTexture(TexGO_ReadyStartBG, (int)(lGateControlLeft), (int)(lGateControlTop));
-			PubF.DrawSimpleTexture(TexGO_Perfect, 456, (int)(lGateControlTop + 8));
+			PubF.DrawSimpleTexture(TexGO_ReadyStartBG, lGateControlLeft, lGateControlTop);
+			PubF.DrawSimpleTexture(TexGO_Perfect, 456, lGateControlTop + 8);
 			if (lGateDelateOK == false){
 				lGateMovePosX += lGateMoveInterval * RunV.gTimeElapsed;
 				if (lGateMovePosX >= 648){
@@ -1121,7 +1121,7 @@ public partial class MainF : MonoBehaviour {
 					lGateMoveInterval = Math.Abs(lGateMoveInterval);
 				};
 			};
-			PubF.DrawSimpleTexture(TexGO_TragetLine_Light[(int)(Math.Abs(lGateMovePosX) / 20) % 5], (int)(lGateMovePosX - 8), (int)(lGateControlTop + 4));
+			PubF.DrawSimpleTexture(TexGO_TragetLine_Light[(int)(Math.Abs(lGateMovePosX) / 20) % 5], (int)(lGateMovePosX - 8), lGateControlTop + 4);
 			PubF.DrawSimpleTexture(TexGO_btn_stop, (int)(ButGateControl.x), (int)(ButGateControl.y));
 			PubF.DrawSimpleTexture(TexGO_btn_Stopword, (int)(ButGateControl.x + 34), (int)(ButGateControl.y + 74));
 			
@@ -1141,10 +1141,10 @@ public partial class MainF : MonoBehaviour {
 			lGateResultInterval = 1500;
 		};
 		if (lGateResultInterval > 0){
-			if (lGateResultPer >= 1) PubF.DrawSimpleTexture(TexGO_TragetHit_Perfect, 380, (int)(lGateControlTop - 90));
-			else if (lGateResultPer >= 0.8f) PubF.DrawSimpleTexture(TexGO_TragetHit_Great, 380, (int)(lGateControlTop - 90));
-			else if (lGateResultPer >= 0.5f) PubF.DrawSimpleTexture(TexGO_TragetHit_Good, 380, (int)(lGateControlTop - 90));
-			else PubF.DrawSimpleTexture(TexGO_TragetHit_Bad, 380, (int)(lGateControlTop - 90));
+			if (lGateResultPer >= 1) PubF.DrawSimpleTexture(TexGO_TragetHit_Perfect, 380, lGateControlTop - 90);
+			else if (lGateResultPer >= 0.8f) PubF.DrawSimpleTexture(TexGO_TragetHit_Great, 380, lGateControlTop - 90);
+			else if (lGateResultPer >= 0.5f) PubF.DrawSimpleTexture(TexGO_TragetHit_Good, 380, lGateControlTop - 90);
+			else PubF.DrawSimpleTexture(TexGO_TragetHit_Bad, 380, lGateControlTop - 90);
 			lGateResultInterval -= RunV.gTimeElapsed;
 		};
 	}
@@ -1198,10 +1198,10 @@ public partial class MainF : MonoBehaviour {
 		if (RunV.gRacStatus < 8) return;
 		for (k=1;k<=RunV.gNoofRacingHorse;k++){
 			lHor = RunV.gRacRunSortHor[k];
-			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRB_Me, (int)(208 + (k - 1) * 68), 586);
-			else if (RunF.gRacHorseType[lHor] == 0) PubF.DrawSimpleTexture(TexRB_CPU, (int)(208 + (k - 1) * 68), 586);
-			else PubF.DrawSimpleTexture(TexRB_Other, (int)(208 + (k - 1) * 68), 586);
-			PubF.DrawSimpleTexture(TexRB_no[lHor], (int)(218 + (k - 1) * 68), 592);
+			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRB_Me, 208 + (k - 1) * 68, 586);
+			else if (RunF.gRacHorseType[lHor] == 0) PubF.DrawSimpleTexture(TexRB_CPU, 208 + (k - 1) * 68, 586);
+			else PubF.DrawSimpleTexture(TexRB_Other, 208 + (k - 1) * 68, 586);
+			PubF.DrawSimpleTexture(TexRB_no[lHor], 218 + (k - 1) * 68, 592);
 		};
 	}
 	
@@ -1360,7 +1360,7 @@ public partial class MainF : MonoBehaviour {
 		string lName;
 		
 		PubF.DrawSimpleTexture(TexRS_result_bg1, 0, 0);
-		PubF.DrawText(System.Convert.ToString(ComHorseF.getRaceListValue(RunV.gRacNo, PubF.gRaceListArrID)) + "  " + PubF.CStr(RunV.gRacDistance) + TxtF.TXT_Meter, 20, 20, 780, 40, TxtF.gFont_18_18, Color.white, PubF.gDefaultColor, 3);
+		PubF.DrawText(ComHorseF.getRaceListValue(RunV.gRacNo, PubF.gRaceListArrID) + "  " + PubF.CStr(RunV.gRacDistance) + TxtF.TXT_Meter, 20, 20, 780, 40, TxtF.gFont_18_18, Color.white, PubF.gDefaultColor, 3);
 		
 		PubF.DrawText(TxtF.TXT_Rank, 30, 110, 60, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
 		PubF.DrawText(TxtF.TXT_No, 90, 110, 60, 30, TxtF.gFont_11_11, Color.yellow, PubF.gDefaultColor, 3);
@@ -1375,8 +1375,8 @@ public partial class MainF : MonoBehaviour {
 		for (k=1;k<=RunV.gNoofRacingHorse;k++){
 			lHor = RunV.gRacRunResult[k];
 			lTop = 146 + (k - 1) * 52;
-			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRS_result_bar_red, 20, (int)(lTop));
-			else PubF.DrawSimpleTexture(TexRS_result_bar, 20, (int)(lTop));
+			if (lHor == RunV.gRacUserControlHorse) PubF.DrawSimpleTexture(TexRS_result_bar_red, 20, lTop);
+			else PubF.DrawSimpleTexture(TexRS_result_bar, 20, lTop);
 			if (lDisplayJockey == true) lName = RunF.gRacJockeyName[lHor];
 			else if (lHor == RunV.gRacUserControlHorse) lName = HorseInfoF.gHORName[HorseInfoF.gCurHORNo];
 			else lName = RunF.gRacHORName[lHor];
@@ -1384,7 +1384,7 @@ public partial class MainF : MonoBehaviour {
 			PubF.DrawText(PubF.CStr(lHor), 90, lTop + 8, 60, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
 			PubF.DrawText(lName, 150, lTop + 8, 220, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
 			PubF.DrawText(RunF.DispRacTime(RunV.gRacRunTime[lHor], 1), 370, lTop + 8, 120, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
-			if (k > 1) PubF.DrawText(getWinDistanceText((float)RunV.gRacRunWinDistance[RunV.gRacRunResult[k - 1]]), 490, lTop + 8, 120, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
+			if (k > 1) PubF.DrawText(getWinDistanceText(RunV.gRacRunWinDistance[RunV.gRacRunResult[k - 1]]), 490, lTop + 8, 120, 36, TxtF.gFont_14_14, Color.white, PubF.gDefaultColor, 3);
 		};
 		
 		PubF.DrawSimpleTexture(TexRS_result_bg2, 630, 100);
@@ -1410,8 +1410,8 @@ public partial class MainF : MonoBehaviour {
 			int lFlag = lHorseChange[k] - '0';
 			if (lFlag <= 0) continue;
 			PubF.DrawText(lLabel[k], 650, lTop, 200, 30, TxtF.gFont_11_11, Color.white, PubF.gDefaultColor, 3);
-			if (lFlag == 1) PubF.DrawSimpleTexture(TexTR_arrow_up, 850, (int)(lTop - 3));
-			else PubF.DrawSimpleTexture(TexTR_arrow_down, 850, (int)(lTop - 3));
+			if (lFlag == 1) PubF.DrawSimpleTexture(TexTR_arrow_up, 850, lTop - 3);
+			else PubF.DrawSimpleTexture(TexTR_arrow_down, 850, lTop - 3);
 			lTop += 32;
 		};
 	}
