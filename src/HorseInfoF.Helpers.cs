@@ -43,7 +43,6 @@ public partial class HorseInfoF : MonoBehaviour
 	{
 		int i=0;
 		bool lFound=false;
-		lFound=false;
 		for (i=1; i<gEventActualStartDate.Length; i++)
 		{
 			if (gEventStartDate[i]!="" && gEventEvent[i]==lEvent)
@@ -224,7 +223,6 @@ public partial class HorseInfoF : MonoBehaviour
 	{
 		int lEvent=0, i=0;
 		int lChampEvent=0;
-		lChampEvent=0;
 		for (i=1; i<gEventStartDate.Length; i++)
 		{
 			if (gEventStartDate[i]!="" && gEventEndDate[i]!="")
@@ -238,7 +236,7 @@ public partial class HorseInfoF : MonoBehaviour
 						{
 							if (gHORGrade[lHORID]==5)
 							{
-								if (PubF.Val((string)ComHorseF.getHorseValue(gHORID[lHORID], 0))==5)
+								if (PubF.Val(ComHorseF.getHorseValue(gHORID[lHORID], 0))==5)
                                 {
                                     lChampEvent=9;
                                     break;
@@ -281,7 +279,7 @@ public partial class HorseInfoF : MonoBehaviour
 						{
 							if (gHORGrade[lHORID]==4)
 							{
-								if (PubF.Val((string)ComHorseF.getHorseValue(gHORID[lHORID], 0))==4)
+								if (PubF.Val(ComHorseF.getHorseValue(gHORID[lHORID], 0))==4)
 								{
 									lChampEvent=14;
 									break;

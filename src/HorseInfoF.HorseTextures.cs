@@ -5,7 +5,6 @@ public partial class HorseInfoF : MonoBehaviour
 	public virtual void Prepare_StableHorse()
 	{
 		int li;
-		li=0;
 		// Horse02 and Cylinder01 are found before they are hidden, because GameObject.Find does
 		// not return inactive objects.
 		lStable = GameObject.Find("StableHorseBody");
@@ -114,24 +113,21 @@ public partial class HorseInfoF : MonoBehaviour
 		lRunHorse[0]=GameObject.Find("Horse_Model");
 		lRunHorse[0].transform.position=new Vector3(0,0,-30);
 		lRunHorse[0].transform.rotation=Quaternion.identity;
-		float lValue=lRunHorse[0].transform.eulerAngles.y+90;
 		Vector3 lVector=lRunHorse[0].transform.eulerAngles;
-		lVector.y=lValue;
+		lVector.y+=90;
 		lRunHorse[0].transform.eulerAngles =lVector;
 		lRunHorse[0].name="Horse_Model0";
 		lRunShadow[0] = GameObject.Find("HorseShadow");
 		lRunShadow[0].transform.localScale=new Vector3(0.13f, 1, 0.6f);
 		lRunShadow[0].name="HorseShadow0";
-		float lValue1=lRunShadow[0].transform.eulerAngles.y + 90;
 		Vector3 lVector1=lRunShadow[0].transform.eulerAngles;
-		lVector1.y=lValue1;
+		lVector1.y+=90;
 		lRunShadow[0].transform.eulerAngles =lVector1;
 		lRunJockey[0]=GameObject.Find("Ridder_Model_LowPoly");
 		lRunJockey[0].transform.position=new Vector3(0,0,-30);
 		lRunJockey[0].transform.rotation=Quaternion.identity;
-		float lValue2=lRunJockey[0].transform.eulerAngles.y+90;
 		Vector3 lVector2=lRunJockey[0].transform.eulerAngles;
-		lVector2.y=lValue2;
+		lVector2.y+=90;
 		lRunJockey[0].transform.eulerAngles =lVector2;
 		lRunJockey[0].name="Ridder_Model0";
 
@@ -142,24 +138,21 @@ public partial class HorseInfoF : MonoBehaviour
 			lRunHorse[li]= Instantiate(lRunHorse[0], lRunHorse[0].transform.position, Quaternion.identity) as GameObject;
 			lRunHorse[li].transform.position=new Vector3(0,0,-30);
 			lRunHorse[li].transform.rotation=Quaternion.identity;
-			float lValue3=lRunHorse[li].transform.eulerAngles.y+90;
 			Vector3 lVector3=lRunHorse[li].transform.eulerAngles;
-			lVector3.y=lValue3;
+			lVector3.y+=90;
 			lRunHorse[li].transform.eulerAngles =lVector3;
 			lRunHorse[li].name="Horse_Model"+li;
 			lRunShadow[li]= Instantiate(lRunShadow[0], lRunShadow[0].transform.position, Quaternion.identity) as GameObject;
 			lRunShadow[li].name="HorseShadow"+li;
 			lRunShadow[li].transform.localScale=new Vector3(0.13f, 1, 0.6f);
 			lRunShadow[li].GetComponent<Renderer>().sharedMaterials=lRunShadow[1].GetComponent<Renderer>().materials;
-			float lValue4=lRunShadow[li].transform.eulerAngles.y+90;
 			Vector3 lVector4=lRunShadow[li].transform.eulerAngles;
-			lVector4.y=lValue4;
+			lVector4.y+=90;
 			lRunShadow[li].transform.eulerAngles =lVector4;
 			lRunJockey[li]= Instantiate(lRunJockey[0], lRunJockey[0].transform.position, Quaternion.identity) as GameObject;
 			lRunJockey[li].transform.position=new Vector3(0,0,-30);
-			float lValue5=lRunJockey[li].transform.eulerAngles.y+90;
 			Vector3 lVector5=lRunJockey[li].transform.eulerAngles;
-			lVector5.y=lValue5;
+			lVector5.y+=90;
 			lRunJockey[li].transform.eulerAngles =lVector5;
 			lRunJockey[li].name="Ridder_Model"+li;
 		}
@@ -195,7 +188,7 @@ public partial class HorseInfoF : MonoBehaviour
 			if(li!=0)		lRunJockeyRenderer1[li].GetComponent<Renderer>().sharedMaterial=lRunHorseRenderer[0].GetComponent<Renderer>().material;
 			lRunJockeyRenderer1[li].GetComponent<Renderer>().material.mainTexture = Textrainer;
 		}
-		float lValue6=0;
+		float lAnimSpeed=0;
 		for(li=0;li<lRunHorse.Length;li++)
 		{
 			lRunHorse[li].GetComponent<Animation>()[lRunHorseAction[8]].wrapMode =WrapMode.Once;
@@ -204,9 +197,9 @@ public partial class HorseInfoF : MonoBehaviour
 			// with its horse.
 			lRunHorse[li].GetComponent<Animation>().CrossFade(lRunHorseAction[8],0.02f);
 			lRunJockey[li].GetComponent<Animation>().CrossFade(lRunJockeyAction[8],0.02f);
-			lValue6=1.1f+PubF.Int(PubF.Rnd()*5)/100;
-			lRunHorse[li].GetComponent<Animation>()[lRunHorseAction[8]].speed=lValue6;
-			lRunJockey[li].GetComponent<Animation>()[lRunJockeyAction[8]].speed=lValue6;
+			lAnimSpeed=1.1f+PubF.Int(PubF.Rnd()*5)/100;
+			lRunHorse[li].GetComponent<Animation>()[lRunHorseAction[8]].speed=lAnimSpeed;
+			lRunJockey[li].GetComponent<Animation>()[lRunJockeyAction[8]].speed=lAnimSpeed;
 			// SyncLayer keeps the clips on layer 0 aligned after the speed change.
 			lRunHorse[li].GetComponent<Animation>().SyncLayer(0);
 			lRunJockey[li].GetComponent<Animation>().SyncLayer(0);
@@ -225,11 +218,9 @@ public partial class HorseInfoF : MonoBehaviour
 	
 	public virtual void Prepare_UserShirtTexture()
 	{
-		bool lb;
-		lb=true;
 		// The shirt is rebuilt only when requested, and the flag is cleared so it is built once
 		// per request.
-		if(gUserPrepareShirt==lb)
+		if(gUserPrepareShirt)
 		{
 			Prepare_JockeyTexture (0,gUserCapStyle,gUserCapColour0,gUserCapColour1,gUserCapColour2,gUserBodyStyle,gUserBodyColour0,gUserBodyColour1,gUserBodyColour2,gUserSleeveStyle,gUserSleeveColour0,gUserSleeveColour1,gUserSleeveColour2);
 			lRunJockeyRenderer1[0].GetComponent<Renderer>().material.mainTexture=TexJockey[0];
@@ -239,7 +230,6 @@ public partial class HorseInfoF : MonoBehaviour
 	
 	public virtual void Prepare_HorseTexture(int lNo, int lHR, int lHair)
 	{
-		int li=0;
 		// A zero or out-of-range body index falls back to the slot number, so lNo itself must be a
 		// valid index into TexHorseBody.
 		if(lHR <=0 || lHR >= TexHorseBody.Length ) lHR=lNo;
@@ -260,7 +250,6 @@ public partial class HorseInfoF : MonoBehaviour
 	
 	public virtual void Prepare_JockeyTexture(int lNo, int lCapStyle, int lCapColour0,int lCapColour1,int lCapColour2, int lBodyStyle, int lBodyColour0,int lBodyColour1,int lBodyColour2, int lSleeveStyle,int lSleeveColour0,int lSleeveColour1,int lSleeveColour2)
 	{
-		string tStr=string.Empty;
 		PubF.CopyTex(TexShirtBG,  (Texture2D) Resources.Load( "Rd_Layer0"));
 		PubF.CopyTex(TexCap0,  (Texture2D) Resources.Load( "Cap0"));
 		TexCap0=PubF.TexAddcolor(TexCap0,ComHorseF.getJockeyColor(lCapColour0));

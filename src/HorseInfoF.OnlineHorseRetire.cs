@@ -15,7 +15,6 @@ public partial class HorseInfoF : MonoBehaviour {
 		// Loads slot gCurHORNo from its check string first, so the gHOR arrays read below hold
 		// that horse's current values rather than whatever slot was loaded last.
 		getHorseFromCheckStr(gCurHORNo);
-		getOnlineHorseStr_Ret = string.Empty;
 		// Player name and horse name pass through gStrToUTF8. A "/" inside either name would still
 		// shift every later field.
 		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.gStrToUTF8(gUserName) + "/";

@@ -279,8 +279,8 @@ public partial class HorseInfoF : MonoBehaviour
 		for(index = 1 ; index <= PubF.Len(gHORWinCupRace[gCurHORNo]) ; index+=2){
 			raceNo = (int) PubF.Val(PubF.Mid(gHORWinCupRace[gCurHORNo],index,2));
 			
-			raceGrade = (int) PubF.Val(System.Convert.ToString(ComHorseF.getRaceListValue(raceNo,6)));
-			raceFlag = (int) PubF.Val(System.Convert.ToString(ComHorseF.getRaceListValue(raceNo,7)));
+			raceGrade = (int) PubF.Val(ComHorseF.getRaceListValue(raceNo,6));
+			raceFlag = (int) PubF.Val(ComHorseF.getRaceListValue(raceNo,7));
 
 			// gHorseDetailClass picks which wins to list. Class 1 is grade 8 with flag 1, class 2
 			// is grade 8 with flag 0, class 3 is grade 7 and class 4 is grade 6. Once the list is

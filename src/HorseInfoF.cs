@@ -5,8 +5,7 @@ public partial class HorseInfoF : MonoBehaviour
 {
     public virtual void Draw_Main()
     {
-        bool detectableSH = true;
-        int hasItem = default(int);
+        int upgradeCount = 0;
         PubF.DrawSimpleTexture(TexHI_bg02, 739, 0);
         // The question button is drawn only when gStopIOSBabi is 0, matching the Button4 highlight
         // in Draw_ButtonShrink.
@@ -47,27 +46,27 @@ public partial class HorseInfoF : MonoBehaviour
             }
             // This resets the count before each of the four item slots adds one when its upgrade
             // level is above the horse's level.
-            hasItem = 0;
+            upgradeCount = 0;
             // Count items whose level is above the horse's current level
             if (gHORHA[gCurHORNo] < gHORItemALevel[gCurHORNo])
             {
-                hasItem++;
+                upgradeCount++;
             }
             if (gHORHB[gCurHORNo] < gHORItemBLevel[gCurHORNo])
             {
-                hasItem++;
+                upgradeCount++;
             }
             if (gHORHC[gCurHORNo] < gHORItemCLevel[gCurHORNo])
             {
-                hasItem++;
+                upgradeCount++;
             }
             if (gHORHD[gCurHORNo] < gHORItemDLevel[gCurHORNo])
             {
-                hasItem++;
+                upgradeCount++;
             }
             // Four checks can give at most 4, so the upper bound always holds. The count is used
             // directly as the badge index, so TexHI_number_tag needs entries up to index 4.
-            if( hasItem > 0 && hasItem <= 4 )
+            if( upgradeCount > 0 && upgradeCount <= 4 )
             {
                 // The item badge is shown even while training, but the glow only when the horse is
                 // idle.
@@ -75,16 +74,16 @@ public partial class HorseInfoF : MonoBehaviour
                 {
                     PubF.DrawTextureShrink(TexHI_btn_selecting_light, RunV.gTimeElapsed, 734, 287, 1, 4);
                 }
-                PubF.DrawSimpleTexture(TexHI_number_tag[hasItem], 728, 281);
+                PubF.DrawSimpleTexture(TexHI_number_tag[upgradeCount], 728, 281);
             }
         }
         // The button glows when either event 3 is on or the advertisement date has passed or is
         // empty. The badge reads 2 only when both hold, otherwise 1. Because of the `||` order,
         // StrToDate is evaluated before the empty-string test.
-        if (CheckEvent(3) == detectableSH || PubF.StrToDate(gUserUSR_AdvToHorseDate) < System.DateTime.Now || gUserUSR_AdvToHorseDate == string.Empty)// ADV Button
+        if (CheckEvent(3) || PubF.StrToDate(gUserUSR_AdvToHorseDate) < System.DateTime.Now || gUserUSR_AdvToHorseDate == string.Empty)// ADV Button
         {
             PubF.DrawTextureShrink(TexHI_btn_selecting_light, RunV.gTimeElapsed, 734, 381, 2, 7);
-            if (CheckEvent(3) == detectableSH && (PubF.StrToDate(gUserUSR_AdvToHorseDate) < System.DateTime.Now || gUserUSR_AdvToHorseDate == string.Empty))// ADV Button
+            if (CheckEvent(3) && (PubF.StrToDate(gUserUSR_AdvToHorseDate) < System.DateTime.Now || gUserUSR_AdvToHorseDate == string.Empty))// ADV Button
             {
                 PubF.DrawSimpleTexture(TexHI_number_tag[2], 728, 375);
             }
@@ -141,9 +140,8 @@ public partial class HorseInfoF : MonoBehaviour
     }
     public virtual void Draw_Button()
     {
-        bool detectable = true;
         // The refresh button and its glowing frame are drawn only while gRefreshButton is true.
-        if (gRefreshButton == detectable)
+        if (gRefreshButton)
         {
             PubF.DrawSimpleTexture(TexHI_diamond_refresh_bth, 859, 425);
             PubF.DrawTextureShrink(TexHI_diamond_refresh_frame, RunV.gTimeElapsed, 856, 421, 2, 5);
@@ -151,7 +149,7 @@ public partial class HorseInfoF : MonoBehaviour
     }
     public virtual void Draw_ButtonShrink()
     {
-        int i = default(int);
+        int i = 0;
         // Each highlight timer draws while above zero and loses the frame's elapsed time. The last
         // frame can push it below zero, which stops the drawing on the next frame. Each timer
         // therefore shows its highlight for about as long as the value it was set to.

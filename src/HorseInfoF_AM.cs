@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 public partial class HorseInfoF : MonoBehaviour
@@ -65,16 +64,16 @@ public partial class HorseInfoF : MonoBehaviour
 					}
 					else if (lTrnNo == 7)
 					{
-						gRunHorsePos[lHORNo] = new Vector3((float) 680, (float) 0, (float) (-69));
+						gRunHorsePos[lHORNo] = new Vector3(680f, 0f, -69f);
 						for (i = 0; i <= 1; i++)
 						{
 							lRunHorse[i].transform.rotation = Quaternion.identity;
 							Vector3 horseAngles = lRunHorse[i].transform.eulerAngles;
-							horseAngles.y = horseAngles.y + (float) 90;
+							horseAngles.y = horseAngles.y + 90f;
 							lRunHorse[i].transform.eulerAngles = horseAngles;
 							lRunJockey[i].transform.rotation = Quaternion.identity;
 							Vector3 jockeyAngles = lRunJockey[i].transform.eulerAngles;
-							jockeyAngles.y = jockeyAngles.y + (float) 90;
+							jockeyAngles.y = jockeyAngles.y + 90f;
 							lRunJockey[i].transform.eulerAngles = jockeyAngles;
 							lRunHorse[i].GetComponent<Animation>()[lRunHorseAction[8]].wrapMode = WrapMode.Once;
 							lRunJockey[i].GetComponent<Animation>()[lRunJockeyAction[8]].wrapMode = WrapMode.Once;
@@ -83,35 +82,35 @@ public partial class HorseInfoF : MonoBehaviour
 							// PubF.Int of Rnd()*5 gives 0 to 4, so runSpeed is 1.10 to 1.14 when
 							// that division is not truncated; horse and jockey share it so they
 							// stay in step.
-							runSpeed = 1.1f + PubF.Int(PubF.Rnd() * (float) 5) / 100;
+							runSpeed = 1.1f + PubF.Int(PubF.Rnd() * 5f) / 100;
 							lRunHorse[i].GetComponent<Animation>()[lRunHorseAction[8]].speed = runSpeed;
 							lRunJockey[i].GetComponent<Animation>()[lRunJockeyAction[8]].speed = runSpeed;
 						}
 					}
 					else if (lTrnNo == 8 || lTrnNo == 9)
 					{
-						gRunHorsePos[lHORNo] = new Vector3((float) 680, (float) 0, (float) (-69));
+						gRunHorsePos[lHORNo] = new Vector3(680f, 0f, -69f);
 						lRunHorse[0].transform.rotation = Quaternion.identity;
 						Vector3 horseAngles = lRunHorse[0].transform.eulerAngles;
-						horseAngles.y = horseAngles.y + (float) 90;
+						horseAngles.y = horseAngles.y + 90f;
 						lRunHorse[0].transform.eulerAngles = horseAngles;
 						lRunJockey[0].transform.rotation = Quaternion.identity;
 						Vector3 jockeyAngles = lRunJockey[0].transform.eulerAngles;
-						jockeyAngles.y = jockeyAngles.y + (float) 90;
+						jockeyAngles.y = jockeyAngles.y + 90f;
 						lRunJockey[0].transform.eulerAngles = jockeyAngles;
 						lRunHorse[0].GetComponent<Animation>()[lRunHorseAction[8]].wrapMode = WrapMode.Once;
 						lRunJockey[0].GetComponent<Animation>()[lRunJockeyAction[8]].wrapMode = WrapMode.Once;
 						lRunHorse[0].GetComponent<Animation>().CrossFade(lRunHorseAction[8], 0.02f);
 						lRunJockey[0].GetComponent<Animation>().CrossFade(lRunJockeyAction[8], 0.02f);
-						runSpeed = 1.1f + PubF.Int(PubF.Rnd() * (float) 5) / 100;
+						runSpeed = 1.1f + PubF.Int(PubF.Rnd() * 5f) / 100;
 						lRunHorse[0].GetComponent<Animation>()[lRunHorseAction[8]].speed = runSpeed;
 						lRunJockey[0].GetComponent<Animation>()[lRunJockeyAction[8]].speed = runSpeed;
 					}
 					else if (lTrnNo == 10 || lTrnNo == 11)
 					{
-						gRunHorsePos[lHORNo] = new Vector3((float) 680, (float) 0, (float) (-69));
+						gRunHorsePos[lHORNo] = new Vector3(680f, 0f, -69f);
 						gRunHorseDiff[lHORNo] = 0;
-						int lMAX_HORSE = default(int);
+						int lMAX_HORSE;
 						if (PubF.gDisplayLevel == 0)
 							lMAX_HORSE = 1;
 						else
@@ -122,40 +121,40 @@ public partial class HorseInfoF : MonoBehaviour
 						{
 							lRunHorse[i].transform.rotation = Quaternion.identity;
 							Vector3 horseAngles = lRunHorse[i].transform.eulerAngles;
-							horseAngles.y = horseAngles.y + (float) 90;
+							horseAngles.y = horseAngles.y + 90f;
 							lRunHorse[i].transform.eulerAngles = horseAngles;
 							lRunJockey[i].transform.rotation = Quaternion.identity;
 							Vector3 jockeyAngles = lRunJockey[i].transform.eulerAngles;
-							jockeyAngles.y = jockeyAngles.y + (float) 90;
+							jockeyAngles.y = jockeyAngles.y + 90f;
 							lRunJockey[i].transform.eulerAngles = jockeyAngles;
 							lRunHorse[i].GetComponent<Animation>()[lRunHorseAction[8]].wrapMode = WrapMode.Once;
 							lRunJockey[i].GetComponent<Animation>()[lRunJockeyAction[8]].wrapMode = WrapMode.Once;
 							lRunHorse[i].GetComponent<Animation>().CrossFade(lRunHorseAction[8], 0.02f);
 							lRunJockey[i].GetComponent<Animation>().CrossFade(lRunJockeyAction[8], 0.02f);
-							runSpeed = 1.1f + PubF.Int(PubF.Rnd() * (float) 5) / 100;
+							runSpeed = 1.1f + PubF.Int(PubF.Rnd() * 5f) / 100;
 							lRunHorse[i].GetComponent<Animation>()[lRunHorseAction[8]].speed = runSpeed;
 							lRunJockey[i].GetComponent<Animation>()[lRunJockeyAction[8]].speed = runSpeed;
 						}
 					}
 					else if (lTrnNo == 12)
 					{
-						gRunHorsePos[lHORNo] = new Vector3((float) 680, (float) 0, (float) (-22));
+						gRunHorsePos[lHORNo] = new Vector3(680f, 0f, -22f);
 						gRunHorseDiff[lHORNo] = 0;
 						for (i = 0; i < lRunHorse.Length; i++)
 						{
 							lRunHorse[i].transform.rotation = Quaternion.identity;
 							Vector3 horseAngles = lRunHorse[i].transform.eulerAngles;
-							horseAngles.y = horseAngles.y + (float) 90;
+							horseAngles.y = horseAngles.y + 90f;
 							lRunHorse[i].transform.eulerAngles = horseAngles;
 							lRunJockey[i].transform.rotation = Quaternion.identity;
 							Vector3 jockeyAngles = lRunJockey[i].transform.eulerAngles;
-							jockeyAngles.y = jockeyAngles.y + (float) 90;
+							jockeyAngles.y = jockeyAngles.y + 90f;
 							lRunJockey[i].transform.eulerAngles = jockeyAngles;
 							lRunHorse[i].GetComponent<Animation>()[lRunHorseAction[8]].wrapMode = WrapMode.Once;
 							lRunJockey[i].GetComponent<Animation>()[lRunJockeyAction[8]].wrapMode = WrapMode.Once;
 							lRunHorse[i].GetComponent<Animation>().CrossFade(lRunHorseAction[8], 0.02f);
 							lRunJockey[i].GetComponent<Animation>().CrossFade(lRunJockeyAction[8], 0.02f);
-							runSpeed = 1.1f + PubF.Int(PubF.Rnd() * (float) 5) / 100;
+							runSpeed = 1.1f + PubF.Int(PubF.Rnd() * 5f) / 100;
 							lRunHorse[i].GetComponent<Animation>()[lRunHorseAction[8]].speed = runSpeed;
 							lRunJockey[i].GetComponent<Animation>()[lRunJockeyAction[8]].speed = runSpeed;
 						}
@@ -169,14 +168,13 @@ public partial class HorseInfoF : MonoBehaviour
 				case 9:
 				case 12:
 					// Each of these values falls in 5 to 14; gTrainRNDNo12 is 0 or 1.
-					gTrainRNDNo1[lHORNo] = (int) (5 + PubF.Int(PubF.Rnd() * (float) 10));
-					gTrainRNDNo2[lHORNo] = (int) (5 + PubF.Int(PubF.Rnd() * (float) 10));
-					gTrainRNDNo3[lHORNo] = (int) (5 + PubF.Int(PubF.Rnd() * (float) 10));
-					gTrainRNDNo12[lHORNo] = (int) PubF.Int(PubF.Rnd() * (float) 2);
+					gTrainRNDNo1[lHORNo] = (int) (5 + PubF.Int(PubF.Rnd() * 10f));
+					gTrainRNDNo2[lHORNo] = (int) (5 + PubF.Int(PubF.Rnd() * 10f));
+					gTrainRNDNo3[lHORNo] = (int) (5 + PubF.Int(PubF.Rnd() * 10f));
+					gTrainRNDNo12[lHORNo] = (int) PubF.Int(PubF.Rnd() * 2f);
 					break;
 			}
-			DateTime finishTime = DateTime.Now;
-			finishTime = finishTime.AddSeconds((double) lSecond);
+			DateTime finishTime = DateTime.Now.AddSeconds(lSecond);
 			// The finish time is stored as a string and TrainingProcess compares it as a string,
 			// so PubF.DateToStr must give text that sorts in time order.
 			gHORTrainFinishTime[lHORNo] = PubF.DateToStr(finishTime);
@@ -193,7 +191,6 @@ public partial class HorseInfoF : MonoBehaviour
 	{
 		if (!RosterPageF.gLoadingDBak) return;
 		
-		bool trueFlag = true;
 		int horseNo = 0;
 		bool saved = false;
 		for (horseNo = 1; horseNo <= gUserNoofHorse; horseNo++)
@@ -241,17 +238,17 @@ public partial class HorseInfoF : MonoBehaviour
 					// otherwise 9 or 10 at random.
 					if (PubF.Len(gStableAction[horseNo]) == 0)
 					{
-						if (PubF.Int(PubF.Rnd() * (float) 4) == 1)
-							gStableAction[horseNo] = RuntimeServices.op_Addition(gStableAction[horseNo], lHorseAction[11]);
+						if (PubF.Int(PubF.Rnd() * 4f) == 1)
+							gStableAction[horseNo] = gStableAction[horseNo] + lHorseAction[11];
 						else
-							gStableAction[horseNo] = RuntimeServices.op_Addition(gStableAction[horseNo], lHorseAction[(int) (PubF.Int(PubF.Rnd() * (float) 2) + 9)]);
+							gStableAction[horseNo] = gStableAction[horseNo] + lHorseAction[(int) (PubF.Int(PubF.Rnd() * 2f) + 9)];
 					}
 				}
 				else if (gHORCurTrain[horseNo] >= 6 && gHORCurTrain[horseNo] <= 12)
 					TrainingRun(horseNo);
 			}
 		}
-		if (saved == trueFlag)
+		if (saved)
 		{
 			ReEncodeData();
 			SaveSecurityInfo();
@@ -261,44 +258,44 @@ public partial class HorseInfoF : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Advances horse x along its track using RunV.gTimeElapsed; training 6 moves along z,
+	/// Advances horse lHORNo along its track using RunV.gTimeElapsed; training 6 moves along z,
 	/// trainings 7 to 12 along x.
 	/// </summary>
-	public virtual void  TrainingRun(int x)
+	public virtual void  TrainingRun(int lHORNo)
 	{
-		if (gHORCurTrain[x] == 6)
+		if (gHORCurTrain[lHORNo] == 6)
 		{
-			if (gStableCurActionNo2[x] == 11)
+			if (gStableCurActionNo2[lHORNo] == 11)
 			{
-				gRunHorsePos[x].z = gRunHorsePos[x].z + 0.16f*RunV.gTimeElapsed/1000;
-				if (!(gRunHorsePos[x].z <= -117.2318f))
+				gRunHorsePos[lHORNo].z = gRunHorsePos[lHORNo].z + 0.16f*RunV.gTimeElapsed/1000;
+				if (!(gRunHorsePos[lHORNo].z <= -117.2318f))
 				{
 					// Past z -117.2318 the horse jumps back to -133, so the run loops.
-					gRunHorsePos[x].z = -133;
+					gRunHorsePos[lHORNo].z = -133;
 				}
 			}
-			else if (gRunHorsePos[x].x == (float) 0 && gRunHorsePos[x].y == (float) 0)
+			else if (gRunHorsePos[lHORNo].x == 0f && gRunHorsePos[lHORNo].y == 0f)
 			{
 				// A position with x and y both zero is taken as unset and replaced by the
 				// training-6 start.
-				gRunHorsePos[x] = new Vector3(2146.686f, -1087.168f, -127.537f);
+				gRunHorsePos[lHORNo] = new Vector3(2146.686f, -1087.168f, -127.537f);
 			}
 		}
 
-		if (gHORCurTrain[x] >= 7 && gHORCurTrain[x] <= 12)
+		if (gHORCurTrain[lHORNo] >= 7 && gHORCurTrain[lHORNo] <= 12)
 		{
 			// Speed is 320 units per 15000 time units; past x 1000 the horse restarts at 680.
-			gRunHorsePos[x].x = gRunHorsePos[x].x + 320*RunV.gTimeElapsed/15000;
-			if (!(gRunHorsePos[x].x <= (float) 1000))
+			gRunHorsePos[lHORNo].x = gRunHorsePos[lHORNo].x + 320*RunV.gTimeElapsed/15000;
+			if (!(gRunHorsePos[lHORNo].x <= 1000f))
 			{
-				gRunHorsePos[x].x = (float) 680;
+				gRunHorsePos[lHORNo].x = 680f;
 			}
-			if (gHORCurTrain[x] == 10)
-				gRunHorseDiff[x] = gRunHorseDiff[x] + (float) 5*RunV.gTimeElapsed/10000;
-			else if (gHORCurTrain[x] == 11)
-				gRunHorseDiff[x] = gRunHorseDiff[x] + (float) 10*RunV.gTimeElapsed/10000;
-			else if (gHORCurTrain[x] == 12)
-				gRunHorseDiff[x] = gRunHorseDiff[x] + (float) 3*RunV.gTimeElapsed/10000;
+			if (gHORCurTrain[lHORNo] == 10)
+				gRunHorseDiff[lHORNo] = gRunHorseDiff[lHORNo] + 5f*RunV.gTimeElapsed/10000;
+			else if (gHORCurTrain[lHORNo] == 11)
+				gRunHorseDiff[lHORNo] = gRunHorseDiff[lHORNo] + 10f*RunV.gTimeElapsed/10000;
+			else if (gHORCurTrain[lHORNo] == 12)
+				gRunHorseDiff[lHORNo] = gRunHorseDiff[lHORNo] + 3f*RunV.gTimeElapsed/10000;
 		}
 	}
 
@@ -308,14 +305,12 @@ public partial class HorseInfoF : MonoBehaviour
 	/// </summary>
 	public virtual void  ChangeHorseAction()
 	{
-		bool trueFlag = true;
 		bool canPlay = true;
-		int curHorseNo = gCurHORNo;
-		if (curHorseNo == 0)
+		if (gCurHORNo == 0)
 		{
 			// With no horse selected both stable renderers are hidden; with one selected they are
 			// shown again.
-			if (lStableRenderer1.activeSelf == trueFlag || lStableRenderer2.activeSelf == trueFlag)
+			if (lStableRenderer1.activeSelf || lStableRenderer2.activeSelf)
 			{
 				lStableRenderer1.SetActive(false);
 				lStableRenderer2.SetActive(false);
@@ -333,7 +328,7 @@ public partial class HorseInfoF : MonoBehaviour
 		
 		if(gCurHORNo > 0)
 		{
-			if (gHorseAnimationStop == trueFlag)
+			if (gHorseAnimationStop)
 			{
 				ChangeStableTexture();
 				Prepare_HorseTexture(0, gHORHR[gCurHORNo], gHORHair[gCurHORNo]);
@@ -350,30 +345,27 @@ public partial class HorseInfoF : MonoBehaviour
 					// Builds "09", then one to four of "10" or "11" (each "11" with chance one in
 					// three), then "12", then one or two "25".
 					gStable2Action[gCurHORNo] = "09";
-					int count = (int) (PubF.Int(PubF.Rnd() * (float) 4) + 1);
-					int i = default(int);
-					i = 1;
-					for (; i <= count; i++)
+					int count = (int) (PubF.Int(PubF.Rnd() * 4f) + 1);
+					for (int i = 1; i <= count; i++)
 					{
-						if (PubF.Int(PubF.Rnd() * (float) 3) == 1)
-							gStable2Action[gCurHORNo] = RuntimeServices.op_Addition(gStable2Action[gCurHORNo], "11");
+						if (PubF.Int(PubF.Rnd() * 3f) == 1)
+							gStable2Action[gCurHORNo] = gStable2Action[gCurHORNo] + "11";
 						else
-							gStable2Action[gCurHORNo] = RuntimeServices.op_Addition(gStable2Action[gCurHORNo], "10");
+							gStable2Action[gCurHORNo] = gStable2Action[gCurHORNo] + "10";
 					}
-					gStable2Action[gCurHORNo] = RuntimeServices.op_Addition(gStable2Action[gCurHORNo], "12");
-					count = (int) (PubF.Int(PubF.Rnd() * (float) 2) + 1);
-					i = 1;
-					for (; i <= count; i++)
+					gStable2Action[gCurHORNo] = gStable2Action[gCurHORNo] + "12";
+					count = (int) (PubF.Int(PubF.Rnd() * 2f) + 1);
+					for (int i = 1; i <= count; i++)
 					{
-						gStable2Action[gCurHORNo] = RuntimeServices.op_Addition(gStable2Action[gCurHORNo], "25");
+						gStable2Action[gCurHORNo] = gStable2Action[gCurHORNo] + "25";
 					}
 				}
 				canPlay = true;
 				// A new action starts only after the previous one has stopped playing, so each
 				// queued entry plays in full.
-				if (lLastActionNo2 > 0 && lStable.GetComponent<Animation>().IsPlaying(lHorseAnimation[lLastActionNo2]) == trueFlag)
+				if (lLastActionNo2 > 0 && lStable.GetComponent<Animation>().IsPlaying(lHorseAnimation[lLastActionNo2]))
 					canPlay = false;
-				if ((canPlay ? 1 : 0) == 1)
+				if (canPlay)
 				{
 					gStableCurActionNo2[gCurHORNo] = (int) PubF.Val(PubF.Left(gStable2Action[gCurHORNo], 2));
 					gStable2Action[gCurHORNo] = PubF.Right(gStable2Action[gCurHORNo], PubF.Len(gStable2Action[gCurHORNo]) - 2);
@@ -389,7 +381,7 @@ public partial class HorseInfoF : MonoBehaviour
 					// With nothing queued, a random idle action is chosen only when the idle timer
 					// has run out and the horse is not training; the timer then waits 10000 to
 					// 19999 more time units.
-					if (!(lIdleInterval > (float) 0) && gHORCurTrain[gCurHORNo] == 0)
+					if (!(lIdleInterval > 0f) && gHORCurTrain[gCurHORNo] == 0)
 					{
 						// An exhausted horse gets no random idle action here but still restarts
 						// the timer.
@@ -398,28 +390,28 @@ public partial class HorseInfoF : MonoBehaviour
 						}
 						else if (gHORAllowTrain[gCurHORNo] <= 4)
 						{
-							if (PubF.Int(PubF.Rnd() * (float) 6) == 1)
-								actions = RuntimeServices.op_Addition(actions, lHorseAction[(int) (PubF.Int(PubF.Rnd() * (float) 2) + 14)]);
+							if (PubF.Int(PubF.Rnd() * 6f) == 1)
+								actions = actions + lHorseAction[(int) (PubF.Int(PubF.Rnd() * 2f) + 14)];
 							else
-								actions = RuntimeServices.op_Addition(actions, lHorseAction[13]);
+								actions = actions + lHorseAction[13];
 						}
 						else
-							actions = RuntimeServices.op_Addition(actions, lHorseAction[(int) (PubF.Int(PubF.Rnd() * (float) 5) + 1)]);
-						lIdleInterval = lIdleInterval + PubF.Int(PubF.Rnd() * (float) 10000) + (float) 10000;
+							actions = actions + lHorseAction[(int) (PubF.Int(PubF.Rnd() * 5f) + 1)];
+						lIdleInterval = lIdleInterval + PubF.Int(PubF.Rnd() * 10000f) + 10000f;
 					}
 					else if (gHORAllowTrain[gCurHORNo] <= 0)
-						actions = RuntimeServices.op_Addition(actions, lHorseAction[18]);
+						actions = actions + lHorseAction[18];
 					else if (gHORAllowTrain[gCurHORNo] <= 4)
-						actions = RuntimeServices.op_Addition(actions, lHorseAction[13]);
+						actions = actions + lHorseAction[13];
 					else
-						actions = RuntimeServices.op_Addition(actions, lHorseAction[0]);
+						actions = actions + lHorseAction[0];
 				}
-				if (!(lIdleInterval <= (float) 0))
+				if (!(lIdleInterval <= 0f))
 					lIdleInterval -= RunV.gTimeElapsed;
 				canPlay = true;
-				if (lLastActionNo > 0 && lStable.GetComponent<Animation>().IsPlaying(lHorseAnimation[lLastActionNo]) == trueFlag)
+				if (lLastActionNo > 0 && lStable.GetComponent<Animation>().IsPlaying(lHorseAnimation[lLastActionNo]))
 					canPlay = false;
-				if ((canPlay ? 1 : 0) == 1)
+				if (canPlay)
 				{
 					double actionNo = PubF.Val(PubF.Left(actions, 2));
 					actions = PubF.Right(actions, PubF.Len(actions) - 2);
