@@ -51,9 +51,7 @@ public partial class DataProcF : MonoBehaviour
 
     public static void Result_BuyHorse(string lData)
     {
-		int iLoop = 0;
         string sStatus = string.Empty;
-		int iN = 0;
         PubF.gGDArr = PubF.getData(lData, PubF.gSep);
 		// A reply is split into a status in slot 0 and a body in slot 1. An empty status means
 		// success. "V", "E", "C" and "S" select the other branches, and any other status changes
@@ -180,9 +178,7 @@ public partial class DataProcF : MonoBehaviour
 
     public static void Result_AdvToHorse(string lData)
     {
-		int iLoop = 0;
         string sStatus = string.Empty;
-		int iN = 0;
         float iTime = 0;
 		PubF.gGDArr = PubF.getData(lData, PubF.gSep);
 		lData = PubF.gGDArr[1];
@@ -194,7 +190,7 @@ public partial class DataProcF : MonoBehaviour
 			// Field 3 holds the number of seconds until the next ad horse is allowed. For example,
 			// 3600 stores a time one hour from now.
 			iTime = (float)PubF.ArrayNum(PubF.gArr,3);
-			HorseInfoF.gUserUSR_AdvToHorseDate = PubF.DateToStr( System.DateTime.Now.AddSeconds((double)iTime) );
+			HorseInfoF.gUserUSR_AdvToHorseDate = PubF.DateToStr( System.DateTime.Now.AddSeconds(iTime) );
 			BuyHorseF.gBuyHorseStatus = 1;   // 馬寶寶建立成功
 			if (HorseInfoF.gUserNoofHorse < HorseInfoF.gNoofHorse)
             {
@@ -243,7 +239,7 @@ public partial class DataProcF : MonoBehaviour
 				// When the ad horse is refused, field 1 holds the seconds still to wait. That time
 				// is saved and shown in the message.
 				iTime = (float)PubF.ArrayNum(PubF.gArr, 1);
-				HorseInfoF.gUserUSR_AdvToHorseDate = PubF.DateToStr( System.DateTime.Now.AddSeconds((double)iTime) );
+				HorseInfoF.gUserUSR_AdvToHorseDate = PubF.DateToStr( System.DateTime.Now.AddSeconds(iTime) );
 				MsgBoxF.gMessageMode = 1;
 				MsgBoxF.gMessagePeople = 1;
 				MsgBoxF.gMessage[1] = TxtF.Adv_10_WaitHorse + HorseInfoF.gUserUSR_AdvToHorseDate;

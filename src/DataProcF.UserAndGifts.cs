@@ -326,7 +326,7 @@ public partial class DataProcF : MonoBehaviour
     {
         int Loop = 0;
         int Cnt = 0;
-        int Cnt2 = 0;
+        int lGiftCount = 0;
         string lSuccessET = string.Empty;
         DateTime lD = DateTime.Now;
 
@@ -339,20 +339,20 @@ public partial class DataProcF : MonoBehaviour
             Loop = 0;
             // Slot 0 is the gift count, followed by one triple per gift: ID, number, and transfer
             // flag.
-            Cnt2 = (int)PubF.ArrayNum(PubF.gArr, Loop);
+            lGiftCount = (int)PubF.ArrayNum(PubF.gArr, Loop);
             // This is the largest count the reply can hold. For example, 10 fields give (10 + 1) /
             // 3 = 3. The count is clamped to 0..lMaxGift, so a negative or inflated count cannot
             // oversize the arrays.
             int lMaxGift = (PubF.gArr.length + 1) / 3;
-            if (Cnt2 < 0)
-                Cnt2 = 0;
-            if (Cnt2 > lMaxGift)
-                Cnt2 = lMaxGift;
-            // The arrays are 1-based. Index 0 is never filled, so each array has Cnt2 + 1
+            if (lGiftCount < 0)
+                lGiftCount = 0;
+            if (lGiftCount > lMaxGift)
+                lGiftCount = lMaxGift;
+            // The arrays are 1-based. Index 0 is never filled, so each array has lGiftCount + 1
             // elements.
-            BuyHorseF.gGiftID = new long[Cnt2 + 1];
-            BuyHorseF.gGiftHHCNo = new int[Cnt2 + 1];
-            BuyHorseF.gGiftNotTransfer = new int[Cnt2 + 1];
+            BuyHorseF.gGiftID = new long[lGiftCount + 1];
+            BuyHorseF.gGiftHHCNo = new int[lGiftCount + 1];
+            BuyHorseF.gGiftNotTransfer = new int[lGiftCount + 1];
 
             Cnt = 0;
             Loop++;

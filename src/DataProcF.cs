@@ -11,8 +11,8 @@ public partial class DataProcF : MonoBehaviour {
 	public static void Result_UserLogin(String lData) {
 		int			i;
 		String		lError = String.Empty;
-		String		gTempStr = String.Empty,gTempStr2 = String.Empty;
-		int			lWeek;
+		String		lServerMsg1 = String.Empty,lServerMsg2 = String.Empty;
+		int			lHorseStart;
 		double		ltempNo;
 		DateTime	ltempDate = new DateTime();
 		float		limitsec = 0; ;
@@ -57,15 +57,15 @@ public partial class DataProcF : MonoBehaviour {
 			// These two texts are kept until the end, when they become lines 3 and 4 of the
 			// welcome message box. An empty string leaves whatever was already in those message
 			// slots.
-			gTempStr=(String) PubF.ArrayStr(PubF.gArr, 2,true);
-			gTempStr2=(String) PubF.ArrayStr(PubF.gArr, 3,true);
+			lServerMsg1=PubF.ArrayStr(PubF.gArr, 2,true);
+			lServerMsg2=PubF.ArrayStr(PubF.gArr, 3,true);
 			
 			HorseInfoF.gUserID 									= (Int64)PubF.ArrayNum (PubF.gArr ,4);
 			
 			// Field 5 packs three ad unit ids separated by "|": banner, full-screen and reward, in
 			// that order. Each getData call peels off the head and keeps the tail in lData. For
 			// example, "a|b|c" gives banner "a", full-screen "b" and reward "c".
-			lData = (String) PubF.ArrayStr (PubF.gArr , 5,false);
+			lData = PubF.ArrayStr (PubF.gArr , 5,false);
 			Debug.Log("lAdmobID=" + lData);
 			PubF.gGDArr=PubF.getData(lData,"|");
 			lData=PubF.gGDArr[1];
@@ -100,21 +100,21 @@ public partial class DataProcF : MonoBehaviour {
 			gOtherPort  						= (int) PubF.ArrayNum(PubF.gArr, 14);
 			gRacingPort  						= (int) PubF.ArrayNum(PubF.gArr, 15);
 
-			gRacingIP 							= (String) PubF.ArrayStr(PubF.gArr , 16,false);
+			gRacingIP 							= PubF.ArrayStr(PubF.gArr , 16,false);
 
 			Debug.Log("gBuyHorsePort=" + gBuyHorsePort);
 			Debug.Log("gRacingIP=" + gRacingIP);
 	
-			HorseInfoF.gUserLoginID                = (String) PubF.ArrayStr (PubF.gArr , 17,false);
-			HorseInfoF.gUserPWD                    = (String) PubF.ArrayStr (PubF.gArr , 18,false);
-			HorseInfoF.gUserFacebookID             = (String) PubF.ArrayStr (PubF.gArr , 19,false);
-			PubF.gInfoLink                         = (String) PubF.ArrayStr (PubF.gArr , 20,false);
+			HorseInfoF.gUserLoginID                = PubF.ArrayStr (PubF.gArr , 17,false);
+			HorseInfoF.gUserPWD                    = PubF.ArrayStr (PubF.gArr , 18,false);
+			HorseInfoF.gUserFacebookID             = PubF.ArrayStr (PubF.gArr , 19,false);
+			PubF.gInfoLink                         = PubF.ArrayStr (PubF.gArr , 20,false);
 			HorseInfoF.gUserPayAmount                         = PubF.ArrayNum (PubF.gArr , 21);
-			PubF.gNewInfoUpdateDate                =(String) PubF.ArrayStr (PubF.gArr , 22,false);
-			PubF.gNewEventUpdateDate               = (String) PubF.ArrayStr (PubF.gArr , 23,false);
+			PubF.gNewInfoUpdateDate                =PubF.ArrayStr (PubF.gArr , 22,false);
+			PubF.gNewEventUpdateDate               = PubF.ArrayStr (PubF.gArr , 23,false);
 			PubF.gStopIOSBabi               	    = (int) PubF.ArrayNum(PubF.gArr, 24);
 			PubF.gStopAndroidBabi             	  = (int) PubF.ArrayNum(PubF.gArr, 25);
-			PubF.gBabiLink                         = (String) PubF.ArrayStr (PubF.gArr , 26,false);			
+			PubF.gBabiLink                         = PubF.ArrayStr (PubF.gArr , 26,false);			
 			
 			// The upgrade layout inserts the name, coin and the full stat, championship and cup
 			// blocks at 27 to 76. As a result, the blue-fire and event fields sit 50 positions
@@ -122,7 +122,7 @@ public partial class DataProcF : MonoBehaviour {
 			// and at 27 for a new account.
 			if (lError == "R") {	//Upgrade
 		
-				HorseInfoF.gUserName                  =(String) PubF.ArrayStr (PubF.gArr , 27,true);
+				HorseInfoF.gUserName                  =PubF.ArrayStr (PubF.gArr , 27,true);
 
 				HorseInfoF.gCoin                              = (Int64)PubF.ArrayNum(PubF.gArr, 28);
 
@@ -164,7 +164,7 @@ public partial class DataProcF : MonoBehaviour {
 				HorseInfoF.gUserChampJThird                  = (int)PubF.ArrayNum(PubF.gArr, 59);
 				HorseInfoF.gUserChampJLost                   = (int)PubF.ArrayNum(PubF.gArr, 60);
 				
-				HorseInfoF.gUserOldSave                       = (String) PubF.ArrayStr (PubF.gArr , 61,false);
+				HorseInfoF.gUserOldSave                       = PubF.ArrayStr (PubF.gArr , 61,false);
 
 				// The cup start and end come as minute offsets from now, not as absolute dates.
 				// Zero means no date, and the field is stored as empty. A negative offset gives a
@@ -190,13 +190,13 @@ public partial class DataProcF : MonoBehaviour {
 				HorseInfoF.gUserCupChampG2                   = (int)PubF.ArrayNum(PubF.gArr, 66);
 				HorseInfoF.gUserCupChampG3                   = (int)PubF.ArrayNum(PubF.gArr, 67);
 				HorseInfoF.gUserCupChampCurTotal             = (int)PubF.ArrayNum(PubF.gArr, 68);
-				HorseInfoF.gUserCupChampStr                  = (String) PubF.ArrayStr (PubF.gArr , 69, false);
+				HorseInfoF.gUserCupChampStr                  = PubF.ArrayStr (PubF.gArr , 69, false);
 				HorseInfoF.gUserCupChampJINT                 = (int)PubF.ArrayNum(PubF.gArr, 70);
 				HorseInfoF.gUserCupChampJG1                  = (int)PubF.ArrayNum(PubF.gArr, 71);
 				HorseInfoF.gUserCupChampJG2                  = (int)PubF.ArrayNum(PubF.gArr, 72);
 				HorseInfoF.gUserCupChampJG3                  = (int)PubF.ArrayNum(PubF.gArr, 73);
 				HorseInfoF.gUserCupChampCurJTotal            = (int)PubF.ArrayNum(PubF.gArr, 74);
-				HorseInfoF.gUserCupChampJStr                 = (String) PubF.ArrayStr (PubF.gArr , 75, false);
+				HorseInfoF.gUserCupChampJStr                 = PubF.ArrayStr (PubF.gArr , 75, false);
 				HorseInfoF.gUserLOCID                         = (int) PubF.ArrayNum(PubF.gArr, 76);
 				// A location id of 0 or less keeps the current language. A positive id switches
 				// the language and saves the setting right away.
@@ -211,7 +211,7 @@ public partial class DataProcF : MonoBehaviour {
 				// 3600 makes the date one hour after login.
 				limitsec=(float)PubF.ArrayNum(PubF.gArr, 78);
 				
-				HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds((double)limitsec));
+				HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds(limitsec));
 
 				HorseInfoF.gUserFirstHorse	         = (int) PubF.ArrayNum(PubF.gArr, 79);
 				Debug.Log("HorseInfoF.gUserFirstHorse=" + HorseInfoF.gUserFirstHorse.ToString());
@@ -241,17 +241,17 @@ public partial class DataProcF : MonoBehaviour {
 				}
 
 				// getEventList reads the event list starting at this index, 87 for an upgrade and
-				// 37 for a new account. The week it returns is passed to FillNewHorse to build
+				// 37 for a new account. The index it returns is passed to FillNewHorse to build
 				// horse 1 from gArr.
-				lWeek = getEventList(87);
+				lHorseStart = getEventList(87);
 
-				FillNewHorse(PubF.gArr, lWeek, 1);
+				FillNewHorse(PubF.gArr, lHorseStart, 1);
 			} else {
 				HorseInfoF.gBlueFireNoofHorse        = (int) PubF.ArrayNum(PubF.gArr, 27);
 
 				limitsec=(float)PubF.ArrayNum(PubF.gArr, 28);
 				
-				HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds((double)limitsec));
+				HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds(limitsec));
 
 				HorseInfoF.gUserFirstHorse	         = (int) PubF.ArrayNum(PubF.gArr, 29);
 				Debug.Log("HorseInfoF.gUserFirstHorse=" + HorseInfoF.gUserFirstHorse.ToString());
@@ -277,9 +277,9 @@ public partial class DataProcF : MonoBehaviour {
 					HorseInfoF.gPEV_BuyHorse_EndDate        = PubF.DateToStr(ltempDate);; 
 				}
 
-				lWeek = getEventList(37);
+				lHorseStart = getEventList(37);
 
-				FillNewHorse(PubF.gArr, lWeek, 1);
+				FillNewHorse(PubF.gArr, lHorseStart, 1);
 			}
 			Debug.Log("HorseInfoF.gUserUSR_AdvToHorseDate=" + HorseInfoF.gUserUSR_AdvToHorseDate);
 
@@ -332,8 +332,8 @@ public partial class DataProcF : MonoBehaviour {
 			MsgBoxF.gMessagePeople=1;
 			MsgBoxF.gMessage[1]= TxtF.MSG_NewUser1;
 			MsgBoxF.gMessage[2]= TxtF.MSG_NewUser2;
-  		if (gTempStr != String.Empty) MsgBoxF.gMessage[3] = gTempStr;
-			if (gTempStr2 != String.Empty) MsgBoxF.gMessage[4] = gTempStr2;
+  		if (lServerMsg1 != String.Empty) MsgBoxF.gMessage[3] = lServerMsg1;
+			if (lServerMsg2 != String.Empty) MsgBoxF.gMessage[4] = lServerMsg2;
 
 			
 			AdmobF.Admob_init(PubF.gAdmobID);
@@ -361,7 +361,7 @@ public partial class DataProcF : MonoBehaviour {
 			gOtherPort  						= (int) PubF.ArrayNum(PubF.gArr, 7);
 			gRacingPort  						= (int) PubF.ArrayNum(PubF.gArr, 8);
 
-			gRacingIP 							= (String) PubF.ArrayStr(PubF.gArr , 9,false);
+			gRacingIP 							= PubF.ArrayStr(PubF.gArr , 9,false);
 
 			Debug.Log("gBuyHorsePort=" + gBuyHorsePort);
 			Debug.Log("gRacingIP=" + gRacingIP);	
@@ -369,10 +369,10 @@ public partial class DataProcF : MonoBehaviour {
 			HorseInfoF.gUserRank 		=  	(Int64)PubF.ArrayNum(PubF.gArr , 10);
 			HorseInfoF.gUserJRank 		=  	(Int64)PubF.ArrayNum(PubF.gArr , 11);
 			HorseInfoF.gUserID 			= 	(Int64)PubF.ArrayNum (PubF.gArr ,12);
-			gTempStr		        = 	(String) PubF.ArrayStr (PubF.gArr , 13,true);
-			gTempStr2		        = 	(String) PubF.ArrayStr (PubF.gArr , 14,true);
+			lServerMsg1		        = 	PubF.ArrayStr (PubF.gArr , 13,true);
+			lServerMsg2		        = 	PubF.ArrayStr (PubF.gArr , 14,true);
 			
-			lData = (String) PubF.ArrayStr (PubF.gArr , 15,false);
+			lData = PubF.ArrayStr (PubF.gArr , 15,false);
 			Debug.Log("lAdmobID=" + lData);
 			PubF.gGDArr=PubF.getData(lData,"|");
 			lData=PubF.gGDArr[1];
@@ -416,17 +416,17 @@ public partial class DataProcF : MonoBehaviour {
 			HorseInfoF.gUserChampJThird				= (int) PubF.ArrayNum(PubF.gArr, 34);
 			HorseInfoF.gUserChampJLost				= (int) PubF.ArrayNum(PubF.gArr, 35);
 
-			HorseInfoF.gUserLoginID                = (String) PubF.ArrayStr (PubF.gArr , 36,false);
-			HorseInfoF.gUserPWD                    = (String) PubF.ArrayStr (PubF.gArr , 37,false);
-			HorseInfoF.gUserFacebookID             = (String) PubF.ArrayStr (PubF.gArr , 38,false);
-			PubF.gInfoLink                         = (String) PubF.ArrayStr (PubF.gArr , 39,false);
+			HorseInfoF.gUserLoginID                = PubF.ArrayStr (PubF.gArr , 36,false);
+			HorseInfoF.gUserPWD                    = PubF.ArrayStr (PubF.gArr , 37,false);
+			HorseInfoF.gUserFacebookID             = PubF.ArrayStr (PubF.gArr , 38,false);
+			PubF.gInfoLink                         = PubF.ArrayStr (PubF.gArr , 39,false);
 			HorseInfoF.gUserPayAmount                         = PubF.ArrayNum (PubF.gArr , 40);
 			
-			PubF.gNewInfoUpdateDate                =(String) PubF.ArrayStr (PubF.gArr , 41,false);
-			PubF.gNewEventUpdateDate               = (String) PubF.ArrayStr (PubF.gArr , 42,false);
+			PubF.gNewInfoUpdateDate                =PubF.ArrayStr (PubF.gArr , 41,false);
+			PubF.gNewEventUpdateDate               = PubF.ArrayStr (PubF.gArr , 42,false);
 			PubF.gStopIOSBabi               	    = (int) PubF.ArrayNum(PubF.gArr, 43);
 			PubF.gStopAndroidBabi             	  = (int) PubF.ArrayNum(PubF.gArr, 44);
-			PubF.gBabiLink                         = (String) PubF.ArrayStr (PubF.gArr , 45,false);
+			PubF.gBabiLink                         = PubF.ArrayStr (PubF.gArr , 45,false);
 	
 			// The offer and gift timers use minute offsets, and only positive values are kept. A
 			// zero or negative offset clears the field, unlike the cup dates, which accept
@@ -471,13 +471,13 @@ public partial class DataProcF : MonoBehaviour {
 			HorseInfoF.gUserCupChampG2                    = (int)PubF.ArrayNum(PubF.gArr, 53);
 			HorseInfoF.gUserCupChampG3                    = (int)PubF.ArrayNum(PubF.gArr, 54);
 			HorseInfoF.gUserCupChampCurTotal              = (int)PubF.ArrayNum(PubF.gArr, 55);
-			HorseInfoF.gUserCupChampStr                   = (String) PubF.ArrayStr (PubF.gArr , 56, false);
+			HorseInfoF.gUserCupChampStr                   = PubF.ArrayStr (PubF.gArr , 56, false);
 			HorseInfoF.gUserCupChampJINT                  = (int)PubF.ArrayNum(PubF.gArr, 57);
 			HorseInfoF.gUserCupChampJG1                   = (int)PubF.ArrayNum(PubF.gArr, 58);
 			HorseInfoF.gUserCupChampJG2                   = (int)PubF.ArrayNum(PubF.gArr, 59);
 			HorseInfoF.gUserCupChampJG3                   = (int)PubF.ArrayNum(PubF.gArr, 60);
 			HorseInfoF.gUserCupChampCurJTotal             = (int)PubF.ArrayNum(PubF.gArr, 61);
-			HorseInfoF.gUserCupChampJStr                  = (String) PubF.ArrayStr (PubF.gArr , 62, false);
+			HorseInfoF.gUserCupChampJStr                  = PubF.ArrayStr (PubF.gArr , 62, false);
 
 			HorseInfoF.gUserLOCID                         = (int) PubF.ArrayNum(PubF.gArr, 63);
 			
@@ -490,9 +490,9 @@ public partial class DataProcF : MonoBehaviour {
 			// These three values are held until after DataSave, when ConfirmPaidSpec receives
 			// them. This way pending purchases are confirmed only after the refreshed state is
 			// saved.
-			lBuyTrainRndNo=(String) PubF.ArrayStr(PubF.gArr, 64,false);		//Buy Train Horse RndName
-			lBuyExtendRndNo=(String) PubF.ArrayStr(PubF.gArr, 65,false);		//Buy Extend Horse RndName
-			lBuyFireRndNo=(String) PubF.ArrayStr(PubF.gArr, 66,false);		//Buy Blue Fire RndName
+			lBuyTrainRndNo=PubF.ArrayStr(PubF.gArr, 64,false);		//Buy Train Horse RndName
+			lBuyExtendRndNo=PubF.ArrayStr(PubF.gArr, 65,false);		//Buy Extend Horse RndName
+			lBuyFireRndNo=PubF.ArrayStr(PubF.gArr, 66,false);		//Buy Blue Fire RndName
 			Debug.Log("lBuyTrainRndNo=" + lBuyTrainRndNo);
 			Debug.Log("lBuyExtendRndNo=" + lBuyExtendRndNo);
 			Debug.Log("lBuyFireRndNo=" + lBuyFireRndNo);
@@ -501,7 +501,7 @@ public partial class DataProcF : MonoBehaviour {
 			Debug.Log("HorseInfoF.gBlueFireNoofHorse=" + HorseInfoF.gBlueFireNoofHorse.ToString());
 			
 			limitsec=(float)PubF.ArrayNum(PubF.gArr, 68);
-			HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds((double)limitsec));
+			HorseInfoF.gUserUSR_AdvToHorseDate=PubF.DateToStr(DateTime.Now.AddSeconds(limitsec));
 			Debug.Log("HorseInfoF.gUserUSR_AdvToHorseDate=" + HorseInfoF.gUserUSR_AdvToHorseDate.ToString());
 			
 			HorseInfoF.gUserFirstHorse	         = (int) PubF.ArrayNum(PubF.gArr, 69);
@@ -533,7 +533,7 @@ public partial class DataProcF : MonoBehaviour {
 			Debug.Log("HorseInfoF.gPEV_PayHorse2=" + HorseInfoF.gPEV_PayHorse2.ToString());
 			Debug.Log("HorseInfoF.gPEV_PayHorse_EndDate=" + HorseInfoF.gPEV_PayHorse_EndDate);
 
-			lWeek = getEventList(77);			
+			lHorseStart = getEventList(77);			
 			
 			// Credits are added after all the fields are parsed. Temp credits and the retire
 			// counter are reset afterwards.
@@ -590,12 +590,12 @@ public partial class DataProcF : MonoBehaviour {
 			// The mode and people settings are changed only when there is a first line to show.
 			// The second line can be set without them and then waits for some later message to
 			// display it.
-			if (gTempStr != String.Empty) {
+			if (lServerMsg1 != String.Empty) {
 				MsgBoxF.gMessageMode=1;
 				MsgBoxF.gMessagePeople=1;
-				MsgBoxF.gMessage[1]= gTempStr;
+				MsgBoxF.gMessage[1]= lServerMsg1;
 			}
-  		if (gTempStr2 != String.Empty) MsgBoxF.gMessage[2] = gTempStr2;
+  		if (lServerMsg2 != String.Empty) MsgBoxF.gMessage[2] = lServerMsg2;
 			
 			AdmobF.Admob_init(PubF.gAdmobID);
 			AdmobF.Admob_createBanner(1);
@@ -610,12 +610,12 @@ public partial class DataProcF : MonoBehaviour {
 
 			PubF.gArr=PubF.getData2(lData,PubF.gSep);
 			
-			object tU = PubF.ArrayStr(PubF.gArr, 0,true);
-			object tU2 = PubF.ArrayStr(PubF.gArr, 1,true);
+			object lVerMsg = PubF.ArrayStr(PubF.gArr, 0,true);
+			object lVerNo = PubF.ArrayStr(PubF.gArr, 1,true);
 			
 			MsgBoxF.gMessageMode=1;
 			MsgBoxF.gMessagePeople=1;
-			MsgBoxF.gMessage[1]= tU + " (ver. " + tU2 + ")";
+			MsgBoxF.gMessage[1]= lVerMsg + " (ver. " + lVerNo + ")";
 			
 			HorseInfoF.gGetVersion = true;
 		} else if (lError == "E") {
@@ -624,13 +624,13 @@ public partial class DataProcF : MonoBehaviour {
 			PubF.gArr=PubF.getData2(lData,PubF.gSep);
 			// "B" means the account is blocked and "1" means a system error. Any other error code
 			// sets no message.
-			object tU = PubF.ArrayStr(PubF.gArr, 0,false);
+			object lErrCode = PubF.ArrayStr(PubF.gArr, 0,false);
 
-			if (Equals(tU, "B")) {
+			if (Equals(lErrCode, "B")) {
 				MsgBoxF.gMessageMode=1;
 				MsgBoxF.gMessagePeople=1;
 				MsgBoxF.gMessage[1]= TxtF.MSG_AccountBlock;
-			} else if (Equals(tU, "1")) {
+			} else if (Equals(lErrCode, "1")) {
 				MsgBoxF.gMessageMode=1;
 				MsgBoxF.gMessagePeople=1;
 				MsgBoxF.gMessage[1]= TxtF.MSG_SystemError;
@@ -719,7 +719,7 @@ public partial class DataProcF : MonoBehaviour {
 				case "P01":		BuyItemPrepare(); break;
 				case "P02":		BuyItemConfirm(); break;
 			}
-		} else if (NetF.NetFinished() == true) {
+		} else if (NetF.NetFinished()) {
 			gShowConnectBar = false;
 			switch (NetF.gNetTag) {
 				case "U01":		Result_UserLogin(NetF.gNetReply); break;
@@ -793,12 +793,12 @@ public partial class DataProcF : MonoBehaviour {
 		int n = lStart;
 
 		HorseInfoF.gHORID[lHORNo]				= (int) PubF.ArrayNum(lArr, n);
-		HorseInfoF.gHORName[lHORNo]				= (String) PubF.ArrayStr(lArr, n + 1, true);
+		HorseInfoF.gHORName[lHORNo]				= PubF.ArrayStr(lArr, n + 1, true);
 		HorseInfoF.gHORGrade[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 2);
 		HorseInfoF.gHORPoint[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 3);
 		HorseInfoF.gHORAge[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 4);
-		HorseInfoF.gHORSex[lHORNo]				= (String) PubF.ArrayStr(lArr, n + 5, false);
-		HorseInfoF.gHORPeriod[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 6, false);
+		HorseInfoF.gHORSex[lHORNo]				= PubF.ArrayStr(lArr, n + 5, false);
+		HorseInfoF.gHORPeriod[lHORNo]			= PubF.ArrayStr(lArr, n + 6, false);
 		HorseInfoF.gHORWeight[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 7);
 		HorseInfoF.gHORBWeight1[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 8);
 		HorseInfoF.gHORBWeight2[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 9);
@@ -813,12 +813,12 @@ public partial class DataProcF : MonoBehaviour {
 		HorseInfoF.gHORMinDistance[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 18);
 		HorseInfoF.gHORMaxDistance[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 19);
 		HorseInfoF.gHORRunningMethod[lHORNo]	= (int) PubF.ArrayNum(lArr, n + 20);
-		HorseInfoF.gHORGoodRM[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 21, false);
+		HorseInfoF.gHORGoodRM[lHORNo]			= PubF.ArrayStr(lArr, n + 21, false);
 		HorseInfoF.gHORRMPos[lHORNo]			= (int) PubF.ArrayNum(lArr, n + 22);
 		HorseInfoF.gHORHR[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 23);
 		HorseInfoF.gHORHair[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 24);
-		HorseInfoF.gHORFather[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 25, true);
-		HorseInfoF.gHORMother[lHORNo]			= (String) PubF.ArrayStr(lArr, n + 26, true);
+		HorseInfoF.gHORFather[lHORNo]			= PubF.ArrayStr(lArr, n + 25, true);
+		HorseInfoF.gHORMother[lHORNo]			= PubF.ArrayStr(lArr, n + 26, true);
 		HorseInfoF.gHORAllowTrain[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 27);
 		HorseInfoF.gHORBAllowTrain[lHORNo]		= (int) PubF.ArrayNum(lArr, n + 28);
 		HorseInfoF.gHORFoot[lHORNo]				= (int) PubF.ArrayNum(lArr, n + 29);
