@@ -185,15 +185,15 @@ public class RunF {
 		// ([4] the last 400), gRacRunDistance the phases ([1] end of the start, [4] the final run, the
 		// last 400).
 		int k;
-		for (k = 0; k <= 5; k++) RunV.gRacLastDistance[k] = (int)((RunV.gRacDistance - (1200 - 200 * k)) * 100);
+		for (k = 0; k <= 5; k++) RunV.gRacLastDistance[k] = (RunV.gRacDistance - (1200 - 200 * k)) * 100;
 		RunV.gRacRunDistance[0] = 0;
 		RunV.gRacRunDistance[1] = 20000;
-		RunV.gRacRunDistance[2] = (int)(RunV.gRacDistance * 100 / 3);
-		RunV.gRacRunDistance[3] = (int)(RunV.gRacDistance * 100 * 2 / 3);
-		RunV.gRacRunDistance[4] = (int)((RunV.gRacDistance - 400) * 100);
-		RunV.gRacRunDistance[5] = (int)(RunV.gRacDistance * 100);
+		RunV.gRacRunDistance[2] = RunV.gRacDistance * 100 / 3;
+		RunV.gRacRunDistance[3] = RunV.gRacDistance * 100 * 2 / 3;
+		RunV.gRacRunDistance[4] = (RunV.gRacDistance - 400) * 100;
+		RunV.gRacRunDistance[5] = RunV.gRacDistance * 100;
 		RunV.gRacControlLFStart = 10000;
-		RunV.gRacControlLFEnd = (int)((RunV.gRacDistance - 400) * 100);
+		RunV.gRacControlLFEnd = (RunV.gRacDistance - 400) * 100;
 	}
 
 	/// <summary>

@@ -43,10 +43,9 @@ public class SoundF : MonoBehaviour
 	{
 		if(gSoundOpen==1)
 		{
-			bool lsined;
-			lsined=true;
-			if(lChannel!=3 && gStopSound==1) lsined=false;
-			if(lsined==true)
+			bool lCanPlay=true;
+			if(lChannel!=3 && gStopSound==1) lCanPlay=false;
+			if(lCanPlay==true)
 			{
 				// A one-shot stops whatever the channel was playing. A looping call does not
 				// restart a clip already playing; it only changes its volume, even if a different
