@@ -10,65 +10,65 @@ public partial class HorseInfoF : MonoBehaviour {
 	/// </summary>
 	public static string getOnlineHorseStr()
 	{
-		string getOnlineHorseStr_Ret = string.Empty;
+		string lResult = string.Empty;
 		
 		// Loads slot gCurHORNo from its check string first, so the gHOR arrays read below hold
 		// that horse's current values rather than whatever slot was loaded last.
 		getHorseFromCheckStr(gCurHORNo);
 		// Player name and horse name pass through gStrToUTF8. A "/" inside either name would still
 		// shift every later field.
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.gStrToUTF8(gUserName) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserBodyStyle) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserBodyColour0) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserBodyColour1) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserBodyColour2) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserSleeveStyle) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserSleeveColour0) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserSleeveColour1) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserSleeveColour2) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserCapStyle) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserCapColour0) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserCapColour1) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gUserCapColour2) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(RunV.gRaceListJockeyID) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.gStrToUTF8(gHORName[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORGrade[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORPoint[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORHR[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORHair[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORHA[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORHB[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORHC[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORHD[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORMaxSpeed[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORBMaxSpeed[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORAddMaxSpeed[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORTopPower[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORBTopPower[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORAddTopPower[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORStarting[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORControl[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORTurnRound[gCurHORNo]) + "/";
+		lResult = lResult + PubF.gStrToUTF8(gUserName) + "/";
+		lResult = lResult + PubF.CStr(gUserBodyStyle) + "/";
+		lResult = lResult + PubF.CStr(gUserBodyColour0) + "/";
+		lResult = lResult + PubF.CStr(gUserBodyColour1) + "/";
+		lResult = lResult + PubF.CStr(gUserBodyColour2) + "/";
+		lResult = lResult + PubF.CStr(gUserSleeveStyle) + "/";
+		lResult = lResult + PubF.CStr(gUserSleeveColour0) + "/";
+		lResult = lResult + PubF.CStr(gUserSleeveColour1) + "/";
+		lResult = lResult + PubF.CStr(gUserSleeveColour2) + "/";
+		lResult = lResult + PubF.CStr(gUserCapStyle) + "/";
+		lResult = lResult + PubF.CStr(gUserCapColour0) + "/";
+		lResult = lResult + PubF.CStr(gUserCapColour1) + "/";
+		lResult = lResult + PubF.CStr(gUserCapColour2) + "/";
+		lResult = lResult + PubF.CStr(RunV.gRaceListJockeyID) + "/";
+		lResult = lResult + PubF.gStrToUTF8(gHORName[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORGrade[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORPoint[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORHR[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORHair[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORHA[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORHB[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORHC[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORHD[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORMaxSpeed[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORBMaxSpeed[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORAddMaxSpeed[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORTopPower[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORBTopPower[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORAddTopPower[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORStarting[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORControl[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORTurnRound[gCurHORNo]) + "/";
 		// gHORPeriod and gHORGoodRM are concatenated directly, without CStr, unlike the fields
 		// around them.
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + gHORPeriod[gCurHORNo] + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORAge[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORAgeRace[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORWeight[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORBWeight1[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORBWeight2[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORDistance[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORMinDistance[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORMaxDistance[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORG1[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORG2[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORG3[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + gHORGoodRM[gCurHORNo] + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORRunningMethod[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORRMPos[gCurHORNo]) + "/";
-		getOnlineHorseStr_Ret = getOnlineHorseStr_Ret + PubF.CStr(gHORFoot[gCurHORNo]) + "/";
+		lResult = lResult + gHORPeriod[gCurHORNo] + "/";
+		lResult = lResult + PubF.CStr(gHORAge[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORAgeRace[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORWeight[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORBWeight1[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORBWeight2[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORDistance[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORMinDistance[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORMaxDistance[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORG1[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORG2[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORG3[gCurHORNo]) + "/";
+		lResult = lResult + gHORGoodRM[gCurHORNo] + "/";
+		lResult = lResult + PubF.CStr(gHORRunningMethod[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORRMPos[gCurHORNo]) + "/";
+		lResult = lResult + PubF.CStr(gHORFoot[gCurHORNo]) + "/";
 		
-		return getOnlineHorseStr_Ret;
+		return lResult;
 	}
 
 	/// <summary>
@@ -76,129 +76,129 @@ public partial class HorseInfoF : MonoBehaviour {
 	/// slot, the count drops by one, and all save files are rewritten.
 	/// </summary>
 	public static void RetireHorse() {
-		int RetireHorse_I;
+		int i;
 
 		// Slot 0 is never retired, and with no horses nothing happens.
 		if ((gUserNoofHorse > 0) && (gCurHORNo > 0)) {
 			// Runs from the retired slot up to gUserNoofHorse - 1 and reads slot i + 1, so the
 			// last slot read is gUserNoofHorse. Every array therefore needs at least
 			// gUserNoofHorse + 1 entries. Retiring the last horse skips the loop entirely.
-			for (RetireHorse_I = gCurHORNo; RetireHorse_I <= gUserNoofHorse - 1; RetireHorse_I++) {
+			for (i = gCurHORNo; i <= gUserNoofHorse - 1; i++) {
 				// Loads slot i + 1 before copying, so the values shifted down are that horse's
 				// current ones. Each field must be copied after this call.
-				getHorseFromCheckStr(RetireHorse_I + 1);
+				getHorseFromCheckStr(i + 1);
 
-				gHORName[RetireHorse_I] = gHORName[RetireHorse_I + 1];
-				gHORGrade[RetireHorse_I] = gHORGrade[RetireHorse_I + 1];
-				gHORPoint[RetireHorse_I] = gHORPoint[RetireHorse_I + 1];
-				gHORAge[RetireHorse_I] = gHORAge[RetireHorse_I + 1];
-				gHORAgeRace[RetireHorse_I] = gHORAgeRace[RetireHorse_I + 1];
-				gHORSex[RetireHorse_I] = gHORSex[RetireHorse_I + 1];
-				gHORPeriod[RetireHorse_I] = gHORPeriod[RetireHorse_I + 1];
-				gHORWeight[RetireHorse_I] = gHORWeight[RetireHorse_I + 1];
-				gHORBWeight1[RetireHorse_I] = gHORBWeight1[RetireHorse_I + 1];
-				gHORBWeight2[RetireHorse_I] = gHORBWeight2[RetireHorse_I + 1];
-				gHORStarting[RetireHorse_I] = gHORStarting[RetireHorse_I + 1];
-				gHORTurnRound[RetireHorse_I] = gHORTurnRound[RetireHorse_I + 1];
-				gHORControl[RetireHorse_I] = gHORControl[RetireHorse_I + 1];
-				gHORBMaxSpeed[RetireHorse_I] = gHORBMaxSpeed[RetireHorse_I + 1];
-				gHORMaxSpeed[RetireHorse_I] = gHORMaxSpeed[RetireHorse_I + 1];
-				gHORBTopPower[RetireHorse_I] = gHORBTopPower[RetireHorse_I + 1];
-				gHORTopPower[RetireHorse_I] = gHORTopPower[RetireHorse_I + 1];
-				gHORAddMaxSpeed[RetireHorse_I] = gHORAddMaxSpeed[RetireHorse_I + 1];
-				gHORAddTopPower[RetireHorse_I] = gHORAddTopPower[RetireHorse_I + 1];
-				gHORDistance[RetireHorse_I] = gHORDistance[RetireHorse_I + 1];
-				gHORMinDistance[RetireHorse_I] = gHORMinDistance[RetireHorse_I + 1];
-				gHORMaxDistance[RetireHorse_I] = gHORMaxDistance[RetireHorse_I + 1];
-				gHORRunningMethod[RetireHorse_I] = gHORRunningMethod[RetireHorse_I + 1];
-				gHORGoodRM[RetireHorse_I] = gHORGoodRM[RetireHorse_I + 1];
-				gHORRMPos[RetireHorse_I] = gHORRMPos[RetireHorse_I + 1];
-				gHORHR[RetireHorse_I] = gHORHR[RetireHorse_I + 1];
-				gHORHair[RetireHorse_I] = gHORHair[RetireHorse_I + 1];
-				gHORHA[RetireHorse_I] = gHORHA[RetireHorse_I + 1];
-				gHORHB[RetireHorse_I] = gHORHB[RetireHorse_I + 1];
-				gHORHC[RetireHorse_I] = gHORHC[RetireHorse_I + 1];
-				gHORHD[RetireHorse_I] = gHORHD[RetireHorse_I + 1];
+				gHORName[i] = gHORName[i + 1];
+				gHORGrade[i] = gHORGrade[i + 1];
+				gHORPoint[i] = gHORPoint[i + 1];
+				gHORAge[i] = gHORAge[i + 1];
+				gHORAgeRace[i] = gHORAgeRace[i + 1];
+				gHORSex[i] = gHORSex[i + 1];
+				gHORPeriod[i] = gHORPeriod[i + 1];
+				gHORWeight[i] = gHORWeight[i + 1];
+				gHORBWeight1[i] = gHORBWeight1[i + 1];
+				gHORBWeight2[i] = gHORBWeight2[i + 1];
+				gHORStarting[i] = gHORStarting[i + 1];
+				gHORTurnRound[i] = gHORTurnRound[i + 1];
+				gHORControl[i] = gHORControl[i + 1];
+				gHORBMaxSpeed[i] = gHORBMaxSpeed[i + 1];
+				gHORMaxSpeed[i] = gHORMaxSpeed[i + 1];
+				gHORBTopPower[i] = gHORBTopPower[i + 1];
+				gHORTopPower[i] = gHORTopPower[i + 1];
+				gHORAddMaxSpeed[i] = gHORAddMaxSpeed[i + 1];
+				gHORAddTopPower[i] = gHORAddTopPower[i + 1];
+				gHORDistance[i] = gHORDistance[i + 1];
+				gHORMinDistance[i] = gHORMinDistance[i + 1];
+				gHORMaxDistance[i] = gHORMaxDistance[i + 1];
+				gHORRunningMethod[i] = gHORRunningMethod[i + 1];
+				gHORGoodRM[i] = gHORGoodRM[i + 1];
+				gHORRMPos[i] = gHORRMPos[i + 1];
+				gHORHR[i] = gHORHR[i + 1];
+				gHORHair[i] = gHORHair[i + 1];
+				gHORHA[i] = gHORHA[i + 1];
+				gHORHB[i] = gHORHB[i + 1];
+				gHORHC[i] = gHORHC[i + 1];
+				gHORHD[i] = gHORHD[i + 1];
 
-				gHORItemALevel[RetireHorse_I] = gHORItemALevel[RetireHorse_I + 1];
-				gHORItemBLevel[RetireHorse_I] = gHORItemBLevel[RetireHorse_I + 1];
-				gHORItemCLevel[RetireHorse_I] = gHORItemCLevel[RetireHorse_I + 1];
-				gHORItemDLevel[RetireHorse_I] = gHORItemDLevel[RetireHorse_I + 1];
+				gHORItemALevel[i] = gHORItemALevel[i + 1];
+				gHORItemBLevel[i] = gHORItemBLevel[i + 1];
+				gHORItemCLevel[i] = gHORItemCLevel[i + 1];
+				gHORItemDLevel[i] = gHORItemDLevel[i + 1];
 
-				gHORG1[RetireHorse_I] = gHORG1[RetireHorse_I + 1];
-				gHORG2[RetireHorse_I] = gHORG2[RetireHorse_I + 1];
-				gHORG3[RetireHorse_I] = gHORG3[RetireHorse_I + 1];
+				gHORG1[i] = gHORG1[i + 1];
+				gHORG2[i] = gHORG2[i + 1];
+				gHORG3[i] = gHORG3[i + 1];
 
-				gHORFather[RetireHorse_I] = gHORFather[RetireHorse_I + 1];
-				gHORMother[RetireHorse_I] = gHORMother[RetireHorse_I + 1];
-				gHORAllowTrain[RetireHorse_I] = gHORAllowTrain[RetireHorse_I + 1];
-				gHORBAllowTrain[RetireHorse_I] = gHORBAllowTrain[RetireHorse_I + 1];
-				gHORCurTrain[RetireHorse_I] = gHORCurTrain[RetireHorse_I + 1];
-				gHORSpecialTrain[RetireHorse_I] = gHORSpecialTrain[RetireHorse_I + 1];
-				gHORTrainFinishTime[RetireHorse_I] = gHORTrainFinishTime[RetireHorse_I + 1];
-				gHORTrainSecond[RetireHorse_I] = gHORTrainSecond[RetireHorse_I + 1];
-				gHORWinCupRace[RetireHorse_I] = gHORWinCupRace[RetireHorse_I + 1];
-				gHORStatus[RetireHorse_I] = gHORStatus[RetireHorse_I + 1];
-				gHORAgeTrain[RetireHorse_I] = gHORAgeTrain[RetireHorse_I + 1];
+				gHORFather[i] = gHORFather[i + 1];
+				gHORMother[i] = gHORMother[i + 1];
+				gHORAllowTrain[i] = gHORAllowTrain[i + 1];
+				gHORBAllowTrain[i] = gHORBAllowTrain[i + 1];
+				gHORCurTrain[i] = gHORCurTrain[i + 1];
+				gHORSpecialTrain[i] = gHORSpecialTrain[i + 1];
+				gHORTrainFinishTime[i] = gHORTrainFinishTime[i + 1];
+				gHORTrainSecond[i] = gHORTrainSecond[i + 1];
+				gHORWinCupRace[i] = gHORWinCupRace[i + 1];
+				gHORStatus[i] = gHORStatus[i + 1];
+				gHORAgeTrain[i] = gHORAgeTrain[i + 1];
 
-				gHORINT[RetireHorse_I] = gHORINT[RetireHorse_I + 1];
+				gHORINT[i] = gHORINT[i + 1];
 
-				gHORFirst[RetireHorse_I] = gHORFirst[RetireHorse_I + 1];
-				gHORSecond[RetireHorse_I] = gHORSecond[RetireHorse_I + 1];
-				gHORThird[RetireHorse_I] = gHORThird[RetireHorse_I + 1];
-				gHORFourth[RetireHorse_I] = gHORFourth[RetireHorse_I + 1];
-				gHORLost[RetireHorse_I] = gHORLost[RetireHorse_I + 1];
+				gHORFirst[i] = gHORFirst[i + 1];
+				gHORSecond[i] = gHORSecond[i + 1];
+				gHORThird[i] = gHORThird[i + 1];
+				gHORFourth[i] = gHORFourth[i + 1];
+				gHORLost[i] = gHORLost[i + 1];
 
-				gHORRunDerby[RetireHorse_I] = gHORRunDerby[RetireHorse_I + 1];
-				gHORisRacing[RetireHorse_I] = gHORisRacing[RetireHorse_I + 1];
+				gHORRunDerby[i] = gHORRunDerby[i + 1];
+				gHORisRacing[i] = gHORisRacing[i + 1];
 
-				gHORID[RetireHorse_I] = gHORID[RetireHorse_I + 1];
-				gHORBornDate[RetireHorse_I] = gHORBornDate[RetireHorse_I + 1];
+				gHORID[i] = gHORID[i + 1];
+				gHORBornDate[i] = gHORBornDate[i + 1];
 
-				gHORHorseChampStr1[RetireHorse_I] = gHORHorseChampStr1[RetireHorse_I + 1];
-				gHORHorseChampStr2[RetireHorse_I] = gHORHorseChampStr2[RetireHorse_I + 1];
-				gHORHorseChampStr3[RetireHorse_I] = gHORHorseChampStr3[RetireHorse_I + 1];
-				gHORHorseChampStr4[RetireHorse_I] = gHORHorseChampStr4[RetireHorse_I + 1];
+				gHORHorseChampStr1[i] = gHORHorseChampStr1[i + 1];
+				gHORHorseChampStr2[i] = gHORHorseChampStr2[i + 1];
+				gHORHorseChampStr3[i] = gHORHorseChampStr3[i + 1];
+				gHORHorseChampStr4[i] = gHORHorseChampStr4[i + 1];
 
-				gHORHorseChampJStr1[RetireHorse_I] = gHORHorseChampJStr1[RetireHorse_I + 1];
-				gHORHorseChampJStr2[RetireHorse_I] = gHORHorseChampJStr2[RetireHorse_I + 1];
-				gHORHorseChampJStr3[RetireHorse_I] = gHORHorseChampJStr3[RetireHorse_I + 1];
-				gHORHorseChampJStr4[RetireHorse_I] = gHORHorseChampJStr4[RetireHorse_I + 1];
+				gHORHorseChampJStr1[i] = gHORHorseChampJStr1[i + 1];
+				gHORHorseChampJStr2[i] = gHORHorseChampJStr2[i + 1];
+				gHORHorseChampJStr3[i] = gHORHorseChampJStr3[i + 1];
+				gHORHorseChampJStr4[i] = gHORHorseChampJStr4[i + 1];
 
-				gHORHorseChampType[RetireHorse_I] = gHORHorseChampType[RetireHorse_I + 1];
-				gHORHorseChampRndNo[RetireHorse_I] = gHORHorseChampRndNo[RetireHorse_I + 1];
-				gHORFoot[RetireHorse_I] = gHORFoot[RetireHorse_I + 1];
-				gHORWHSNo[RetireHorse_I] = gHORWHSNo[RetireHorse_I + 1];
-				gHORBuyTrainRndNo[RetireHorse_I] = gHORBuyTrainRndNo[RetireHorse_I + 1];
-				gHORBuyExtendRndNo[RetireHorse_I] = gHORBuyExtendRndNo[RetireHorse_I + 1];
-				gHORBuyExtendReady[RetireHorse_I] = gHORBuyExtendReady[RetireHorse_I + 1];
-				gHORBuyFireRndNo[RetireHorse_I] = gHORBuyFireRndNo[RetireHorse_I + 1];
-				gHORBuyFireOK[RetireHorse_I] = gHORBuyFireOK[RetireHorse_I + 1];
-				gHORBuyFireSecrityCode[RetireHorse_I] = gHORBuyFireSecrityCode[RetireHorse_I + 1];
-				gHORBuyFireReady[RetireHorse_I] = gHORBuyFireReady[RetireHorse_I + 1];
+				gHORHorseChampType[i] = gHORHorseChampType[i + 1];
+				gHORHorseChampRndNo[i] = gHORHorseChampRndNo[i + 1];
+				gHORFoot[i] = gHORFoot[i + 1];
+				gHORWHSNo[i] = gHORWHSNo[i + 1];
+				gHORBuyTrainRndNo[i] = gHORBuyTrainRndNo[i + 1];
+				gHORBuyExtendRndNo[i] = gHORBuyExtendRndNo[i + 1];
+				gHORBuyExtendReady[i] = gHORBuyExtendReady[i + 1];
+				gHORBuyFireRndNo[i] = gHORBuyFireRndNo[i + 1];
+				gHORBuyFireOK[i] = gHORBuyFireOK[i + 1];
+				gHORBuyFireSecrityCode[i] = gHORBuyFireSecrityCode[i + 1];
+				gHORBuyFireReady[i] = gHORBuyFireReady[i + 1];
 
 				// The check string moves with the horse, so slot i ends up with the check string
 				// that matches its copied fields.
-				gHORCheckStr[RetireHorse_I] = gHORCheckStr[RetireHorse_I + 1];
+				gHORCheckStr[i] = gHORCheckStr[i + 1];
 
-				gStableAction[RetireHorse_I] = gStableAction[RetireHorse_I + 1];
-				gStable2Action[RetireHorse_I] = gStable2Action[RetireHorse_I + 1];
-				gStableCurActionNo2[RetireHorse_I] = gStableCurActionNo2[RetireHorse_I + 1];
+				gStableAction[i] = gStableAction[i + 1];
+				gStable2Action[i] = gStable2Action[i + 1];
+				gStableCurActionNo2[i] = gStableCurActionNo2[i + 1];
 
-				gRunHorsePos[RetireHorse_I] = gRunHorsePos[RetireHorse_I + 1];
-				gRunHorseRot[RetireHorse_I] = gRunHorseRot[RetireHorse_I + 1];
-				gRunHorseDiff[RetireHorse_I] = gRunHorseDiff[RetireHorse_I + 1];
+				gRunHorsePos[i] = gRunHorsePos[i + 1];
+				gRunHorseRot[i] = gRunHorseRot[i + 1];
+				gRunHorseDiff[i] = gRunHorseDiff[i + 1];
 
-				gTrainChange[RetireHorse_I] = gTrainChange[RetireHorse_I + 1];
+				gTrainChange[i] = gTrainChange[i + 1];
 
-				gTrainRNDNo1[RetireHorse_I] = gTrainRNDNo1[RetireHorse_I + 1];
-				gTrainRNDNo2[RetireHorse_I] = gTrainRNDNo2[RetireHorse_I + 1];
-				gTrainRNDNo3[RetireHorse_I] = gTrainRNDNo3[RetireHorse_I + 1];
-				gTrainRNDNo12[RetireHorse_I] = gTrainRNDNo12[RetireHorse_I + 1];
+				gTrainRNDNo1[i] = gTrainRNDNo1[i + 1];
+				gTrainRNDNo2[i] = gTrainRNDNo2[i + 1];
+				gTrainRNDNo3[i] = gTrainRNDNo3[i + 1];
+				gTrainRNDNo12[i] = gTrainRNDNo12[i + 1];
 
 				// Saves slot i as soon as it holds its new horse. Any field left out of the copy
 				// list above keeps the retired horse's value in that slot.
-				SaveHorseInfo(RetireHorse_I);
+				SaveHorseInfo(i);
 			}
 
 			// Clears the checksum of the old last slot, which is now vacant. This index uses the
